@@ -1,0 +1,21 @@
+namespace MapleReport
+{
+    /// <summary>
+    /// オプションの入力種類
+    /// </summary>
+    public enum OptionType
+    {
+        /// <summary>
+        /// チェックボックス
+        /// </summary>
+        CheckBox = 0,
+        /// <summary>
+        /// ラジオボタン
+        /// </summary>
+        RadioButton = 1,
+        /// <summary>
+        /// コンボボックス
+        /// </summary>
+        ComboBox = 2
+    }
+}
