@@ -384,7 +384,7 @@ namespace Fine
         {
             BankDialog editDialog = new BankDialog();
             // The sender decides the mode. Any sender other than modify or copy opens an insert.
-            editDialog.EditMode = (sender == modifyCommand) ? EditDialogMode.Update : ((sender == duplicateCommand) ? EditDialogMode.Duplicate : EditDialogMode.Insert);
+            editDialog.EditMode = (sender == modifyCommand) ? EDITMODE.MODIFY : ((sender == duplicateCommand) ? EDITMODE.DUPLICATE : EDITMODE.NEW);
             editDialog.BankForm = this;
             editDialog.ShowDialog();
         }

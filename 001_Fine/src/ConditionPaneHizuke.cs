@@ -7,6 +7,17 @@ namespace Fine
 
     public class ConditionPaneHizuke : ConditionPane
     {
+        /// <summary>
+        /// 日付の種類(Conditions.hizuke の添字)
+        /// </summary>
+        public static class HizukeType
+        {
+            /// <summary>納品日</summary>
+            public const int Nouhin = 4;
+            /// <summary>集金予定日</summary>
+            public const int Syuhzk = 6;
+        }
+
         private System.ComponentModel.IContainer components = null;
         private byte tskkbn;
         private int kind;

@@ -5,6 +5,15 @@ namespace Fine
 {
     public partial class ConditionPaneKikan : ConditionPane
     {
+        /// <summary>
+        /// 期間の種類(Conditions.bgnday/endday の添字)
+        /// </summary>
+        public static class ConditionTypes
+        {
+            /// <summary>売上・仕入期間</summary>
+            public const int HanbaiKikanYmd = 2;
+        }
+
         private byte tskkbn;
         private int kind;
         public ConditionPaneKikan(byte tskkbn, int kind)

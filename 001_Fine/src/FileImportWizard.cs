@@ -16,6 +16,15 @@ namespace Fine
 	/// </summary>
 	public class FileImportWizard : System.Windows.Forms.Form
 	{
+		/// <summary>
+		/// インポートするデータの種類
+		/// </summary>
+		public static class FileImportKINDS
+		{
+			/// <summary>在庫</summary>
+			public const int Zaiko = 5;
+		}
+
 		private string currentFileName = "";
 
 		private int currentSepKind = -1;

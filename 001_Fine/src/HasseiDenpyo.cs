@@ -194,7 +194,7 @@ namespace Fine
                         // When a Repair slip has its delivery date equal to its slip date, the
                         // delivery date is loaded as unset, and Save fills it back in from the
                         // slip date.
-                        if (headerRec.trdkbn == (byte)TradeKind.Repair && headerRec.nouhzk == headerRec.hizuke)
+                        if (headerRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE && headerRec.nouhzk == headerRec.hizuke)
                         {
                             // 出荷以外で、納品日が発注日と同日の場合は、意図的に納品日を未確定に戻しておく。（注意）
                             headerRec.nouhzk = MyApplication.NullDate;
@@ -336,7 +336,7 @@ namespace Fine
 
             // A Repair slip with no delivery date takes the slip date, which undoes the clearing
             // done in Load.
-            if (headerRec.trdkbn == (byte)TradeKind.Repair)
+            if (headerRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
             {
                 if (headerRec.nouhzk == MyApplication.NullDate)
                 {
@@ -397,7 +397,7 @@ namespace Fine
 
                 if (irowtyp == 10)
                 {
-                    if (headerRec.trdkbn != (byte)TradeKind.Sales || kenmei == string.Empty)
+                    if (headerRec.trdkbn != (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_MITSUMORI || kenmei == string.Empty)
                     {
                         continue;
                     }
@@ -407,7 +407,7 @@ namespace Fine
                 if (irowtyp >= 11 && irowtyp <= 14)
                 {
                     int index = irowtyp - 11;
-                    if (headerRec.trdkbn != (byte)TradeKind.Sales || tokki[index] == string.Empty)
+                    if (headerRec.trdkbn != (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_MITSUMORI || tokki[index] == string.Empty)
                     {
                         continue;
                     }
@@ -443,12 +443,12 @@ namespace Fine
 
             for (int index = 0; index < count; index++)
             {
-                if (headerRec.trdkbn == (byte)TradeKind.Sales || !IsMeisaiEmpty(index))
+                if (headerRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_MITSUMORI || !IsMeisaiEmpty(index))
                 {
                     HANBAIREC drwRec = meisaiRecList[index];
 
                     // On slips other than Sales, subtotal lines are saved with a zero amount.
-                    if (MyApplication.IsSubTotalCode(drwRec.shncod) && headerRec.trdkbn != (byte)TradeKind.Sales)
+                    if (MyApplication.IsSubTotalCode(drwRec.shncod) && headerRec.trdkbn != (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_MITSUMORI)
                     {
                         drwRec.kingak = 0;
                     }
@@ -701,7 +701,7 @@ namespace Fine
             hikazeiKingaku = 0;
 
             // Nouhin slips have no totals: everything stays zero apart from the cleared sums.
-            if (headerRec.noukbn == (byte)DenpyoNoukbn.Nouhin)
+            if (headerRec.noukbn == (byte)NOUKBN.NOUHIN)
             {
                 zeikomiGoukei = 0;
                 return true;
@@ -1036,7 +1036,7 @@ namespace Fine
         /// </summary>
         private bool UpdateZaiko(int mode)
         {
-            if (headerRec.trdkbn != (byte)TradeKind.Repair)
+            if (headerRec.trdkbn != (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
             {
                 return true;
             }
@@ -1049,7 +1049,7 @@ namespace Fine
             // Only slips whose noukbn is Not or Nouhin contribute quantities, so a slip that
             // changes to another noukbn after loading leaves only the negative snapshot, and
             // saving backs out the earlier quantity.
-            if (mode != 2 && (headerRec.noukbn == (byte)DenpyoNoukbn.Not || headerRec.noukbn == (byte)DenpyoNoukbn.Nouhin))
+            if (mode != 2 && (headerRec.noukbn == (byte)NOUKBN.NAI || headerRec.noukbn == (byte)NOUKBN.NOUHIN))
             {
                 for (int index = 0; index < meisaiRecList.Count; index++)
                 {
@@ -1148,7 +1148,7 @@ namespace Fine
 
                     // Siire slips raise zikosu4 and other partner kinds lower it, so the same net
                     // quantity moves stock in opposite directions.
-                    if (headerRec.tskkbn == (byte)TorisakiKind.Siire)
+                    if (headerRec.tskkbn == (byte)TSKKBN.Torisaki)
                     {
                         sohRec.zikosu4 += zaikoRecList[index].suryo;
                     }

@@ -15,11 +15,10 @@ namespace Fine
 		#region デザイナで追加したコード
 
 		/// <summary>
-		/// This is stored as a plain int rather than as EditModeValue. The EditMode setter
-		/// therefore accepts any int, including values that match no enum member. It starts as None
-		/// until a caller assigns a mode.
+		/// This is stored as a plain int (an EDITMODE value). The EditMode setter therefore accepts
+		/// any int. It starts as NEW until a caller assigns a mode.
 		/// </summary>
-		private int editMode = (int)EditModeValue.None;
+		private int editMode = EDITMODE.NEW;
 		/// <summary>
 		/// The value is an int constant stored in a byte. This compiles only because the enum value
 		/// is a constant in the 0–255 range. An enum member above 255 would stop the build, and a

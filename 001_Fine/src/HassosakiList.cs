@@ -12,6 +12,19 @@ namespace Fine {
     public class HassosakiList : System.Windows.Forms.UserControl {
 
         /// <summary>
+        /// 発送先ダイアログの編集モード(新規追加)
+        /// </summary>
+        public const int ADDITIONALMODE = EDITMODE.NEW;
+        /// <summary>
+        /// 発送先ダイアログの編集モード(修正)
+        /// </summary>
+        public const int EDITEXISTINGMODE = EDITMODE.MODIFY;
+        /// <summary>
+        /// 発送先ダイアログの編集モード(複写して追加)
+        /// </summary>
+        public const int DIRECTEDITMODE = EDITMODE.DUPLICATE;
+
+        /// <summary>
         /// 選択ダイアログの場合はtrue、そうでない場合はfalseを設定します。
         /// </summary>
         private bool isSelectDialog;
@@ -524,7 +537,7 @@ namespace Fine {
             new HassosakiDialog(tskkbn, tskcod) {
                 // The menu item that raised the event picks the mode. Any other sender, including
                 // add new, opens the dialog in New mode.
-                EditMode = sender == this.modifyCommand ? EditType.Modify : sender == this.duplicateCommand ? EditType.Duplicate : EditType.New,
+                EditMode = sender == this.modifyCommand ? EDITMODE.MODIFY : sender == this.duplicateCommand ? EDITMODE.DUPLICATE : EDITMODE.NEW,
                 HassosakiList = this
             }.ShowDialog();
         }

@@ -318,7 +318,7 @@ namespace Fine
 			{
 				// This field order must follow the AddPrimaryKey order in SetSchema, or it will
 				// not match the ordering the database returns.
-				case (int)JCHZAN_KeyKind.PrimaryKeyOrder:
+				case (int)KeyKind.PrimaryKey:
 					if (rec1.tskkbn > rec2.tskkbn)
 						return 1;
 					if (rec1.tskkbn < rec2.tskkbn)
@@ -348,7 +348,7 @@ namespace Fine
 
 				// This follows the IX1_Jhczan column order: tskkbn, shncod, tskcod, stncod,
 				// hskcod.
-				case (int)JCHZAN_KeyKind.IX1_JhczanOrder:
+				case (int)KeyKind.Key1:
 					if (rec1.tskkbn > rec2.tskkbn)
 						return 1;
 					if (rec1.tskkbn < rec2.tskkbn)

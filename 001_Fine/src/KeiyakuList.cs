@@ -346,7 +346,7 @@ namespace Fine {
             // ShowDialog. The sender decides the mode, and anything other than the modify or copy
             // item means adding.
             KeiyakuDialog keDialog = new KeiyakuDialog(this.tskkbn, this.shncod, this.tnkmod);
-            keDialog.EditMode = (sender == this.modifyCommand ? EditMode.ModifyRecord : (sender == this.duplicateCommand ? EditMode.DuplicateRecord : EditMode.AddNewRecord));
+            keDialog.EditMode = (sender == this.modifyCommand ? EDITMODE.MODIFY : (sender == this.duplicateCommand ? EDITMODE.DUPLICATE : EDITMODE.NEW));
             keDialog.KeiyakuList = this;
             keDialog.ShowDialog();
         }

@@ -1857,7 +1857,7 @@ namespace Fine
 			hasdnoLabel.TabStop = false;
 			hasdnoLabel.Text = "伝票番号";
 			enumSelectBox.BackColor = System.Drawing.SystemColors.ActiveCaptionText;
-			enumSelectBox.Kind = (Fine.EnumSelectBoxKind)(((int)Fine.EnumSelectBoxKind.None));
+			enumSelectBox.Kind = (int)Fine.EnumSelectBoxKind.None;
 			enumSelectBox.Location = new System.Drawing.Point(545, 32);
 			enumSelectBox.Margin = new System.Windows.Forms.Padding(4);
 			enumSelectBox.Name = "enumSelectBox";

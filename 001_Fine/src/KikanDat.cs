@@ -277,7 +277,7 @@ namespace Fine
 				return 1;
 
 			// Only the primary key order exists; any other keyKind returns 0.
-			if (keyKind == (int)KIK_KeyKind.PrimaryKeyOrder)
+			if (keyKind == (int)KeyKind.PrimaryKey)
 			{
 				if (rec1.tskkbn > rec2.tskkbn)
 					return 1;

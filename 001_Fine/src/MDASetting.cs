@@ -8,6 +8,20 @@ namespace Fine
 	/// </summary>
 	public class MDASetting
 	{
+		/// <summary>
+		/// 集計項目の種類(PageItemKind、LineItemKind、ColumnItemKind の値)。MDAItemKind と同じ値です。
+		/// </summary>
+		public const int ITEM_NONE			= 0;
+		public const int GROUPKIND_GROUP1	= MDAItemKind.TSKKBN0;
+		public const int GROUPKIND_GROUP6	= MDAItemKind.DENKBN1;
+		public const int GROUPKIND_TORISAKI	= MDAItemKind.TRISAK;
+		public const int GROUPKIND_SITEN	= MDAItemKind.SITEN;
+		public const int GROUPKIND_SYOHIN	= MDAItemKind.SYOHIN;
+		public const int GROUPKIND_CLASS1	= MDAItemKind.SBUMON;
+		public const int GROUPKIND_KESSAI	= MDAItemKind.KESKBN;
+		public const int GROUPKIND_HIZUKE	= MDAItemKind.HIZUKE;
+		public const int GROUPKIND_DATEMONTH	= MDAItemKind.MONTH;
+		public const int GROUPKIND_HASSOSAKI	= MDAItemKind.HSOSAK;
 		
 		public string		ReportName = "";
 		public int			PageItemKind;

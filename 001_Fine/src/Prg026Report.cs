@@ -229,7 +229,7 @@ namespace Fine
 
 				// Carry-forward and balance lines are shaded across the full row width to set them
 				// apart from trading lines.
-				if (hanbaiRec.meikbn == (byte)MEIKBN.Maekuri || hanbaiRec.meikbn == (byte)MEIKBN.Kesaku) {
+				if (hanbaiRec.meikbn == (byte)Fine_hman.MEIKBN.MEIKBN_GEKKEI || hanbaiRec.meikbn == (byte)Fine_hman.MEIKBN.MEIKBN_KIKANKEI) {
 					PrintFillRect(0, y, right, 1, MyApplication.PrintHatchingBrush);
 				}
 
@@ -249,7 +249,7 @@ namespace Fine
 							}
 							break;
 						case 1:					// 伝票番号
-							if (meisaiRec.denpyoTop && hanbaiRec.trdkbn == (byte)TRDKBN.Hanbai)
+							if (meisaiRec.denpyoTop && hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
 								PrintText(hanbaiRec.denpno.ToString(), fontM10, blackBrush, rc, rightMidAlign);
 							break;
 						case 2:					// 支店名
@@ -271,30 +271,30 @@ namespace Fine
 							}
 							break;
 						case 6:					// 商品コード
-							if (hanbaiRec.trdkbn == (byte)TRDKBN.Hanbai)
+							if (hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
 								PrintText(hanbaiRec.shncod, fontM10, blackBrush, rc, leftMidAlign);
 							break;
 						case 7:					// 商品名／摘要
-							PrintText(hanbaiMeisai.GetMeisaiName(hanbaiRec), fontM10, blackBrush, rc, (hanbaiRec.meikbn == (byte)MEIKBN.Maekuri || hanbaiRec.meikbn == (byte)MEIKBN.Kesaku) ? centerMidAlign : leftMidAlign);
+							PrintText(hanbaiMeisai.GetMeisaiName(hanbaiRec), fontM10, blackBrush, rc, (hanbaiRec.meikbn == (byte)Fine_hman.MEIKBN.MEIKBN_GEKKEI || hanbaiRec.meikbn == (byte)Fine_hman.MEIKBN.MEIKBN_KIKANKEI) ? centerMidAlign : leftMidAlign);
 							break;
 						case 8:					// 規格
-							if (hanbaiRec.trdkbn == (byte)TRDKBN.Hanbai)
+							if (hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
 								PrintText(hanbaiRec.kikaku, fontM10, blackBrush, rc, leftMidAlign);
 							break;
 						case 9:					// 入数
-							if (hanbaiRec.trdkbn == (byte)TRDKBN.Hanbai)
+							if (hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
 								PrintText(MyApplication.IrisuString(hanbaiRec.irisu), fontM10, blackBrush, rc, rightMidAlign);
 							break;
 						case 10:				// 箱数
-							if (hanbaiRec.trdkbn == (byte)TRDKBN.Hanbai)
+							if (hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
 								PrintText(hanbaiRec.hakosu.ToString("###,###"), fontM10, blackBrush, rc, rightMidAlign);
 							break;
 						case 11:				// 数量
-							if (hanbaiRec.trdkbn == (byte)TRDKBN.Hanbai)
+							if (hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
 								PrintText(MyApplication.SuryoString(hanbaiRec.suryo), fontM10, blackBrush, rc, rightMidAlign);
 							break;
 						case 12:				// 単価
-							if (hanbaiRec.trdkbn == (byte)TRDKBN.Hanbai)
+							if (hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE)
 								PrintText(MyApplication.TankaString(hanbaiRec.tanka), fontM10, blackBrush, rc, rightMidAlign);
 							// The tax-included total is printed one line below the last detail
 							// line, so it appears only on the account's final page.
@@ -305,7 +305,7 @@ namespace Fine
 							break;
 						case 13:				// 発生額
 							// Fees are shown as settlement rather than as incurred amounts.
-							if (hanbaiRec.trdkbn != (byte)TRDKBN.Tessuryo)		// 手数料以外ならば
+							if (hanbaiRec.trdkbn != (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_CHOUSEI)		// 手数料以外ならば
 								PrintText(hanbaiRec.kingak.ToString("#,###,###"), fontM10, blackBrush, rc, rightMidAlign);
 							if (uchizeiDisp && idx == meisaiRecList.Count-1) {
 								TorisakiSum torisakiSum = hanbaiMeisai.SubdocRecList[0].TorisakiSum;
@@ -315,9 +315,9 @@ namespace Fine
 							}
 							break;
 						case 14:				// 決済額
-							if (hanbaiRec.trdkbn == (byte)TRDKBN.Tessuryo)		// 手数料ならば
+							if (hanbaiRec.trdkbn == (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_CHOUSEI)		// 手数料ならば
 								PrintText(hanbaiRec.kingak.ToString("#,###,###"), fontM10, blackBrush, rc, rightMidAlign);
-							if (hanbaiRec.meikbn == (byte)MEIKBN.Maekuri || hanbaiRec.meikbn == (byte)MEIKBN.Kesaku)
+							if (hanbaiRec.meikbn == (byte)Fine_hman.MEIKBN.MEIKBN_GEKKEI || hanbaiRec.meikbn == (byte)Fine_hman.MEIKBN.MEIKBN_KIKANKEI)
 								PrintText(meisaiRec.kessai.ToString("#,###,###"), fontM10, blackBrush, rc, rightMidAlign);
 							break;
 						case 15:				// 残高

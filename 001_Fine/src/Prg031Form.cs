@@ -415,7 +415,7 @@ namespace Fine
 
 			conWnd.SaveConditions();
 			sknkbn = MyApplication.Conditions.sknkbn[tskkbn];
-			syuhzk = MyApplication.Conditions.hizuke[tskkbn, (int)Kbn_Hizuke.Syuhzk];
+			syuhzk = MyApplication.Conditions.hizuke[tskkbn, (int)ConditionPaneHizuke.HizukeType.Syuhzk];
 			seikyubiList = MyApplication.Conditions.seikyubiList[tskkbn];
 
 			conditionLabel.Text = string.Format("振替日:{0}",

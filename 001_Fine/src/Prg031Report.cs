@@ -10,6 +10,10 @@ namespace Fine {
     /// 1); the kind picks the title and which of the last columns show.
     /// </summary>
     class Prg031Report : Report {
+        const string NUM7_F = "0000000";
+        const string NUM3_0_F = "#,##0";
+        const string M月d日_f = "M月d日";
+
         byte tskkbn;
         byte reportKind;
         DateTime syuhzk;

@@ -55,8 +55,8 @@ namespace Fine
 			// lies outside Torisaki..Simei. tskkbn then serves as an index into the per-kind
 			// arrays in CompanySetting and Conditions.
 			if (args.Length == 0 ||
-				!byte.TryParse(args[0], out tskkbn) || tskkbn < (int)TurisakiKubun.Torisaki || tskkbn > (int)TurisakiKubun.Simei)
-				tskkbn = (int)TurisakiKubun.Torisaki;
+				!byte.TryParse(args[0], out tskkbn) || tskkbn < (int)TSKKBN.Torisaki || tskkbn > (int)TSKKBN.URIAGE)
+				tskkbn = (int)TSKKBN.Torisaki;
 
 			order = 0;
 			foreach (string arg in args)
@@ -68,8 +68,8 @@ namespace Fine
 			dataKind = tskkbn;
 			// Torisaki uses classification slots 0 and 1, and every other kind uses 2 and 3. These
 			// are indexes into Conditions.bgnkbn and endkbn.
-			kubunId1 = tskkbn == (int)TurisakiKubun.Torisaki ? (byte)0 : (byte)2;
-			kubunId2 = tskkbn == (int)TurisakiKubun.Torisaki ? (byte)1 : (byte)3;
+			kubunId1 = tskkbn == (int)TSKKBN.Torisaki ? (byte)0 : (byte)2;
+			kubunId2 = tskkbn == (int)TSKKBN.Torisaki ? (byte)1 : (byte)3;
 
 			drawFont = ApplicationFont.CreateFixedPitchFont(new Font("MS ゴシック", 11F, GraphicsUnit.Point));
 			

@@ -34,9 +34,9 @@ namespace Fine {
             // Ordering by shncod is required: the loop below totals consecutive rows with the same
             // product and writes one line when the code changes.
             string cmdText = String.Format("select * from Hanbai where (trdkbn = {0} Or trdkbn = {1}) and (noukbn = {2} or noukbn = {3}) and hizuke >= '{4}' and hizuke <= '{5}' and meikbn < {6} and shncod > '' order by shncod",
-                (int)TRDKBN.URIAGE, (int)TRDKBN.OKURISI, (int)NOUKBN.NAI, (int)NOUKBN.KOUKYOKU,
+                (int)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE, (int)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_SYOHIZEI, (int)NOUKBN.NAI, (int)NOUKBN.KOUKYOKU,
                 c.bgnday2[(int)DATEINPUT.UriageHi].ToShortDateString(), c.endday2[(int)DATEINPUT.UriageHi].ToShortDateString(),
-                (int)MEIKBN.SYANAI);
+                (int)Fine_hman.MEIKBN.MEIKBN_UCHIWAKEMEISAI);
             hanbaiDat.OpenSqlDataReader(cmdText);
             if (!hanbaiDat.SqlDataReaderHasRows) {
                 hanbaiDat.CloseSqlDataReader();

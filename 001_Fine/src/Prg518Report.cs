@@ -139,7 +139,7 @@ namespace Fine {
                                 break;
                             case 5:
                                 if (syuRec.recdid == 0) {
-                                    PrintText(torisakiMst.GetShortName((byte)TORISAKIKBN.TORISAKI, syuRec.tskcod), fontM10, blackBrush, r, leftMidAlign);
+                                    PrintText(torisakiMst.GetShortName((byte)TSKKBN.URIAGE, syuRec.tskcod), fontM10, blackBrush, r, leftMidAlign);
                                 } else {
                                     PrintText("※合　　　計※", fontM10, blackBrush, r, evenMidAlign);
                                 }

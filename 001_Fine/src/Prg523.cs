@@ -108,7 +108,7 @@ namespace Fine
             }
 
             TORISAKIREC torisakiRec = new TORISAKIREC();
-            if (!torisakiMst.GetRecord(torisakiRec, (byte)TskKbn.プラントアオキ, tskcod))
+            if (!torisakiMst.GetRecord(torisakiRec, (byte)TSKKBN.URIAGE, tskcod))
             {
                 ApplicationMessage.ShowErrorMessage("得意先コードが間違っています");
                 return;
@@ -266,7 +266,7 @@ namespace Fine
             // this customer category and transaction type, so a second import on the same day does
             // not reuse numbers.
             string strsql = string.Format( "select top 1 * from hanbai where tskkbn = {0} and trdkbn = 2 and trdtyp = 0 and inphzk = '{1}' and grpnum = {2} order by inpnum desc",
-                                            (byte)TskKbn.プラントアオキ, inphzk.ToShortDateString(), UserSetting.WorkGroup );
+                                            (byte)TSKKBN.URIAGE, inphzk.ToShortDateString(), UserSetting.WorkGroup );
             hanbaiDat.OpenSqlDataReader(strsql);
             if (hanbaiDat.SqlDataReaderHasRows)
             {
@@ -346,8 +346,8 @@ namespace Fine
                     default:
                         break;
                 }
-                hanbaiRec.tskkbn = (byte)TskKbn.プラントアオキ;
-                hanbaiRec.trdkbn = (byte)TrdKbn.期首在庫振替;
+                hanbaiRec.tskkbn = (byte)TSKKBN.URIAGE;
+                hanbaiRec.trdkbn = (byte)Fine_hman.TORIHIKIKBN.TORIHIKIKBN_URIAGE;
                 hanbaiRec.trdtyp = 0;
                 hanbaiRec.inphzk = inphzk;
                 hanbaiRec.grpnum = UserSetting.WorkGroup;
@@ -366,10 +366,10 @@ namespace Fine
                 hanbaiRec.szekbn = syohinRec.szekbn;
                 // Price mode No2 means the mode is taken from the product master instead of the
                 // customer.
-                hanbaiRec.tnkmod = torisakiRec.tnkmod == (byte)TankaMod.No2 ? syohinRec.utkmod : torisakiRec.tnkmod;
+                hanbaiRec.tnkmod = torisakiRec.tnkmod == (byte)TankaMode.SYOHINBETU ? syohinRec.utkmod : torisakiRec.tnkmod;
                 hanbaiRec.gtanka = MyApplication.GetGenkaTanka(syohinRec, hanbaiRec.hizuke);
                 hanbaiRec.gkngak = MyApplication.Round(hanbaiRec.suryo * hanbaiRec.gtanka, 0);
-                hanbaiRec.btkmod = torisakiRec.btkmod == (byte)TankaMod.No2 ? syohinRec.btkmod : torisakiRec.btkmod;
+                hanbaiRec.btkmod = torisakiRec.btkmod == (byte)TankaMode.SYOHINBETU ? syohinRec.btkmod : torisakiRec.btkmod;
                 MyApplication.SetSyohizei(hanbaiRec, hanbaiRec.hizuke, torisakiRec.szehas);
                 hanbaiDat.InsertRecord(hanbaiRec);
 

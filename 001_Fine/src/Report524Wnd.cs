@@ -29,7 +29,7 @@ namespace Fine
         /// The customer category is fixed here, so every store and customer lookup on these labels
         /// uses this one category.
         /// </summary>
-        byte tskkbn = (byte)TskKbn.プラントアオキ;  //得意先区分
+        byte tskkbn = (byte)TSKKBN.URIAGE;  //得意先区分
         string tskcod = "";
         List<HANBAIREC> printRecList = new List<HANBAIREC>();
         List<HANBAIREC> hanbaiRecList;
@@ -232,7 +232,7 @@ namespace Fine
     /// </summary>
     class Prg524Report : Report
     {
-        byte tskkbn = (byte)TskKbn.プラントアオキ;  //得意先区分
+        byte tskkbn = (byte)TSKKBN.URIAGE;  //得意先区分
         string tskcod = "";
         List<HANBAIREC> hanbaiRecList = new List<HANBAIREC>();
         TorisakiMst torisakiMst = new TorisakiMst();

@@ -359,7 +359,7 @@ namespace Fine
             SitenDialog dialog = new SitenDialog(tskkbn, tskcod);
             // The menu item that was clicked decides the mode; any sender other than modify or
             // copy, including the add item, opens the dialog in add mode.
-            dialog.EditMode = sender == modifyCommand ? SitenDialog.EDITMODE.MODIFY : (sender == duplicateCommand ? SitenDialog.EDITMODE.DUPLICATE : SitenDialog.EDITMODE.ADDNEW);
+            dialog.EditMode = sender == modifyCommand ? EDITMODE.MODIFY : (sender == duplicateCommand ? EDITMODE.DUPLICATE : EDITMODE.NEW);
             dialog.SitenList = this;
             dialog.ShowDialog();
         }

@@ -897,7 +897,7 @@ namespace Fine
             TorisakiDialog torisakiDialog = new TorisakiDialog(tskkbn);
             // One handler serves three menu items, and the mode is chosen by which item sent the
             // click. Anything other than Modify or Copy counts as new.
-            torisakiDialog.EditMode = (sender == modifyCommand ? EDITMODE.modify : (sender == duplicateCommand ? EDITMODE.duplicate : EDITMODE.addNew));
+            torisakiDialog.EditMode = (sender == modifyCommand ? EDITMODE.MODIFY : (sender == duplicateCommand ? EDITMODE.DUPLICATE : EDITMODE.NEW));
             torisakiDialog.TorisakiForm = this;
             torisakiDialog.ShowDialog();
         }

@@ -11,6 +11,15 @@ namespace Fine
 	public class TorisakiMst : MdoTable
 	{
 		/// <summary>
+		/// 発注区分(hatkbn)
+		/// </summary>
+		public enum Hatsin
+		{
+			/// <summary>EOS</summary>
+			EOS = 1,
+		}
+
+		/// <summary>
 		/// Built once and shared by every instance; CreateTable and the constructor both build it
 		/// lazily, so its column list is the single source for the table layout, the command
 		/// strings and the reader ordinals.
