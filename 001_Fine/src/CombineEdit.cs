@@ -455,7 +455,7 @@ namespace Fine
             {
                 return;
             }
-            DataField dataField = meisaiGrid.DataFields[e.FieldIndex];
+            HyperGridField dataField = meisaiGrid.DataFields[e.FieldIndex];
             EDITREC editRec = editRecList[e.RowIndex];
             // Fields other than the code cannot be entered until the row has a product code.
             if (e.FieldIndex > 0 && editRec.shncod == string.Empty)

@@ -2,7 +2,6 @@ namespace Fine
 {
     using System.Drawing;
     using System.Windows.Forms;
-    using Maple;
     using FenviVan;
 
     public class ConditionPaneHizuke : ConditionPane

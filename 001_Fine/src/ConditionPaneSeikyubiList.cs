@@ -171,7 +171,7 @@ namespace Fine
                 return;
             }
 
-            DataField df = meisaiGrid.DataFields[e.FieldIndex];
+            HyperGridField df = meisaiGrid.DataFields[e.FieldIndex];
 
             SEIKYUBIREC seikyubiRec = seikyubiList[e.RowIndex];
 

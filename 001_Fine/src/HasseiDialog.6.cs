@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ExternalData;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.FileIO;
 using Microsoft.Win32;

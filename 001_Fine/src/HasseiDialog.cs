@@ -1,11 +1,8 @@
-using Maple;
-using MapleFineApi;
 using FenviVan;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using WinApi.FlatApi;
 
 namespace Fine
 {

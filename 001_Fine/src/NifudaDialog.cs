@@ -1010,7 +1010,7 @@ namespace Fine
             {
                 return;
             }
-            HyperDataField hyperField = this.meisaiGrid.DataFields[e.FieldIndex];
+            HyperGridField hyperField = this.meisaiGrid.DataFields[e.FieldIndex];
         }
 
         /// <summary>

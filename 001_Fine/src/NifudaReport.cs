@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 
-using VBBarCode4.BarCode;
 
 using FenviVan;
 

@@ -6,7 +6,6 @@ namespace Fine
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using FenviVan;
-    using Maple;
 
     internal class Prg081Report : Report
     {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using FenviVan;
-using VBBarCode4.BarCode;
 
 namespace Fine
 {

@@ -8,7 +8,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 
 using FenviVan;
-using Maple.Report;
 
 namespace Fine
 {

@@ -1,4 +1,3 @@
-using Maple;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using Maple.Structures;
 using FenviVan;
 using Microsoft.VisualBasic;
 using System;
@@ -7,10 +6,6 @@ using System.IO;
 using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
-using HANBAIREC = Maple.Structures.Hanbai;
-using SITENREC = Maple.Structures.Siten;
-using SYOHINREC = Maple.Structures.Syohin;
-using TOKUSYOREC = Maple.Structures.Tokusyo;
 
 namespace Fine
 {

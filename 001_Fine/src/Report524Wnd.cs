@@ -1,5 +1,4 @@
 using AdvanceSoftware.VBBarCode4;
-using Maple.Structures;
 using FenviVan;
 using MapleReport;
 using System;
@@ -9,9 +8,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using Report = FenviVan.Report;
-using HANBAIREC = Maple.Structures.Hanbai;
-using SITENREC = Maple.Structures.Siten;
-using SYOHINREC = Maple.Structures.Syohin;
 
 namespace Fine
 {

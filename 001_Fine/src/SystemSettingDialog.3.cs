@@ -1,4 +1,3 @@
-using Fine.CommonProc;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
