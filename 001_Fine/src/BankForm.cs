@@ -37,10 +37,10 @@ namespace Fine
         /// <summary>
         /// 本体アプリから呼ばれるコンストラクタ
         /// </summary>
-        /// <param name="isSelectDialog">選択ダイアログか</param>
-        public BankForm(bool isSelectDialog)
+        /// <param name="subMode">選択ダイアログか</param>
+        public BankForm(bool subMode)
         {
-            InitializeForm(isSelectDialog);
+            InitializeForm(subMode);
         }
         /// <summary>
         /// 起動引数を受け取るコンストラクタ

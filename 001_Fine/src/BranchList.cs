@@ -135,11 +135,11 @@ namespace Fine
         {
             if (e.Button == MouseButtons.Right)
             {
-                int rowIndex;
-                int colIndex;
-                Rectangle dataRect;
+                int rowIndex = 0;
+                int colIndex = 0;
+                Rectangle dataRect = Rectangle.Empty;
 
-                switch (this.scrollWnd.GetPointDataInfo(e.Location, out rowIndex, out colIndex, out dataRect))
+                switch (this.scrollWnd.GetPointDataInfo(e.Location, ref rowIndex, ref colIndex, ref dataRect))
                 {
                     case 0: // なし
                     case 1: // 名なし
@@ -163,11 +163,11 @@ namespace Fine
         {
             if (e.Button == MouseButtons.Left)
             {
-                int rowIndex;
-                int colIndex;
-                Rectangle dataRect;
+                int rowIndex = 0;
+                int colIndex = 0;
+                Rectangle dataRect = Rectangle.Empty;
 
-                switch (this.scrollWnd.GetPointDataInfo(e.Location, out rowIndex, out colIndex, out dataRect))
+                switch (this.scrollWnd.GetPointDataInfo(e.Location, ref rowIndex, ref colIndex, ref dataRect))
                 {
                     case 0: // なし
                     case 1: // 名なし

@@ -148,7 +148,7 @@ namespace Fine
             }
         }
 
-        public bool GetRecord(COMBINEREC combineRec, string cmbcod, byte linnum)
+        public bool GetRecord(COMBINEREC combineRec, string cmbcod, byte linnum = 0)
         {
             COMBINEREC keyRecord = new COMBINEREC();
 

@@ -17,7 +17,7 @@ namespace Fine
         /// </summary>
         /// <param name="dataKind">データ種別</param>
         /// <param name="usage">使用用途(印刷・出力・インポート)</param>
-        public ConditionPaneColumn(int dataKind, int usage)
+        public ConditionPaneColumn(int dataKind, int usage = 0)
         {
             InitializeComponent();
 

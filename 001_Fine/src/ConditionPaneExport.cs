@@ -49,7 +49,7 @@ namespace Fine
         /// <param name="selSeparator">区切りを選択可能かどうか</param>
         /// <param name="selAddHeader">ヘッダーの付加を選択可能かどうか</param>
         /// <param name="filterIndex">フィルタ番号</param>
-        public ConditionPaneExport(int dataKind, bool selSeparator, bool selAddHeader, int filterIndex)
+        public ConditionPaneExport(int dataKind, bool selSeparator, bool selAddHeader, int filterIndex = 1)
         {
             InitializeComponent();
 

@@ -31,7 +31,7 @@ public class ConditionPaneSiten : ConditionPane
         // partner and hides its row.
         this.selectTorisaki = this.tskcod == string.Empty;
 
-        tskcodTextBox.ImeMode = CompanySetting.tcdime[tskkbn];
+        tskcodTextBox.ImeMode = (ImeMode)CompanySetting.tcdime[tskkbn];
 
         //取引先を指定できるように変更
         if(selectTorisaki)

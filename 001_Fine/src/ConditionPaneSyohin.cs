@@ -17,7 +17,7 @@ namespace Fine
         /// An order of -1 means the user picks the order here: the combo box is shown and starts
         /// from the stored shnodr. Any other value fixes the order and hides the combo box.
         /// </summary>
-        public ConditionPaneSyohin(int order)
+        public ConditionPaneSyohin(int order = -1)
             : base()
         {
             InitializeComponent();

@@ -365,7 +365,7 @@ namespace Fine
             dsttel = dsttelTextBox.Text.Trim();
             // The dialog closes with OK only when printing reports success. On failure it stays
             // open with the entered values intact.
-            if (!new HaisoPrint().Print((Form)this))
+            if (!new HaisoPrint().Print(this))
                 return;
             DialogResult = DialogResult.OK;
         }

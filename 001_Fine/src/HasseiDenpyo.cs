@@ -866,9 +866,9 @@ namespace Fine
         /// <summary>
         /// Returns true only when the header number actually changed.
         /// </summary>
-        public bool SetDenpyoNum(bool recalc)
+        public bool SetDenpyoNum(bool renum)
         {
-            if (recalc)
+            if (renum)
             {
                 newdno = GetNewDenpyoNum();
             }

@@ -54,12 +54,12 @@ namespace Fine
             HANBAIREC hanbaiRec = this.denpyo.MeisaiRecList[this.meisaiGrid.CurrentRowIndex];
             // Nothing is registered without a customer and item, or when there is no unit price
             // and no selling price that may be registered.
-            if (this.denpyo.HeaderRec.tskcod == string.Empty || hanbaiRec.shncod == string.Empty || (hanbaiRec.tanka == Decimal.Zero && ((ushort)this.CompanySetting.hden[this.hdenKind].btkreg != (ushort)1 || hanbaiRec.btanka == Decimal.Zero)))
+            if (this.denpyo.HeaderRec.tskcod == string.Empty || hanbaiRec.shncod == string.Empty || (hanbaiRec.tanka == Decimal.Zero && ((ushort)CompanySetting.hden[this.hdenKind].btkreg != (ushort)1 || hanbaiRec.btanka == Decimal.Zero)))
                 return;
             string message = string.Format("{0}\r\n{1}\r\n", (object)this.torisakiRec.tsknam, (object)this.syohinMst.GetName(hanbaiRec.shncod));
             if (hanbaiRec.tanka != Decimal.Zero)
                 message += string.Format("{0}単価：{1:###,##0}円\r\n", (object)MyApplication.GetHasseiKindName(this.tskkbn), (object)MyApplication.TankaString(hanbaiRec.tanka));
-            if ((int)this.CompanySetting.hden[this.hdenKind].btkreg == 1 && hanbaiRec.btanka != Decimal.Zero)
+            if ((int)CompanySetting.hden[this.hdenKind].btkreg == 1 && hanbaiRec.btanka != Decimal.Zero)
                 message += string.Format("売価単価：{0:###,##0}円\r\n", (object)MyApplication.TankaString(hanbaiRec.btanka));
             string str = message + string.Format("単価を{0}に登録しますか？", (object)MyApplication.GetTorisakiKindName(this.tskkbn));
             if (ApplicationMessage.ConfirmExecution(str, MessageBoxButtons.YesNo) != DialogResult.Yes)
@@ -74,7 +74,7 @@ namespace Fine
                     tokusyoRec.tanka = hanbaiRec.tanka;
                     tokusyoRec.tnkmod = hanbaiRec.tnkmod;
                 }
-                if ((int)this.CompanySetting.hden[this.hdenKind].btkreg == 1 && hanbaiRec.btanka != Decimal.Zero)
+                if ((int)CompanySetting.hden[this.hdenKind].btkreg == 1 && hanbaiRec.btanka != Decimal.Zero)
                 {
                     tokusyoRec.btanka = hanbaiRec.btanka;
                     tokusyoRec.btkmod = hanbaiRec.btkmod;
@@ -93,7 +93,7 @@ namespace Fine
                     tokusyoRec.tanka = hanbaiRec.tanka;
                     tokusyoRec.tnkmod = hanbaiRec.tnkmod;
                 }
-                if ((int)this.CompanySetting.hden[this.hdenKind].btkreg == 1 && hanbaiRec.btanka != Decimal.Zero)
+                if ((int)CompanySetting.hden[this.hdenKind].btkreg == 1 && hanbaiRec.btanka != Decimal.Zero)
                 {
                     tokusyoRec.btanka = hanbaiRec.btanka;
                     tokusyoRec.btkmod = hanbaiRec.btkmod;
@@ -176,7 +176,7 @@ namespace Fine
             }
             else
                 newUchiwakeNum = this.denpyo.GetNewUchiwakeNum();
-            CombineEditDialog dialog = new CombineEditDialog(this.CompanySetting.hden[this.hdenKind].cidinp == (short)1);
+            CombineEditDialog dialog = new CombineEditDialog(CompanySetting.hden[this.hdenKind].cidinp == (short)1);
             dialog.CombineEdit.SetData(hanbaiRec1.shncod, uchiwakeList);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
@@ -196,9 +196,9 @@ namespace Fine
                         // Cost per unit of a set is the summed component cost divided by the set
                         // quantity, e.g. components costing 300 and 450 for a quantity of 5 give
                         // 150; suryo is non-zero here by the condition above.
-                        hanbaiRec1.gtanka = MyApplication.Round(num / hanbaiRec1.suryo, this.CompanySetting.ppoint, (byte)0);
+                        hanbaiRec1.gtanka = MyApplication.Round(num / hanbaiRec1.suryo, CompanySetting.ppoint, (byte)0);
                         hanbaiRec1.gkngak = MyApplication.Round(hanbaiRec1.suryo * hanbaiRec1.gtanka, (byte)0);
-                        if ((int)this.CompanySetting.hden[this.hdenKind].gtkinp == 1)
+                        if ((int)CompanySetting.hden[this.hdenKind].gtkinp == 1)
                             this.meisaiGrid.RedrawCell(3, this.meisaiGrid.CurrentRowIndex, 23);
                     }
                     hanbaiRec1.meikbn = (byte)1;
@@ -345,13 +345,13 @@ namespace Fine
             this.stncodTextBox.Value = (Decimal)this.denpyo.HeaderRec.stncod;
             this.stnnamTextBox.Text = this.sitenMst.GetShortName(this.tskkbn, this.denpyo.HeaderRec.tskcod, this.denpyo.HeaderRec.stncod);
             this.torisakiInfoLabel.Text = "";
-            if ((int)this.CompanySetting.hden[this.hdenKind].adrdsp == 1)
+            if ((int)CompanySetting.hden[this.hdenKind].adrdsp == 1)
                 this.torisakiInfoLabel.Text = this.torisakiInfoLabel.Text + this.torisakiRec.adres1 + this.torisakiRec.adres2 + " ";
-            if ((int)this.CompanySetting.hden[this.hdenKind].teldsp == 1 && this.torisakiRec.teleno != string.Empty)
+            if ((int)CompanySetting.hden[this.hdenKind].teldsp == 1 && this.torisakiRec.teleno != string.Empty)
                 this.torisakiInfoLabel.Text = this.torisakiInfoLabel.Text + "☎" + this.torisakiRec.teleno + " ";
-            if ((int)this.CompanySetting.hden[this.hdenKind].tbkdsp == 1 && this.torisakiRec.biko != string.Empty)
+            if ((int)CompanySetting.hden[this.hdenKind].tbkdsp == 1 && this.torisakiRec.biko != string.Empty)
                 this.torisakiInfoLabel.Text = this.torisakiInfoLabel.Text + this.torisakiRec.biko + " ";
-            if ((int)this.CompanySetting.hden[this.hdenKind].simdsp == 1)
+            if ((int)CompanySetting.hden[this.hdenKind].simdsp == 1)
                 this.torisakiInfoLabel.Text = this.torisakiInfoLabel.Text + "(" + this.torisakiRec.simkbn.ToString() + ")";
             this.hskcodTextBox.Value = (Decimal)this.denpyo.HeaderRec.hskcod;
             this.hsknamTextBox.Text = this.hassosakiMst.GetName(this.tskkbn, this.denpyo.HeaderRec.tskcod, this.denpyo.HeaderRec.hskcod);
@@ -543,18 +543,18 @@ namespace Fine
             this.denpyo.HeaderRec.linnum = (byte)0;
             this.prg001Form.UpdateList(this.denpyo.HeaderRec);
             // When the setting is 0, the next new slip defaults to the date of the one just saved.
-            if (this.editMode != 1 && (int)this.CompanySetting.hden[this.hdenKind].newhzk == 0)
+            if (this.editMode != 1 && (int)CompanySetting.hden[this.hdenKind].newhzk == 0)
                 this.newhzk = this.denpyo.HeaderRec.hizuke;
             this.prevtcd = this.denpyo.HeaderRec.tskcod;
             return true;
         }
 
-        private void CalcTotal(bool recalc, bool zeiFixed)
+        private void CalcTotal(bool recalc, bool zeiFixed = false)
         {
             // Tax calculation modes 0, 3 and 4 become mode 1 when trdkbn is 0 or keskbn is 1;
             // other cases use the customer setting.
             byte rndmod = (this.torisakiRec.szecal == (byte)0 || this.torisakiRec.szecal == (byte)3 || this.torisakiRec.szecal == (byte)4) && ((int)this.trdkbn == 0 || (int)this.denpyo.HeaderRec.keskbn == 1) ? (byte)1 : this.torisakiRec.szecal;
-            byte num = (int)this.CompanySetting.kzecal == 0 && ((int)this.trdkbn == 0 || (int)this.trdkbn == 1 || (int)this.denpyo.HeaderRec.keskbn == 1) ? (byte)1 : this.CompanySetting.kzecal;
+            byte num = (int)CompanySetting.kzecal == 0 && ((int)this.trdkbn == 0 || (int)this.trdkbn == 1 || (int)this.denpyo.HeaderRec.keskbn == 1) ? (byte)1 : CompanySetting.kzecal;
             // When the slip total did not change, the redraw of subtotal rows and footer cells is
             // skipped.
             if (!this.denpyo.CalcTotal(rndmod, num, this.torisakiRec.szehas, recalc, zeiFixed))
@@ -602,7 +602,7 @@ namespace Fine
         {
             Decimal num1 = new Decimal(0);
             // With keioly set to 1 no price is proposed.
-            if (this.CompanySetting.hden[this.hdenKind].keioly == 1)
+            if (CompanySetting.hden[this.hdenKind].keioly == 1)
                 return 0;
             if ((int)this.tskkbn == 0)
                 return MyApplication.GetSiireTanka(syohinRec, this.torisakiRec);
@@ -659,7 +659,7 @@ namespace Fine
             Decimal genkaTanka;
             // With this setting the cost is the latest purchase price of the item, converted to
             // mode 0; otherwise the item master cost is used.
-            if (this.tskkbn == 1 && this.CompanySetting.gnktnk == 1)
+            if (this.tskkbn == 1 && CompanySetting.gnktnk == 1)
             {
                 string restriction = string.Format("select top 1 * from hanbai where tskkbn = 0 and trdkbn = 2 and noukbn <> 2 and meilbn <> 2 and shncod = '{0}' order by hizuke desc", (object)(syohinRec.shncod ?? string.Empty).Replace("'", "''"));
                 this.hanbaiDat.OpenSqlDataReader(restriction);

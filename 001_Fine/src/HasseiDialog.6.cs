@@ -134,7 +134,7 @@ namespace Fine
         /// <param name="shncod">商品コード</param>
         /// <param name="update">更新</param>
         /// <returns>商品情報</returns>
-        private SYOHINREC GetSyohinRecord(string shncod, bool update)
+        private SYOHINREC GetSyohinRecord(string shncod, bool update = false)
         {
             foreach (SYOHINREC item in syohinRecList)
             {

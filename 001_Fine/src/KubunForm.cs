@@ -65,10 +65,10 @@ namespace Fine
         /// コンストラクタ
         /// </summary>
         /// <param name="kbnID">区分ＩＤ</param>
-        /// <param name="isSelectDialog">ダイアログとして表示するかどうか</param>
-        public KubunForm(byte kbnID, bool isSelectDialog)
+        /// <param name="subMode">ダイアログとして表示するかどうか</param>
+        public KubunForm(byte kbnID, bool subMode)
         {
-            InitializeForm(kbnID, isSelectDialog);
+            InitializeForm(kbnID, subMode);
         }
 
         /// <summary>

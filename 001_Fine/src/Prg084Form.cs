@@ -33,7 +33,7 @@ namespace Fine
             // このメソッドは、ユーザー インターフェイス デザイナで必要です。
             InitializeComponent();
 
-            this.tskcodTextBox.ImeMode = CompanySetting.tcdime[tskkbn];
+            this.tskcodTextBox.ImeMode = (ImeMode)CompanySetting.tcdime[tskkbn];
             this.torisakiLabel.Text = MyApplication.GetTorisakiKindName(tskkbn);
 
 

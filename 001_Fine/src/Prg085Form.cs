@@ -55,7 +55,7 @@ namespace Fine
 			InitializeComponent();
 
 			// その他の初期化
-			this.tskcodTextBox.ImeMode = CompanySetting.tcdime[this.tskkbn];
+			this.tskcodTextBox.ImeMode = (ImeMode)CompanySetting.tcdime[this.tskkbn];
 			this.torisakiLabel.Text = MyApplication.GetTorisakiKindName(this.tskkbn);
 			this.drawFont = ApplicationFont.CreateFixedPitchFont(new Font("MS ゴシック", 11f, GraphicsUnit.Point));
 			Graphics graphics = this.scrollWnd.CreateGraphics();

@@ -21,8 +21,9 @@ namespace Fine
 		/// 取引先情報をDBに保存します。
 		/// </summary>
 		/// <param name="confirm">データに変更がある場合は保存の確認メッセージを表示するかどうか</param>
+		/// <param name="forceClose">ダイアログを閉じる時はtrue(変更があれば必ず確認する)</param>
 		/// <returns>取引先情報を保存できた場合はtrue、保存できなかった場合はfalse</returns>
-		private bool UpdateRecord(bool confirm)
+		private bool UpdateRecord(bool confirm = false, bool forceClose = false)
 		{
 			TORISAKIREC rec = new TORISAKIREC();
 			TorisakiOption opt = new TorisakiOption();
@@ -193,7 +194,7 @@ namespace Fine
 				}
 			}
 
-			if (confirm) {
+			if (confirm || forceClose) {
 				DialogResult ret = ApplicationMessage.ConfirmExecution(string.Format("「{0} {1}」の変更を保存しますか？", rec.tskcod, rec.tsknam), MessageBoxButtons.YesNoCancel);
 				// Cancel returns false so the caller stays on the dialog; No returns true and
 				// discards the changes.

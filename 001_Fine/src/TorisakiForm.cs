@@ -105,10 +105,10 @@ namespace Fine
         /// 取引先一覧ウィンドウのコンストラクタ
         /// </summary>
         /// <param name="tskkbn">取引先区分</param>
-        /// <param name="isSelectDialog">選択ダイアログ指定時はtrue、一覧表示時はfalse</param>
-        public TorisakiForm(byte tskkbn, bool isSelectDialog)
+        /// <param name="subMode">選択ダイアログ指定時はtrue、一覧表示時はfalse</param>
+        public TorisakiForm(byte tskkbn, bool subMode)
         {
-            InitializeForm(tskkbn, isSelectDialog);
+            InitializeForm(tskkbn, subMode);
         }
 
         /// <summary>

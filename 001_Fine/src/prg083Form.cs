@@ -413,7 +413,7 @@ namespace Fine
             scrollWnd.DataSize = new Size((scrollWndField.DataWidth - 1) / scrollWnd.DataUnitWidth + 1, 0);
         }
 
-        public bool CreateSyukeiRecList(string tskcod, List<short> sitenCodeList, List<SYUKEIREC> syukeiRecList, bool showProgress)
+        public bool CreateSyukeiRecList(string tskcod, List<short> sitenCodeList, List<SYUKEIREC> syukeiRecList, bool showProgress = false)
         {
             // Single quotes are doubled for the SQL literals below. A null tskcod stays null.
             string tskcodSql = tskcod == null ? null : tskcod.Replace("'", "''");
