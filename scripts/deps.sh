@@ -1,0 +1,10 @@
+#!/bin/bash
+# Installs from Debian's packages what the build, the tests and the program need, where missing.
+set -e
+pkgs="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil libgdiplus xvfb xauth fonts-ipafont-gothic postgresql"
+missing=""
+for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
+if [ -n "$missing" ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends $missing
+fi
