@@ -169,7 +169,7 @@ namespace Fine
 			// failure there calls Application.Exit before loggedin is set, so the closing handlers
 			// skip the exit dialog and the settings save.
 			this.Visible = false;
-			string dicFileName = Application.StartupPath + "\\MsZip.Dic";
+			string dicFileName = Path.Combine(Application.StartupPath, "MsZip.Dic");
 			try
 			{
 				MyApplication.ZipDic.Open(dicFileName);
@@ -854,7 +854,7 @@ namespace Fine
 
 		private void manualMenuItem_Click(object sender, EventArgs e)
 		{
-			Process.Start(Application.StartupPath + "\\Manual\\index.html");
+			Process.Start(Path.Combine(Application.StartupPath, "Manual", "index.html"));
 		}
 
 		private void licenceInfoMenuItem_Click(object sender, EventArgs e)

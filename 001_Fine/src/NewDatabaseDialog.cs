@@ -63,7 +63,15 @@ namespace Fine
 				System.Data.Common.DbDataSourceEnumerator dataSourceEnumerator = providerFactory.CreateDataSourceEnumerator();
 				if (dataSourceEnumerator != null)
 				{
-					DataTable dbInstance = dataSourceEnumerator.GetDataSources();
+					DataTable dbInstance;
+					try
+					{
+						dbInstance = dataSourceEnumerator.GetDataSources();
+					}
+					catch (NotImplementedException)	// Mono's SqlClient cannot enumerate servers: none is listed
+					{
+						dbInstance = new DataTable();
+					}
 					for (int rowIndex = 0; rowIndex < dbInstance.Rows.Count; rowIndex++)
 					{
 						DataRow dataRow = dbInstance.Rows[rowIndex];

@@ -17,9 +17,9 @@ namespace Fine {
                 // With SubFolder empty the path is ApplicationData\Vallanex\Fine. With SubFolder
                 // "A" it is ApplicationData\Vallanex\Fine\A, so each subfolder keeps its own
                 // User.xml.
-                string folder = "Vallanex\\Fine";
+                string folder = System.IO.Path.Combine("Vallanex", "Fine");
                 if (SubFolder != string.Empty)
-                    folder = folder + "\\" + SubFolder;
+                    folder = System.IO.Path.Combine(folder, SubFolder);
                 return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), folder);
             }
         }
