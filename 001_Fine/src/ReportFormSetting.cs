@@ -547,6 +547,57 @@ namespace Fine
 		}
 		//===========================================================================
 		/// <summary>
+		/// 伝票明細パラメータを渡す(明細行の値。商品マスタの値は明細の値で上書きする)
+		/// </summary>
+		/// <param name="e">ValuesNeededEventはvaluesNeededパラメータをもたらす</param>
+		/// <param name="hanbaiRec">明細行</param>
+		public void SetMeisai( MapleReport.ValuesNeededEventArgs e, HANBAIREC hanbaiRec )
+		{
+			SetSyohin( e, hanbaiRec.shncod );
+			e.SetValue2( "明細区分", hanbaiRec.meikbn );
+			e.SetValue2( "行番号", hanbaiRec.linnum );
+			e.SetValue2( "商品コード", hanbaiRec.shncod );
+			e.SetValue2( "商品名", hanbaiRec.shnnam );
+			e.SetValue2( "規格", hanbaiRec.kikaku );
+			e.SetValue2( "入数", hanbaiRec.irisu );
+			e.SetValue2( "箱数", hanbaiRec.hakosu );
+			e.SetValue2( "バラ数", hanbaiRec.barasu );
+			e.SetValue2( "受注数量", hanbaiRec.jsuryo );
+			e.SetValue2( "数量", hanbaiRec.suryo );
+			e.SetValue2( "単位", hanbaiRec.tninam );
+			e.SetValue2( "単価", hanbaiRec.tanka );
+			e.SetValue2( "金額", hanbaiRec.kingak );
+			e.SetValue2( "消費税区分", hanbaiRec.szekbn );
+			e.SetValue2( "単価区分", hanbaiRec.tnkmod );
+			e.SetValue2( "消費税額", hanbaiRec.szegak );
+			e.SetValue2( "原価単価", hanbaiRec.gtanka );
+			e.SetValue2( "原価金額", hanbaiRec.gkngak );
+			e.SetValue2( "売価単価", hanbaiRec.btanka );
+			// 売価金額は数量×売価単価(円未満は MyApplication.Round の既定の処理)
+			e.SetValue2( "売価金額", MyApplication.Round( hanbaiRec.suryo * hanbaiRec.btanka, 0 ) );
+			e.SetValue2( "摘要", hanbaiRec.tekiyo );
+			e.SetValue2( "個体識別番号", hanbaiRec.idnum );
+			// 決済の明細は科目名(CompanySetting.kamoku は科目コード 1 から)と手形の情報を渡す
+			e.SetValue2( "決済科目", hanbaiRec.nkncod > 0 && hanbaiRec.nkncod <= CompanySetting.kamoku.Length ? CompanySetting.kamoku[hanbaiRec.nkncod - 1] : "" );
+			e.SetValue2( "銀行コード", hanbaiRec.bnkcod );
+			e.SetValue2( "手形番号", hanbaiRec.bango );
+			SetHizuke( e, "手形期日", hanbaiRec.kijitu );
+		}
+		//===========================================================================
+		/// <summary>
+		/// 消費税率(取引日の税率、百分率)を渡す
+		/// </summary>
+		/// <param name="e">ValuesNeededEventはvaluesNeededパラメータをもたらす</param>
+		/// <param name="hizuke">取引日</param>
+		public void SetSyohizeiRitu( MapleReport.ValuesNeededEventArgs e, DateTime hizuke )
+		{
+			// 通常と標準は同じ値。どちらの名前のフォームにも値が入るように両方渡す
+			e.SetValue2( "通常消費税率", MyApplication.GetSyohizeiRitu( 0, hizuke ) * 100 );
+			e.SetValue2( "標準消費税率", MyApplication.GetSyohizeiRitu( 0, hizuke ) * 100 );
+			e.SetValue2( "軽減消費税率", MyApplication.GetSyohizeiRitu( 2, hizuke ) * 100 );
+		}
+		//===========================================================================
+		/// <summary>
 		/// 伝票明細パラメータを渡す
 		/// </summary>
 		/// <param name="e">ValuesNeededEventはvaluesNeededパラメータをもたらす</param>
