@@ -1068,6 +1068,19 @@ namespace Fine
 			}
 		}
 
+		/// <summary>
+		/// 選択中の伝票を複写先(dupinfo)の種類の新規伝票へ複写します。
+		/// </summary>
+		private void duplicateMenuItem2_Click(object sender, EventArgs e)
+		{
+			duplicate dup = dupinfo[trdkbn][tskkbn][sender == duplicateMenuItem2 ? 0 : 1];
+			if (dup == null || SelectedRecord == null)
+				return;
+			// The copy target's slip window loads the clip in EditMode 3 (Clip).
+			MyApplication.ClipHanbaiRec = (HANBAIREC)SelectedRecord.Clone();
+			((MainForm)this.MdiParent).ShowDenpyoForm(dup.tskkbn, dup.trdkbn);
+		}
+
 		private void searchMenuItem_Click( object sender, EventArgs e)
 		{
 			SearchDenpyo(0);
