@@ -50,7 +50,7 @@ namespace Fine
 
         private void InitializeComponent()
         {
-            this.copyLabel = new Fine.ThreeDLabel();
+            this.copyLabel = new FenviVan.ThreeDLabel();
             this.maiTextBox = new FenviVan.MultiByteTextBox();
             this.copyNumericUpDown = new System.Windows.Forms.NumericUpDown();
             ((System.ComponentModel.ISupportInitialize)(this.copyNumericUpDown)).BeginInit();

@@ -84,9 +84,9 @@ namespace Fine
 
         private void InitializeComponent()
         {
-            this.endidnLabel = new Fine.ThreeDLabel();
-            this.bgnidnLabel = new Fine.ThreeDLabel();
-            this.idnumLabel = new Fine.ThreeDLabel();
+            this.endidnLabel = new FenviVan.ThreeDLabel();
+            this.bgnidnLabel = new FenviVan.ThreeDLabel();
+            this.idnumLabel = new FenviVan.ThreeDLabel();
             this.endidnTextBox = new FenviVan.NumericTextBox();
             this.bgnidnTextBox = new FenviVan.NumericTextBox();
             this.bgnidnNameTextBox = new FenviVan.MultiByteTextBox();

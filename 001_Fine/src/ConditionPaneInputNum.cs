@@ -88,10 +88,10 @@ namespace Fine
         private void InitializeComponent()
         {
             this.inphzkDateTimePicker = new System.Windows.Forms.DateTimePicker();
-            this.endinoLabel = new Fine.ThreeDLabel();
-            this.bgninoLabel = new Fine.ThreeDLabel();
-            this.inpnumLabel = new Fine.ThreeDLabel();
-            this.inphzkLabel = new Fine.ThreeDLabel();
+            this.endinoLabel = new FenviVan.ThreeDLabel();
+            this.bgninoLabel = new FenviVan.ThreeDLabel();
+            this.inpnumLabel = new FenviVan.ThreeDLabel();
+            this.inphzkLabel = new FenviVan.ThreeDLabel();
             this.endinoTextBox = new FenviVan.NumericTextBox();
             this.bgninoTextBox = new FenviVan.NumericTextBox();
             this.bgninoNameTextBox = new FenviVan.MultiByteTextBox();

@@ -30,9 +30,9 @@ namespace Fine
         {
             this.enddayDateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.bgndayDateTimePicker = new System.Windows.Forms.DateTimePicker();
-            this.enddayLabel = new Fine.ThreeDLabel();
-            this.bgndayLabel = new Fine.ThreeDLabel();
-            this.kikanLabel = new Fine.ThreeDLabel();
+            this.enddayLabel = new FenviVan.ThreeDLabel();
+            this.bgndayLabel = new FenviVan.ThreeDLabel();
+            this.kikanLabel = new FenviVan.ThreeDLabel();
             this.SuspendLayout();
             // 
             // enddayDateTimePicker
@@ -118,8 +118,8 @@ namespace Fine
 
         private System.Windows.Forms.DateTimePicker enddayDateTimePicker;
         private System.Windows.Forms.DateTimePicker bgndayDateTimePicker;
-        private ThreeDLabel enddayLabel;
-        private ThreeDLabel bgndayLabel;
-        private ThreeDLabel kikanLabel;
+        private FenviVan.ThreeDLabel enddayLabel;
+        private FenviVan.ThreeDLabel bgndayLabel;
+        private FenviVan.ThreeDLabel kikanLabel;
     }
 }

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 
-using MainLib = FenviVan.CommonLibrary;
 
-using DAO = FenviVan.DAOClass;
-using LOG = FenviVan.LogFileClass;
 
 namespace Fine
 {
@@ -66,9 +63,9 @@ namespace Fine
 
 		private void InitializeComponent()
 		{
-			this.endugkLabel = new ThreeDLabel();
-			this.bgnugkLabel = new ThreeDLabel();
-			this.uriagegakuLabel = new ThreeDLabel();
+			this.endugkLabel = new FenviVan.ThreeDLabel();
+			this.bgnugkLabel = new FenviVan.ThreeDLabel();
+			this.uriagegakuLabel = new FenviVan.ThreeDLabel();
 			this.bgnugkYenTextBox = new FenviVan.MultiByteTextBox();
 			this.endugkYenTextBox = new FenviVan.MultiByteTextBox();
 			this.bgnugkTextBox = new FenviVan.NumericTextBox();
@@ -190,9 +187,9 @@ namespace Fine
 			this.PerformLayout();
 		}
 
-		private ThreeDLabel endugkLabel;
-		private ThreeDLabel bgnugkLabel;
-		private ThreeDLabel uriagegakuLabel;
+		private FenviVan.ThreeDLabel endugkLabel;
+		private FenviVan.ThreeDLabel bgnugkLabel;
+		private FenviVan.ThreeDLabel uriagegakuLabel;
 		private FenviVan.MultiByteTextBox bgnugkYenTextBox;
 		private FenviVan.MultiByteTextBox endugkYenTextBox;
 		private FenviVan.NumericTextBox bgnugkTextBox;

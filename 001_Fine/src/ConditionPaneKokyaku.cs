@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 
-using MainLib = FenviVan.CommonLibrary;
 
-using DAO = FenviVan.DAOClass;
-using LOG = FenviVan.LogFileClass;
 
 namespace Fine
 {
@@ -68,7 +65,7 @@ namespace Fine
 
 		private void InitializeComponent()
 		{
-			this.kokyakuLabel = new ThreeDLabel();
+			this.kokyakuLabel = new FenviVan.ThreeDLabel();
 			this.kokyakuComboBox = new System.Windows.Forms.ComboBox();
 			this.SuspendLayout();
 			// 
@@ -108,7 +105,7 @@ namespace Fine
 			this.ResumeLayout(false);
 		}
 
-		private ThreeDLabel kokyakuLabel;
+		private FenviVan.ThreeDLabel kokyakuLabel;
 		private System.Windows.Forms.ComboBox kokyakuComboBox;
 
 		#endregion

@@ -6,9 +6,9 @@ namespace Fine {
         private System.ComponentModel.IContainer components = null;
         private FenviVan.NumericTextBox endkbnTextBox;
         private FenviVan.NumericTextBox bgnkbnTextBox;
-        private ThreeDLabel endkbnLabel;
-        private ThreeDLabel bgnkbnLabel;
-        private ThreeDLabel kubunLabel;
+        private FenviVan.ThreeDLabel endkbnLabel;
+        private FenviVan.ThreeDLabel bgnkbnLabel;
+        private FenviVan.ThreeDLabel kubunLabel;
         private FenviVan.MultiByteTextBox bgnkbnNameTextBox;
         private FenviVan.MultiByteTextBox endkbnNameTextBox;
         private System.Windows.Forms.Button bgnkbnButton;
@@ -34,9 +34,9 @@ namespace Fine {
         private void InitializeComponent() {
             this.endkbnTextBox = new FenviVan.NumericTextBox();
             this.bgnkbnTextBox = new FenviVan.NumericTextBox();
-            this.endkbnLabel = new Fine.ThreeDLabel();
-            this.bgnkbnLabel = new Fine.ThreeDLabel();
-            this.kubunLabel = new Fine.ThreeDLabel();
+            this.endkbnLabel = new FenviVan.ThreeDLabel();
+            this.bgnkbnLabel = new FenviVan.ThreeDLabel();
+            this.kubunLabel = new FenviVan.ThreeDLabel();
             this.bgnkbnNameTextBox = new FenviVan.MultiByteTextBox();
             this.endkbnNameTextBox = new FenviVan.MultiByteTextBox();
             this.bgnkbnButton = new System.Windows.Forms.Button();

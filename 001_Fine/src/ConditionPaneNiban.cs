@@ -54,7 +54,7 @@ public class ConditionPaneNiban : ConditionPane
     private void InitializeComponent()
     {
         this.nibanTextBox = new FenviVan.NumericTextBox();
-        this.nibanLabel = new ThreeDLabel();
+        this.nibanLabel = new FenviVan.ThreeDLabel();
         this.SuspendLayout();
         // 
         // nibanTextBox
@@ -105,7 +105,7 @@ public class ConditionPaneNiban : ConditionPane
     private System.ComponentModel.IContainer components;
     private FenviVan.NumericTextBox nibanTextBox;
 
-    private ThreeDLabel nibanLabel;
+    private FenviVan.ThreeDLabel nibanLabel;
     #endregion
 }
 

@@ -30,11 +30,11 @@ namespace Fine
         {
             this.enddayDateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.bgndayDateTimePicker = new System.Windows.Forms.DateTimePicker();
-            this.enddayLabel = new Fine.ThreeDLabel();
-            this.bgndayLabel = new Fine.ThreeDLabel();
-            this.kikanLabel = new Fine.ThreeDLabel();
+            this.enddayLabel = new FenviVan.ThreeDLabel();
+            this.bgndayLabel = new FenviVan.ThreeDLabel();
+            this.kikanLabel = new FenviVan.ThreeDLabel();
             this.orderComboBox = new System.Windows.Forms.ComboBox();
-            this.orderLabel = new Fine.ThreeDLabel();
+            this.orderLabel = new FenviVan.ThreeDLabel();
             this.SuspendLayout();
             // 
             // enddayDateTimePicker
@@ -145,10 +145,10 @@ namespace Fine
         #endregion
         private System.Windows.Forms.DateTimePicker enddayDateTimePicker;
         private System.Windows.Forms.DateTimePicker bgndayDateTimePicker;
-        private Fine.ThreeDLabel enddayLabel;
-        private Fine.ThreeDLabel bgndayLabel;
-        private Fine.ThreeDLabel kikanLabel;
+        private FenviVan.ThreeDLabel enddayLabel;
+        private FenviVan.ThreeDLabel bgndayLabel;
+        private FenviVan.ThreeDLabel kikanLabel;
         private System.Windows.Forms.ComboBox orderComboBox;
-        private Fine.ThreeDLabel orderLabel;
+        private FenviVan.ThreeDLabel orderLabel;
     }
 }

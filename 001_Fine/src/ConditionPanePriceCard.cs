@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 
-using MainLib = FenviVan.CommonLibrary;
 
-using DAO = FenviVan.DAOClass;
-using LOG = FenviVan.LogFileClass;
 
 namespace Fine
 {
@@ -59,9 +56,9 @@ namespace Fine
 		private void InitializeComponent()
 		{
 			this.trwmonTextBox = new FenviVan.NumericTextBox();
-			this.trwmonLabel = new ThreeDLabel();
+			this.trwmonLabel = new FenviVan.ThreeDLabel();
 			this.trwwekTextBox = new FenviVan.NumericTextBox();
-			this.trwwekLabel = new ThreeDLabel();
+			this.trwwekLabel = new FenviVan.ThreeDLabel();
 			this.SuspendLayout();
 			// 
 			// trwmonTextBox
@@ -137,9 +134,9 @@ namespace Fine
 		}
 
 		private FenviVan.NumericTextBox trwmonTextBox;
-		private ThreeDLabel trwmonLabel;
+		private FenviVan.ThreeDLabel trwmonLabel;
 		private FenviVan.NumericTextBox trwwekTextBox;
-		private ThreeDLabel trwwekLabel;
+		private FenviVan.ThreeDLabel trwwekLabel;
 
 		#endregion
 	}

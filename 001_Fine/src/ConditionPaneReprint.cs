@@ -11,7 +11,7 @@ namespace Fine
     {
         #region コンポーネント デザイナ生成のコード
         private System.ComponentModel.IContainer components;
-        private ThreeDLabel nreprintLabel;
+        private FenviVan.ThreeDLabel nreprintLabel;
         private System.Windows.Forms.ComboBox nreprintComboBox;
 
         public ConditionPaneReprint()
@@ -55,7 +55,7 @@ namespace Fine
         /// </summary>
         private void InitializeComponent()
         {
-            this.nreprintLabel = new Fine.ThreeDLabel();
+            this.nreprintLabel = new FenviVan.ThreeDLabel();
             this.nreprintComboBox = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 

@@ -120,9 +120,9 @@ namespace Fine
         private void InitializeComponent()
         {
             this.hizukeDateTimePicker = new System.Windows.Forms.DateTimePicker();
-            this.hizukeLabel = new Fine.ThreeDLabel();
+            this.hizukeLabel = new FenviVan.ThreeDLabel();
             this.simkbnTextBox = new FenviVan.NumericTextBox();
-            this.simkbnLabel = new Fine.ThreeDLabel();
+            this.simkbnLabel = new FenviVan.ThreeDLabel();
             this.SuspendLayout();
             // 
             // hizukeDateTimePicker

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using MainLib = FenviVan.CommonLibrary;
 
-using DAO = FenviVan.DAOClass;
-using LOG = FenviVan.LogFileClass;
 
 namespace Fine
 {
@@ -186,11 +183,11 @@ namespace Fine
 		{
 			this.enddayDateTimePicker = new System.Windows.Forms.DateTimePicker();
 			this.bgndayDateTimePicker = new System.Windows.Forms.DateTimePicker();
-			this.enddayLabel = new ThreeDLabel();
-			this.bgndayLabel = new ThreeDLabel();
-			this.kikanLabel = new ThreeDLabel();
+			this.enddayLabel = new FenviVan.ThreeDLabel();
+			this.bgndayLabel = new FenviVan.ThreeDLabel();
+			this.kikanLabel = new FenviVan.ThreeDLabel();
 			this.simkbnTextBox = new FenviVan.NumericTextBox();
-			this.simkbnLabel = new ThreeDLabel();
+			this.simkbnLabel = new FenviVan.ThreeDLabel();
 			this.SuspendLayout();
 			// 
 			// enddayDateTimePicker
@@ -305,11 +302,11 @@ namespace Fine
 
 		private System.Windows.Forms.DateTimePicker enddayDateTimePicker;
 		private System.Windows.Forms.DateTimePicker bgndayDateTimePicker;
-		private ThreeDLabel enddayLabel;
-		private ThreeDLabel bgndayLabel;
-		private ThreeDLabel kikanLabel;
+		private FenviVan.ThreeDLabel enddayLabel;
+		private FenviVan.ThreeDLabel bgndayLabel;
+		private FenviVan.ThreeDLabel kikanLabel;
 		private FenviVan.NumericTextBox simkbnTextBox;
-		private ThreeDLabel simkbnLabel;
+		private FenviVan.ThreeDLabel simkbnLabel;
 
 		#endregion
 	}

@@ -26,7 +26,7 @@ namespace Fine
         private void InitializeComponent()
         {
             this.simkbnTextBox = new FenviVan.NumericTextBox();
-            this.simkbnLabel = new Fine.ThreeDLabel();
+            this.simkbnLabel = new FenviVan.ThreeDLabel();
             this.simnamTextBox = new FenviVan.MultiByteTextBox();
             this.SuspendLayout();
             // 
@@ -83,7 +83,7 @@ namespace Fine
         }
 
         private FenviVan.NumericTextBox simkbnTextBox;
-        private ThreeDLabel simkbnLabel;
+        private FenviVan.ThreeDLabel simkbnLabel;
         private FenviVan.MultiByteTextBox simnamTextBox;
     }
 }

@@ -33,13 +33,13 @@ namespace Fine
 
         private FenviVan.NumericTextBox simkbnTextBox;
 
-        private ThreeDLabel endtskLabel;
+        private FenviVan.ThreeDLabel endtskLabel;
 
-        private ThreeDLabel bgntskLabel;
+        private FenviVan.ThreeDLabel bgntskLabel;
 
-        private ThreeDLabel tskcodLabel;
+        private FenviVan.ThreeDLabel tskcodLabel;
 
-        private ThreeDLabel simkbnLabel;
+        private FenviVan.ThreeDLabel simkbnLabel;
 
         private KubunMst kubunMst = new KubunMst();
 
@@ -47,11 +47,11 @@ namespace Fine
 
         private FenviVan.NumericTextBox bgnkbnTextBox2;
 
-        private ThreeDLabel endkbnLabel2;
+        private FenviVan.ThreeDLabel endkbnLabel2;
 
-        private ThreeDLabel bgnkbnLabel2;
+        private FenviVan.ThreeDLabel bgnkbnLabel2;
 
-        private ThreeDLabel kbncodLabel2;
+        private FenviVan.ThreeDLabel kbncodLabel2;
 
         private FenviVan.MultiByteTextBox bgnkbnNameTextBox2;
 
@@ -65,11 +65,11 @@ namespace Fine
 
         private FenviVan.NumericTextBox bgnkbnTextBox1;
 
-        private ThreeDLabel endkbnLabel1;
+        private FenviVan.ThreeDLabel endkbnLabel1;
 
-        private ThreeDLabel bgnkbnLabel1;
+        private FenviVan.ThreeDLabel bgnkbnLabel1;
 
-        private ThreeDLabel kbncodLabel1;
+        private FenviVan.ThreeDLabel kbncodLabel1;
 
         private FenviVan.MultiByteTextBox bgnkbnNameTextBox1;
 
@@ -81,15 +81,15 @@ namespace Fine
 
         private System.Windows.Forms.ComboBox orderComboBox;
 
-        private ThreeDLabel orderLabel;
+        private FenviVan.ThreeDLabel orderLabel;
 
         private TorisakiMst torisakiMst = new TorisakiMst();
 
-        private ThreeDLabel endtssLabel;
+        private FenviVan.ThreeDLabel endtssLabel;
 
-        private ThreeDLabel bgntssLabel;
+        private FenviVan.ThreeDLabel bgntssLabel;
 
-        private ThreeDLabel tsscodLabel;
+        private FenviVan.ThreeDLabel tsscodLabel;
 
         private System.Windows.Forms.TextBox endtssTextBox;
 
@@ -574,33 +574,33 @@ namespace Fine
             bgntskTextBox = new FenviVan.MultiByteTextBox();
             endtskButton = new System.Windows.Forms.Button();
             bgntskButton = new System.Windows.Forms.Button();
-            endtskLabel = new ThreeDLabel();
-            bgntskLabel = new ThreeDLabel();
-            tskcodLabel = new ThreeDLabel();
-            simkbnLabel = new ThreeDLabel();
+            endtskLabel = new FenviVan.ThreeDLabel();
+            bgntskLabel = new FenviVan.ThreeDLabel();
+            tskcodLabel = new FenviVan.ThreeDLabel();
+            simkbnLabel = new FenviVan.ThreeDLabel();
             endkbnTextBox2 = new FenviVan.NumericTextBox();
             bgnkbnTextBox2 = new FenviVan.NumericTextBox();
-            endkbnLabel2 = new ThreeDLabel();
-            bgnkbnLabel2 = new ThreeDLabel();
-            kbncodLabel2 = new ThreeDLabel();
+            endkbnLabel2 = new FenviVan.ThreeDLabel();
+            bgnkbnLabel2 = new FenviVan.ThreeDLabel();
+            kbncodLabel2 = new FenviVan.ThreeDLabel();
             bgnkbnNameTextBox2 = new FenviVan.MultiByteTextBox();
             endkbnNameTextBox2 = new FenviVan.MultiByteTextBox();
             bgnkbnButton2 = new System.Windows.Forms.Button();
             endkbnButton2 = new System.Windows.Forms.Button();
             endkbnTextBox1 = new FenviVan.NumericTextBox();
             bgnkbnTextBox1 = new FenviVan.NumericTextBox();
-            endkbnLabel1 = new ThreeDLabel();
-            bgnkbnLabel1 = new ThreeDLabel();
-            kbncodLabel1 = new ThreeDLabel();
+            endkbnLabel1 = new FenviVan.ThreeDLabel();
+            bgnkbnLabel1 = new FenviVan.ThreeDLabel();
+            kbncodLabel1 = new FenviVan.ThreeDLabel();
             bgnkbnNameTextBox1 = new FenviVan.MultiByteTextBox();
             endkbnNameTextBox1 = new FenviVan.MultiByteTextBox();
             bgnkbnButton1 = new System.Windows.Forms.Button();
             endkbnButton1 = new System.Windows.Forms.Button();
             orderComboBox = new System.Windows.Forms.ComboBox();
-            orderLabel = new ThreeDLabel();
-            endtssLabel = new ThreeDLabel();
-            bgntssLabel = new ThreeDLabel();
-            tsscodLabel = new ThreeDLabel();
+            orderLabel = new FenviVan.ThreeDLabel();
+            endtssLabel = new FenviVan.ThreeDLabel();
+            bgntssLabel = new FenviVan.ThreeDLabel();
+            tsscodLabel = new FenviVan.ThreeDLabel();
             endtssTextBox = new System.Windows.Forms.TextBox();
             bgntssTextBox = new System.Windows.Forms.TextBox();
             bgntssNameTextBox = new FenviVan.MultiByteTextBox();

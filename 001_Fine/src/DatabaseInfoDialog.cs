@@ -18,35 +18,35 @@ namespace Fine
         /// Row n sits at y = 28 + 22 × (n − 1), with its count box at x 156; row 14 lands at 314,
         /// above the close button at 343.
         /// </summary>
-        private ThreeDLabel nameLabel;
-		private ThreeDLabel countLabel;
-		private ThreeDLabel nameLabel1;
+        private FenviVan.ThreeDLabel nameLabel;
+		private FenviVan.ThreeDLabel countLabel;
+		private FenviVan.ThreeDLabel nameLabel1;
 		private TextBox countTextBox1;
-		private ThreeDLabel nameLabel2;
+		private FenviVan.ThreeDLabel nameLabel2;
 		private TextBox countTextBox2;
-		private ThreeDLabel nameLabel3;
+		private FenviVan.ThreeDLabel nameLabel3;
 		private TextBox countTextBox3;
-		private ThreeDLabel nameLabel6;
+		private FenviVan.ThreeDLabel nameLabel6;
 		private TextBox countTextBox6;
-		private ThreeDLabel nameLabel5;
+		private FenviVan.ThreeDLabel nameLabel5;
 		private TextBox countTextBox5;
-		private ThreeDLabel nameLabel4;
+		private FenviVan.ThreeDLabel nameLabel4;
 		private TextBox countTextBox4;
-		private ThreeDLabel nameLabel9;
+		private FenviVan.ThreeDLabel nameLabel9;
 		private TextBox countTextBox9;
-		private ThreeDLabel nameLabel8;
+		private FenviVan.ThreeDLabel nameLabel8;
 		private TextBox countTextBox8;
-		private ThreeDLabel nameLabel7;
+		private FenviVan.ThreeDLabel nameLabel7;
 		private TextBox countTextBox7;
-		private ThreeDLabel nameLabel12;
+		private FenviVan.ThreeDLabel nameLabel12;
 		private TextBox countTextBox12;
-		private ThreeDLabel nameLabel11;
+		private FenviVan.ThreeDLabel nameLabel11;
 		private TextBox countTextBox11;
-		private ThreeDLabel nameLabel10;
+		private FenviVan.ThreeDLabel nameLabel10;
 		private TextBox countTextBox10;
-		private ThreeDLabel nameLabel14;
+		private FenviVan.ThreeDLabel nameLabel14;
 		private TextBox countTextBox14;
-		private ThreeDLabel nameLabel13;
+		private FenviVan.ThreeDLabel nameLabel13;
 		private TextBox countTextBox13;
 		private Button closeButton;
 
@@ -77,35 +77,35 @@ namespace Fine
         #region Windows フォーム デザイナで生成されたコード
         private void InitializeComponent()
         {
-            this.nameLabel = new Fine.ThreeDLabel();
-            this.countLabel = new Fine.ThreeDLabel();
+            this.nameLabel = new FenviVan.ThreeDLabel();
+            this.countLabel = new FenviVan.ThreeDLabel();
             this.countTextBox1 = new System.Windows.Forms.TextBox();
-            this.nameLabel1 = new Fine.ThreeDLabel();
+            this.nameLabel1 = new FenviVan.ThreeDLabel();
             this.countTextBox2 = new System.Windows.Forms.TextBox();
-            this.nameLabel2 = new Fine.ThreeDLabel();
-            this.nameLabel3 = new Fine.ThreeDLabel();
+            this.nameLabel2 = new FenviVan.ThreeDLabel();
+            this.nameLabel3 = new FenviVan.ThreeDLabel();
             this.countTextBox3 = new System.Windows.Forms.TextBox();
-            this.nameLabel6 = new Fine.ThreeDLabel();
+            this.nameLabel6 = new FenviVan.ThreeDLabel();
             this.countTextBox6 = new System.Windows.Forms.TextBox();
-            this.nameLabel5 = new Fine.ThreeDLabel();
+            this.nameLabel5 = new FenviVan.ThreeDLabel();
             this.countTextBox5 = new System.Windows.Forms.TextBox();
-            this.nameLabel4 = new Fine.ThreeDLabel();
+            this.nameLabel4 = new FenviVan.ThreeDLabel();
             this.countTextBox4 = new System.Windows.Forms.TextBox();
-            this.nameLabel9 = new Fine.ThreeDLabel();
+            this.nameLabel9 = new FenviVan.ThreeDLabel();
             this.countTextBox9 = new System.Windows.Forms.TextBox();
-            this.nameLabel8 = new Fine.ThreeDLabel();
+            this.nameLabel8 = new FenviVan.ThreeDLabel();
             this.countTextBox8 = new System.Windows.Forms.TextBox();
-            this.nameLabel7 = new Fine.ThreeDLabel();
+            this.nameLabel7 = new FenviVan.ThreeDLabel();
             this.countTextBox7 = new System.Windows.Forms.TextBox();
-            this.nameLabel12 = new Fine.ThreeDLabel();
+            this.nameLabel12 = new FenviVan.ThreeDLabel();
             this.countTextBox12 = new System.Windows.Forms.TextBox();
-            this.nameLabel11 = new Fine.ThreeDLabel();
+            this.nameLabel11 = new FenviVan.ThreeDLabel();
             this.countTextBox11 = new System.Windows.Forms.TextBox();
-            this.nameLabel10 = new Fine.ThreeDLabel();
+            this.nameLabel10 = new FenviVan.ThreeDLabel();
             this.countTextBox10 = new System.Windows.Forms.TextBox();
-            this.nameLabel14 = new Fine.ThreeDLabel();
+            this.nameLabel14 = new FenviVan.ThreeDLabel();
             this.countTextBox14 = new System.Windows.Forms.TextBox();
-            this.nameLabel13 = new Fine.ThreeDLabel();
+            this.nameLabel13 = new FenviVan.ThreeDLabel();
             this.countTextBox13 = new System.Windows.Forms.TextBox();
             this.closeButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -582,7 +582,7 @@ namespace Fine
 			string[] tableNameDisplay = { "システム管理", "利用者", "区分", "銀行", "銀行支店", "取引先", "取引先支店"
 										, "発送先", "商品", "取引先別商品", "組合せ商品", "受発注残高", "請求期間", "取引データ" };
 			// 別名 LABEL 配列
-			ThreeDLabel[] labelName = { nameLabel1, nameLabel2, nameLabel3, nameLabel4, nameLabel5
+			FenviVan.ThreeDLabel[] labelName = { nameLabel1, nameLabel2, nameLabel3, nameLabel4, nameLabel5
 									  , nameLabel6, nameLabel7, nameLabel8, nameLabel9, nameLabel10
 									  , nameLabel11, nameLabel12, nameLabel13, nameLabel14 };
 			// 件数 TEXTBOX 配列

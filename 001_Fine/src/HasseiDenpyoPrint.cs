@@ -6,7 +6,6 @@ using MapleReport;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using FenviVan.Database;
 namespace Fine
 {
 	/// <summary>

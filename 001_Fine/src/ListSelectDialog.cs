@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Net.Mail;
 using Microsoft.VisualBasic;
 using FenviVan;
-using FenviVan.Database;
 using MapleReport;
 
 namespace Fine

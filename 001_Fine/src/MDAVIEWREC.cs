@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using FenviVan;
-using FenviVan.Database;
 using System.Windows.Forms;
 
 

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Text;
 using FenviVan;
-using FenviVan.MDataAccess;
 
 namespace Fine
 {

@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using AdvanceSoftware.VBBarCode4;
 using FenviVan;
 using static FenviVan.ApplicationMessage;
-using static FenviVan.MessageBoxPlus;
 namespace Fine
 {
 	/// <summary>

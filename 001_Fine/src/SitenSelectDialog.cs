@@ -12,7 +12,7 @@ namespace Fine
 	/// </summary>
 	public class SitenSelectDialog : System.Windows.Forms.Form
 	{
-		public FenviVan.SITENREC SelectedRecord
+		public SITENREC SelectedRecord
 		{
 			get { return sitenList.SelectedRecord; }
 		}

@@ -212,7 +212,7 @@ namespace FenviVan
 		/// <param name="format">書式文字列です。</param>
 		/// <param name="imeMode">入力言語種別です。</param>
 		/// <param name="initialCaret">初期キャレット位置の設定です。</param>
-		public void AddHeaderNameField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven, InputType inputType, int inputLength, int decimalPlaces, string format, ImeMode imeMode, int initialCaret)
+		public void AddHeaderNameField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven = false, InputType inputType = InputType.None, int inputLength = 0, int decimalPlaces = 0, string format = "", ImeMode imeMode = ImeMode.NoControl, int initialCaret = 0)
 		{
 			this.headerNameFields.Add(notes, visible, option, x, y, frameWidth, frameHeight, frameBrush, framePen, frameStyle, value, left, top, textWidth, textHeight, textFont, textBrush, textAlignment, lineAlignment, alignEven, inputType, inputLength, decimalPlaces, format, imeMode, initialCaret);
 		}
@@ -245,7 +245,7 @@ namespace FenviVan
 		/// <param name="format">書式文字列です。</param>
 		/// <param name="imeMode">入力言語種別です。</param>
 		/// <param name="initialCaret">初期キャレット位置の設定です。</param>
-		public void AddHeaderField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven, InputType inputType, int inputLength, int decimalPlaces, string format, ImeMode imeMode, int initialCaret)
+		public void AddHeaderField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven = false, InputType inputType = InputType.None, int inputLength = 0, int decimalPlaces = 0, string format = "", ImeMode imeMode = ImeMode.NoControl, int initialCaret = 0)
 		{
 			this.headerFields.Add(notes, visible, option, x, y, frameWidth, frameHeight, frameBrush, framePen, frameStyle, value, left, top, textWidth, textHeight, textFont, textBrush, textAlignment, lineAlignment, alignEven, inputType, inputLength, decimalPlaces, format, imeMode, initialCaret);
 		}
@@ -278,7 +278,7 @@ namespace FenviVan
 		/// <param name="format">書式文字列です。</param>
 		/// <param name="imeMode">入力言語種別です。</param>
 		/// <param name="initialCaret">初期キャレット位置の設定です。</param>
-		public void AddDataNameField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven, InputType inputType, int inputLength, int decimalPlaces, string format, ImeMode imeMode, int initialCaret)
+		public void AddDataNameField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven = false, InputType inputType = InputType.None, int inputLength = 0, int decimalPlaces = 0, string format = "", ImeMode imeMode = ImeMode.NoControl, int initialCaret = 0)
 		{
 			this.dataNameFields.Add(notes, visible, option, x, y, frameWidth, frameHeight, frameBrush, framePen, frameStyle, value, left, top, textWidth, textHeight, textFont, textBrush, textAlignment, lineAlignment, alignEven, inputType, inputLength, decimalPlaces, format, imeMode, initialCaret);
 		}
@@ -311,7 +311,7 @@ namespace FenviVan
 		/// <param name="format">書式文字列です。</param>
 		/// <param name="imeMode">入力言語種別です。</param>
 		/// <param name="initialCaret">初期キャレット位置の設定です。</param>
-		public void AddDataField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven, InputType inputType, int inputLength, int decimalPlaces, string format, ImeMode imeMode, int initialCaret)
+		public void AddDataField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven = false, InputType inputType = InputType.None, int inputLength = 0, int decimalPlaces = 0, string format = "", ImeMode imeMode = ImeMode.NoControl, int initialCaret = 0)
 		{
 			this.dataFields.Add(notes, visible, option, x, y, frameWidth, frameHeight, frameBrush, framePen, frameStyle, value, left, top, textWidth, textHeight, textFont, textBrush, textAlignment, lineAlignment, alignEven, inputType, inputLength, decimalPlaces, format, imeMode, initialCaret);
 		}
@@ -344,7 +344,7 @@ namespace FenviVan
 		/// <param name="format">書式文字列です。</param>
 		/// <param name="imeMode">入力言語種別です。</param>
 		/// <param name="initialCaret">初期キャレット位置の設定です。</param>
-		public void AddFooterNameField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven, InputType inputType, int inputLength, int decimalPlaces, string format, ImeMode imeMode, int initialCaret)
+		public void AddFooterNameField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven = false, InputType inputType = InputType.None, int inputLength = 0, int decimalPlaces = 0, string format = "", ImeMode imeMode = ImeMode.NoControl, int initialCaret = 0)
 		{
 			this.footerNameFields.Add(notes, visible, option, x, y, frameWidth, frameHeight, frameBrush, framePen, frameStyle, value, left, top, textWidth, textHeight, textFont, textBrush, textAlignment, lineAlignment, alignEven, inputType, inputLength, decimalPlaces, format, imeMode, initialCaret);
 		}
@@ -377,7 +377,7 @@ namespace FenviVan
 		/// <param name="format">書式文字列です。</param>
 		/// <param name="imeMode">入力言語種別です。</param>
 		/// <param name="initialCaret">初期キャレット位置の設定です。</param>
-		public void AddFooterField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven, InputType inputType, int inputLength, int decimalPlaces, string format, ImeMode imeMode, int initialCaret)
+		public void AddFooterField(string notes, bool visible, string option, double x, double y, double frameWidth, double frameHeight, Brush frameBrush, Pen[] framePen, DrawFrameStyle frameStyle, object value, double left, double top, double textWidth, double textHeight, Font textFont, Brush textBrush, StringAlignment textAlignment, StringAlignment lineAlignment, bool alignEven = false, InputType inputType = InputType.None, int inputLength = 0, int decimalPlaces = 0, string format = "", ImeMode imeMode = ImeMode.NoControl, int initialCaret = 0)
 		{
 			this.footerFields.Add(notes, visible, option, x, y, frameWidth, frameHeight, frameBrush, framePen, frameStyle, value, left, top, textWidth, textHeight, textFont, textBrush, textAlignment, lineAlignment, alignEven, inputType, inputLength, decimalPlaces, format, imeMode, initialCaret);
 		}

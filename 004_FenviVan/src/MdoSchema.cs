@@ -100,7 +100,7 @@ namespace FenviVan
 			}
 		}
 
-		public void AddColumn(string columnName, string columnType, string option)
+		public void AddColumn(string columnName, string columnType, string option = null)
 		{
 			Column col = new Column();
 			col.ColumnName = columnName;
@@ -109,7 +109,7 @@ namespace FenviVan
 			this.columnList.Add(col);
 		}
 
-		public void AddPrimaryKey(string columnName, string option)
+		public void AddPrimaryKey(string columnName, string option = null)
 		{
 			KeyField field = new KeyField();
 			field.ColumnName = columnName;
@@ -117,7 +117,7 @@ namespace FenviVan
 			this.primaryKeyList.Add(field);
 		}
 
-		public void AddIndex(string indexName, string indexOption)
+		public void AddIndex(string indexName, string indexOption = null)
 		{
 			Index index = new Index();
 			index.IndexName = indexName;
@@ -129,7 +129,7 @@ namespace FenviVan
 		/// Adds the field to the most recently added index, so AddIndex must come first. With no
 		/// index yet, the field is dropped.
 		/// </summary>
-		public void AddIndexField(string columnName, string option)
+		public void AddIndexField(string columnName, string option = null)
 		{
 			KeyField field = new KeyField();
 			field.ColumnName = columnName;
@@ -233,6 +233,66 @@ namespace FenviVan
 				eqWaraFieldData.Append(this.primaryKeyList[i].ColumnName);
 			}
 			this.eqCommandString = "SELECT * FROM " + this.tableName + eqWaraFieldData.ToString();
+		}
+
+		/// <summary>
+		/// Lt・Le・Gt・Ge・AscAll・DescAll の SELECT 文を、主キー(0)と各インデックス(1～)の順に作ります。
+		/// equalFields の列は「列 = @列」で固定し、残りのキー列をキーの値と比べます。Lt・Le・DescAll は降順です。
+		/// </summary>
+		public void CreateSelectCommandString(string[] equalFields, string[][] selectCommandString)
+		{
+			List<List<KeyField>> keys = new List<List<KeyField>>();
+			keys.Add(this.primaryKeyList);
+			foreach (Index index in this.indexList)
+			{
+				keys.Add(index.IndexFieldList);
+			}
+			string[] ops = { "<", "<=", ">", ">=", null, null };
+			for (int mode = 0; mode < ops.Length; mode++)
+			{
+				selectCommandString[mode] = new string[keys.Count];
+				for (int k = 0; k < keys.Count; k++)
+				{
+					List<string> fields = new List<string>();
+					List<string> conditions = new List<string>();
+					foreach (KeyField key in keys[k])
+					{
+						if (equalFields == null || Array.IndexOf(equalFields, key.ColumnName) < 0)
+						{
+							fields.Add(key.ColumnName);
+						}
+					}
+					if (equalFields != null)
+					{
+						foreach (string field in equalFields)
+						{
+							conditions.Add(field + " = @" + field);
+						}
+					}
+					if (ops[mode] != null && fields.Count > 0)
+					{
+						// (k1 > @k1 OR (k1 = @k1 AND k2 > @k2) ...)、最後のキー列だけが <= や >= になる
+						List<string> terms = new List<string>();
+						for (int i = 0; i < fields.Count; i++)
+						{
+							StringBuilder term = new StringBuilder();
+							for (int j = 0; j < i; j++)
+							{
+								term.Append(fields[j] + " = @" + fields[j] + " AND ");
+							}
+							string op = i == fields.Count - 1 ? ops[mode] : ops[mode].Substring(0, 1);
+							term.Append(fields[i] + " " + op + " @" + fields[i]);
+							terms.Add(i == 0 ? term.ToString() : "(" + term + ")");
+						}
+						conditions.Add("(" + string.Join(" OR ", terms) + ")");
+					}
+					string desc = (mode == 0 || mode == 1 || mode == 5) ? " DESC" : "";
+					List<string> orders = keys[k].ConvertAll(key => key.ColumnName + desc);
+					selectCommandString[mode][k] = "SELECT * FROM " + this.tableName
+						+ (conditions.Count > 0 ? " WHERE " + string.Join(" AND ", conditions) : "")
+						+ " ORDER BY " + string.Join(", ", orders);
+				}
+			}
 		}
 
 		/// <summary>

@@ -39,7 +39,7 @@ namespace FenviVan
 			this.schema.CreateUpdateCommandString();
 		}
 
-		public void CreateSelectCommandString(string[] equalFields)
+		public void CreateSelectCommandString(params string[] equalFields)
 		{
 			this.schema.CreateSelectCommandString(equalFields, selectCommandString);
 		}

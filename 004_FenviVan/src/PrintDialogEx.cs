@@ -129,7 +129,7 @@ namespace FenviVan
 	    }
 
 
-		public PrintDialogEx(PrintDocumentEx printDocument, string documentName, PaperKind paperKind, bool landscape, UserControl printConditionWnd)
+		public PrintDialogEx(PrintDocumentEx printDocument, string documentName, PaperKind paperKind, bool landscape = false, UserControl printConditionWnd = null)
 		{
 			//
 			// Windows フォーム デザイナ サポートに必要です。

@@ -88,6 +88,15 @@ namespace FenviVan {
 		protected double unitHeight;
 		protected int maxDetailLines;
 
+		/// <summary>
+		/// true の時、細線と点線の罫線を白で印刷します(罫線を表示しない設定)。
+		/// </summary>
+		public static bool WhitePen { get; set; }
+
+		private static Color RuleColor {
+			get { return WhitePen ? Color.White : Color.Black; }
+		}
+
 		public string DocumentName {
 			set { documentName = value; }
 		}
@@ -98,8 +107,8 @@ namespace FenviVan {
 		
 		public Report() {
 			boldPen = new Pen(Color.Black, 0.5f);
-			thinPen = new Pen(Color.Black, 0.2f);
-			dotPen = new Pen(Color.Black, 0.2f);
+			thinPen = new Pen(RuleColor, 0.2f);
+			dotPen = new Pen(RuleColor, 0.2f);
 			dotPen.DashStyle = DashStyle.Dot;
 			blackBrush = new SolidBrush(Color.Black);
 			fontMG20 = new Font("HG丸ｺﾞｼｯｸM-PRO", 20, GraphicsUnit.Point);
@@ -177,8 +186,8 @@ namespace FenviVan {
 			// about 11.8 pixels. These pens replace the ones made in the constructor, which were
 			// sized for another scale. Only the horizontal DPI is used for them.
 			boldPen = new Pen(Color.Black, (float) (0.5 * g.DpiX / 25.4));
-			thinPen = new Pen(Color.Black, (float) (0.2 * g.DpiX / 25.4));
-			dotPen = new Pen(Color.Black, (float) (0.2 * g.DpiX / 25.4));
+			thinPen = new Pen(RuleColor, (float) (0.2 * g.DpiX / 25.4));
+			dotPen = new Pen(RuleColor, (float) (0.2 * g.DpiX / 25.4));
 			dotPen.DashStyle = DashStyle.Dot;
 		}
 		
@@ -540,27 +549,27 @@ namespace FenviVan {
 		
 		// x, y, width, heightは絶対座標指定、left, top, right, bottomは内部テキスト描画位置
 		
-		public void AddNameTitleField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text, bool visible) {
+		public void AddNameTitleField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text = "", bool visible = true) {
 			AddField(nameTitleFields, option, x, y, width, height, left, top, right, bottom, text, visible);
 		}
 
-		public void AddDataTitleField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text, bool visible) {
+		public void AddDataTitleField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text = "", bool visible = true) {
 			AddField(dataTitleFields, option, x, y, width, height, left, top, right, bottom, text, visible);
 		}
 
-		public void AddNameField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text, bool visible) {
+		public void AddNameField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text = "", bool visible = true) {
 			AddField(nameFields, option, x, y, width, height, left, top, right, bottom, text, visible);
 		}
 
-		public void AddDataField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text, bool visible) {
+		public void AddDataField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text = "", bool visible = true) {
 			AddField(dataFields, option, x, y, width, height, left, top, right, bottom, text, visible);
 		}
 		
-		public void AddNameFooterField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text, bool visible) {
+		public void AddNameFooterField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text = "", bool visible = true) {
 			AddField(nameFooterFields, option, x, y, width, height, left, top, right, bottom, text, visible);
 		}
 		
-		public void AddDataFooterField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text, bool visible) {
+		public void AddDataFooterField(string option, double x, double y, double width, double height, double left, double top, double right, double bottom, string text = "", bool visible = true) {
 			AddField(dataFooterFields, option, x, y, width, height, left, top, right, bottom, text, visible);
 		}
 		

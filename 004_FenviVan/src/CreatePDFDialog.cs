@@ -569,22 +569,4 @@ namespace FenviVan
     }
 
 
-    /// <summary>
-    /// ToString supplies the list text. Tag holds the PaperSize that GetSetting reads back.
-    /// </summary>
-    internal class ComboBoxItem
-    {
-        public string Name;
-        public object Tag;
-
-        public ComboBoxItem(string name, object tag)
-        {
-            this.Name = name;
-            this.Tag  = tag;
-        }
-        public override string ToString()
-        {
-            return Name;
-        }
-    }
 }

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using FenviVan;
 
-namespace Fine
+namespace FenviVan
 {
 	public class ThreeDLabel : UserControl
 	{
