@@ -275,7 +275,18 @@ namespace SqlServerStandIn
 			try
 			{
 				if (pg.FullState != ConnectionState.Open) { pg.Dispose(); pg = Open(database); }
-				ok = DatabaseCommand(sql) ?? RunSql(sql, args, rpc);
+				try
+				{
+					ok = DatabaseCommand(sql) ?? RunSql(sql, args, rpc);
+				}
+				catch (NpgsqlException) when (pg.FullState != ConnectionState.Open && tran == null)
+				{
+					// The PostgreSQL session was ended under an idle connection (DROP or RESTORE
+					// of its database, a server restart): once more on a new session.
+					pg.Dispose();
+					pg = Open(database);
+					ok = DatabaseCommand(sql) ?? RunSql(sql, args, rpc);
+				}
 			}
 			catch (NpgsqlException e)
 			{
@@ -339,7 +350,7 @@ namespace SqlServerStandIn
 				}
 				if (tran != null) tran.Release("stmt");
 			}
-			catch (PostgresException e)
+			catch (PostgresException e) when (pg.FullState == ConnectionState.Open)
 			{
 				if (tran != null) tran.Rollback("stmt");
 				Error(e);
