@@ -262,7 +262,7 @@ namespace Fine
                 {
                     // This changes editRecList in place, so the grid shows per-unit quantities
                     // afterwards. hanbaiRecList was filled earlier and keeps the totals.
-                    editRec.suryo = MyApplication.Round(editRec.suryo / suryo, CompanySetting.qpoint);
+                    editRec.suryo = MyApplication.Round(editRec.suryo / suryo, CompanySetting.qpoint, 0);
                 }
                 SaveData(cmbcod);
             }

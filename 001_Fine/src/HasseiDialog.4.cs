@@ -244,7 +244,7 @@ namespace Fine
                             e.Value = string.Empty;
                             break;
                         }
-                        var wkGnrti = MyApplication.Round((decimal)wkKkngak * 100 / (decimal)denpyo.NetgakuGoukei, 1);
+                        var wkGnrti = MyApplication.Round((decimal)wkKkngak * 100 / (decimal)denpyo.NetgakuGoukei, 1, 0);
                         e.Value = $"{wkGnrti:0.0}%";
                         break;
                     }
@@ -624,7 +624,7 @@ namespace Fine
                                 kikaku = syohinRec.kikaku,
                                 irisu = syohinRec.irisu,
                                 tninam = syohinRec.tninam,
-                                suryo = MyApplication.Round(combineRec.suryo * meisaiRec.suryo, CompanySetting.qpoint)
+                                suryo = MyApplication.Round(combineRec.suryo * meisaiRec.suryo, CompanySetting.qpoint, 0)
                             };
                             uwkRecList.Add(wkUwkRec);
 
@@ -635,7 +635,7 @@ namespace Fine
                         }
                         meisaiRec.meikbn = 1;
                         meisaiRec.uwknum = denpyo.GetNewUchiwakeNum();
-                        meisaiRec.gtanka = MyApplication.Round(gtkngk, CompanySetting.ppoint);
+                        meisaiRec.gtanka = MyApplication.Round(gtkngk, CompanySetting.ppoint, 0);
                         denpyo.SetUchiwake(meisaiRec.uwknum, uwkRecList);
 
                         if (CompanySetting.hden[hdenKind].gtkinp == 1)

@@ -610,7 +610,7 @@ namespace Fine
       if (dialog.ShowDialog() != DialogResult.OK)
         return;
       conditionWnd.SaveConditions();
-      ApplicationConditions conditions = MyApplication.Conditions;
+      Conditions conditions = MyApplication.Conditions;
 
       // 条件の得意先データを得る
       torisakiMst.GetRecord(torisakiRec, tskkbn, tskcod);
