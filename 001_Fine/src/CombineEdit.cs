@@ -262,7 +262,7 @@ namespace Fine
                 {
                     // This changes editRecList in place, so the grid shows per-unit quantities
                     // afterwards. hanbaiRecList was filled earlier and keeps the totals.
-                    editRec.suryo = MyApplication.Round(editRec.suryo / suryo, CompanySetting.qpoint);
+                    editRec.suryo = MyApplication.Round(editRec.suryo / suryo, CompanySetting.qpoint, 0);
                 }
                 SaveData(cmbcod);
             }
@@ -455,7 +455,7 @@ namespace Fine
             {
                 return;
             }
-            DataField dataField = meisaiGrid.DataFields[e.FieldIndex];
+            HyperGridField dataField = meisaiGrid.DataFields[e.FieldIndex];
             EDITREC editRec = editRecList[e.RowIndex];
             // Fields other than the code cannot be entered until the row has a product code.
             if (e.FieldIndex > 0 && editRec.shncod == string.Empty)
