@@ -59,7 +59,7 @@ namespace Fine
 			SetViewRecordMode mode = sender == this.moveFirstButton ? SetViewRecordMode.First : sender == this.movePreviousButton ? SetViewRecordMode.Previous : sender == this.moveNextButton ? SetViewRecordMode.Next : SetViewRecordMode.Last;
 			if (!this.branchList.MoveSelectedRecord(mode))
 				return;
-			this.editMode = 1;
+			this.editMode = EDITMODE.MODIFY;
 			this.SetDialogData();
 		}
 
@@ -67,7 +67,7 @@ namespace Fine
 		{
 			if (!this.UpdateRecord(true))
 				return;
-			this.editMode = 0;
+			this.editMode = EDITMODE.NEW;
 			this.SetDialogData();
 		}
 
@@ -76,7 +76,7 @@ namespace Fine
 			BRANCHREC record = new BRANCHREC();
 			if (this.branchMst.GetRecord(record, this.bnkcod, (short)this.bbrcodTextBox.Value) && this.branchList.DeleteRecord(record))
 			{
-				this.editMode = 0;
+				this.editMode = EDITMODE.NEW;
 				this.SetDialogData();
 			}
 		}
@@ -85,7 +85,7 @@ namespace Fine
 		{
 			if (!this.UpdateRecord(false))
 				return;
-			this.editMode = 0;
+			this.editMode = EDITMODE.NEW;
 			this.SetDialogData();
 		}
 
@@ -113,23 +113,23 @@ namespace Fine
 			}
 			else
 			{
-				this.editMode = 0;
+				this.editMode = EDITMODE.NEW;
 			}
-			if (this.editMode == 0)
+			if (this.editMode == EDITMODE.NEW)
 				record = new BRANCHREC();
 
-			this.bbrcodTextBox.Value = (this.editMode == 2 ? 0 : record.bbrcod);
-			this.bbrcodTextBox.ReadOnly = (this.editMode == 1);
-			this.bbrcodTextBox.TabStop = (this.editMode != 1);
+			this.bbrcodTextBox.Value = (this.editMode == EDITMODE.DUPLICATE ? 0 : record.bbrcod);
+			this.bbrcodTextBox.ReadOnly = (this.editMode == EDITMODE.MODIFY);
+			this.bbrcodTextBox.TabStop = (this.editMode != EDITMODE.MODIFY);
 			this.bbrnamTextBox.Text = record.bbrnam;
 
 			this.moveFirstButton.Enabled = hasPrevious;
 			this.movePreviousButton.Enabled = hasPrevious;
 			this.moveNextButton.Enabled = hasNext;
 			this.moveLastButton.Enabled = hasNext;
-			this.deleteButton.Enabled = (this.editMode == 1);
+			this.deleteButton.Enabled = (this.editMode == EDITMODE.MODIFY);
 
-			if (this.editMode != 1)
+			if (this.editMode != EDITMODE.MODIFY)
 				this.bbrcodTextBox.Focus();
 			else
 				this.bbrnamTextBox.Focus();
@@ -164,7 +164,7 @@ namespace Fine
 			bool exist;
 			if (exist = this.branchMst.GetRecord(storedRec, record))
 			{
-				if (this.editMode != 1)
+				if (this.editMode != EDITMODE.MODIFY)
 				{
 					ApplicationMessage.ShowErrorMessage("この支店コードは既に登録されています");
 					return false;
