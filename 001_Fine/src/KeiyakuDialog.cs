@@ -8,12 +8,10 @@ namespace Fine
 	/// 契約単価登録ダイアログ（KeiyakuList の追加・修正・複写）。1 つの商品について取引先ごとの単価
 	/// （取引先別商品 TOKUSYOREC）を編集する。TokusyoDialog の取引先と商品を入れ替えた形。
 	/// </summary>
-	public class KeiyakuDialog : System.Windows.Forms.Form
+	public class KeiyakuDialog : RecordEditDialog
 	{
-		private int editMode;
 		private KeiyakuList keiyakuList;
 
-		public int EditMode { set { this.editMode = value; } }
 		/// <summary>
 		/// 呼び出し元の一覧。保存・削除・移動はこれを通して行うので、Load より前に設定する。
 		/// </summary>
@@ -46,67 +44,15 @@ namespace Fine
 			this.Text = "契約単価登録（" + this.syohinMst.GetName(shncod) + "）";
 		}
 
-		private void KeiyakuDialog_Load(object sender, EventArgs e)
+		protected override bool MoveSelectedRecord(SetViewRecordMode mode)
 		{
-			this.SetDialogData();
+			return this.keiyakuList.MoveSelectedRecord(mode);
 		}
 
-		private void KeiyakuDialog_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.Return)
-			{
-				this.SelectNextControl(this.ActiveControl, e.Modifiers != Keys.Shift, true, true, true);
-				e.Handled = true;
-			}
-		}
-
-		private void KeiyakuDialog_KeyPress(object sender, KeyPressEventArgs e)
-		{
-			if (e.KeyChar == 0xd)
-				e.Handled = true;
-		}
-
-		private void moveButton_Click(object sender, EventArgs e)
-		{
-			if (!this.UpdateRecord(true))
-				return;
-			SetViewRecordMode mode = sender == this.moveFirstButton ? SetViewRecordMode.First : sender == this.movePreviousButton ? SetViewRecordMode.Previous : sender == this.moveNextButton ? SetViewRecordMode.Next : SetViewRecordMode.Last;
-			if (!this.keiyakuList.MoveSelectedRecord(mode))
-				return;
-			this.editMode = EDITMODE.MODIFY;
-			this.SetDialogData();
-		}
-
-		private void addNewButton_Click(object sender, EventArgs e)
-		{
-			if (!this.UpdateRecord(true))
-				return;
-			this.editMode = EDITMODE.NEW;
-			this.SetDialogData();
-		}
-
-		private void deleteButton_Click(object sender, EventArgs e)
+		protected override bool DeleteRecord()
 		{
 			TOKUSYOREC record = new TOKUSYOREC();
-			if (this.tokusyoMst.GetRecord(record, this.tskkbn, this.tskcodTextBox.Text.TrimEnd(), this.shncod) && this.keiyakuList.DeleteRecord(record))
-			{
-				this.editMode = EDITMODE.NEW;
-				this.SetDialogData();
-			}
-		}
-
-		private void saveButton_Click(object sender, EventArgs e)
-		{
-			if (!this.UpdateRecord(false))
-				return;
-			this.editMode = EDITMODE.NEW;
-			this.SetDialogData();
-		}
-
-		private void closeButton_Click(object sender, EventArgs e)
-		{
-			if (!this.UpdateRecord(true))
-				this.DialogResult = DialogResult.None;
+			return this.tokusyoMst.GetRecord(record, this.tskkbn, this.tskcodTextBox.Text.TrimEnd(), this.shncod) && this.keiyakuList.DeleteRecord(record);
 		}
 
 		private void tskcodTextBox_Leave(object sender, EventArgs e)
@@ -141,7 +87,7 @@ namespace Fine
 		/// <summary>
 		/// 一覧の選択レコードを表示する。追加は空、修正は取引先コードを固定、複写は取引先コードを空にして表示する。
 		/// </summary>
-		private void SetDialogData()
+		protected override void SetDialogData()
 		{
 			bool hasPrevious = false;
 			bool hasNext = false;
@@ -176,11 +122,7 @@ namespace Fine
 			this.tankaTextBox.Value = record.tanka;
 			this.tnkmodCheckBox.Checked = (record.tnkmod == 1);
 
-			this.moveFirstButton.Enabled = hasPrevious;
-			this.movePreviousButton.Enabled = hasPrevious;
-			this.moveNextButton.Enabled = hasNext;
-			this.moveLastButton.Enabled = hasNext;
-			this.deleteButton.Enabled = (this.editMode == EDITMODE.MODIFY);
+			this.SetButtons(hasPrevious, hasNext);
 
 			if (this.editMode != EDITMODE.MODIFY)
 				this.tskcodTextBox.Focus();
@@ -191,7 +133,7 @@ namespace Fine
 		/// <summary>
 		/// 入力内容を保存する。保存した、変更がない、空、保存しないを選んだときは true を返す。
 		/// </summary>
-		private bool UpdateRecord(bool confirm)
+		protected override bool UpdateRecord(bool confirm)
 		{
 			TOKUSYOREC record = (TOKUSYOREC)this.loadedRec.Clone();
 			record.tskkbn = this.tskkbn;
@@ -229,45 +171,13 @@ namespace Fine
 					return true;
 			}
 
-			if (confirm)
-			{
-				DialogResult answer = ApplicationMessage.ConfirmExecution(string.Format("「{0} {1}」の変更を保存しますか？", record.tskcod, this.torisakiMst.GetName(this.tskkbn, record.tskcod)), MessageBoxButtons.YesNoCancel);
-				if (answer == DialogResult.Cancel)
-					return false;
-				if (answer == DialogResult.No)
-					return true;
-			}
-			return this.keiyakuList.UpdateRecord(record, exist);
-		}
-
-		/// <summary>
-		/// 使用中のリソースをすべてクリーンアップします。
-		/// </summary>
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (this.components != null))
-			{
-				this.components.Dispose();
-			}
-			base.Dispose(disposing);
+			return this.Save(confirm, record.tskcod, this.torisakiMst.GetName(this.tskkbn, record.tskcod), () => this.keiyakuList.UpdateRecord(record, exist));
 		}
 
 		#region Windows フォーム デザイナーで生成されたコード
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(KeiyakuDialog));
-			this.toolStrip = new System.Windows.Forms.ToolStrip();
-			this.moveFirstButton = new System.Windows.Forms.ToolStripButton();
-			this.movePreviousButton = new System.Windows.Forms.ToolStripButton();
-			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.moveNextButton = new System.Windows.Forms.ToolStripButton();
-			this.moveLastButton = new System.Windows.Forms.ToolStripButton();
-			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-			this.addNewButton = new System.Windows.Forms.ToolStripButton();
-			this.deleteButton = new System.Windows.Forms.ToolStripButton();
-			this.closeButton = new System.Windows.Forms.Button();
-			this.saveButton = new System.Windows.Forms.Button();
 			this.tskcodLabel = new System.Windows.Forms.Label();
 			this.tskcodTextBox = new FenviVan.MultiByteTextBox();
 			this.torisakiButton = new System.Windows.Forms.Button();
@@ -277,88 +187,7 @@ namespace Fine
 			this.tankaLabel = new System.Windows.Forms.Label();
 			this.tankaTextBox = new FenviVan.NumericTextBox();
 			this.tnkmodCheckBox = new System.Windows.Forms.CheckBox();
-			this.toolStrip.SuspendLayout();
 			this.SuspendLayout();
-			// 
-			// toolStrip
-			// 
-			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.moveFirstButton,
-			this.movePreviousButton,
-			this.toolStripSeparator1,
-			this.moveNextButton,
-			this.moveLastButton,
-			this.toolStripSeparator2,
-			this.addNewButton,
-			this.deleteButton});
-			this.toolStrip.Location = new System.Drawing.Point(0, 0);
-			this.toolStrip.Name = "toolStrip";
-			this.toolStrip.Size = new System.Drawing.Size(450, 25);
-			this.toolStrip.TabIndex = 0;
-			// 
-			// moveFirstButton
-			// 
-			this.moveFirstButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.moveFirstButton.Image = ((System.Drawing.Image)(resources.GetObject("moveFirstButton.Image")));
-			this.moveFirstButton.Name = "moveFirstButton";
-			this.moveFirstButton.Size = new System.Drawing.Size(23, 22);
-			this.moveFirstButton.Text = "最初に移動";
-			this.moveFirstButton.Click += new System.EventHandler(this.moveButton_Click);
-			// 
-			// movePreviousButton
-			// 
-			this.movePreviousButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.movePreviousButton.Image = ((System.Drawing.Image)(resources.GetObject("movePreviousButton.Image")));
-			this.movePreviousButton.Name = "movePreviousButton";
-			this.movePreviousButton.Size = new System.Drawing.Size(23, 22);
-			this.movePreviousButton.Text = "前に戻る";
-			this.movePreviousButton.Click += new System.EventHandler(this.moveButton_Click);
-			// 
-			// toolStripSeparator1
-			// 
-			this.toolStripSeparator1.Name = "toolStripSeparator1";
-			this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
-			// 
-			// moveNextButton
-			// 
-			this.moveNextButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.moveNextButton.Image = ((System.Drawing.Image)(resources.GetObject("moveNextButton.Image")));
-			this.moveNextButton.Name = "moveNextButton";
-			this.moveNextButton.Size = new System.Drawing.Size(23, 22);
-			this.moveNextButton.Text = "次に移動";
-			this.moveNextButton.Click += new System.EventHandler(this.moveButton_Click);
-			// 
-			// moveLastButton
-			// 
-			this.moveLastButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.moveLastButton.Image = ((System.Drawing.Image)(resources.GetObject("moveLastButton.Image")));
-			this.moveLastButton.Name = "moveLastButton";
-			this.moveLastButton.Size = new System.Drawing.Size(23, 22);
-			this.moveLastButton.Text = "最後に移動";
-			this.moveLastButton.Click += new System.EventHandler(this.moveButton_Click);
-			// 
-			// toolStripSeparator2
-			// 
-			this.toolStripSeparator2.Name = "toolStripSeparator2";
-			this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
-			// 
-			// addNewButton
-			// 
-			this.addNewButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.addNewButton.Image = ((System.Drawing.Image)(resources.GetObject("addNewButton.Image")));
-			this.addNewButton.Name = "addNewButton";
-			this.addNewButton.Size = new System.Drawing.Size(23, 22);
-			this.addNewButton.Text = "新規追加";
-			this.addNewButton.Click += new System.EventHandler(this.addNewButton_Click);
-			// 
-			// deleteButton
-			// 
-			this.deleteButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.deleteButton.Image = ((System.Drawing.Image)(resources.GetObject("deleteButton.Image")));
-			this.deleteButton.Name = "deleteButton";
-			this.deleteButton.Size = new System.Drawing.Size(23, 22);
-			this.deleteButton.Text = "削除";
-			this.deleteButton.Click += new System.EventHandler(this.deleteButton_Click);
 			// 
 			// tskcodLabel
 			// 
@@ -447,31 +276,8 @@ namespace Fine
 			this.tnkmodCheckBox.Text = "税込み";
 			this.tnkmodCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// saveButton
-			// 
-			this.saveButton.Location = new System.Drawing.Point(286, 156);
-			this.saveButton.Name = "saveButton";
-			this.saveButton.Size = new System.Drawing.Size(72, 28);
-			this.saveButton.TabIndex = 10;
-			this.saveButton.Text = "保存";
-			this.saveButton.UseVisualStyleBackColor = true;
-			this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
-			// 
-			// closeButton
-			// 
-			this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.closeButton.Location = new System.Drawing.Point(366, 156);
-			this.closeButton.Name = "closeButton";
-			this.closeButton.Size = new System.Drawing.Size(72, 28);
-			this.closeButton.TabIndex = 11;
-			this.closeButton.Text = "閉じる";
-			this.closeButton.UseVisualStyleBackColor = true;
-			this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
-			// 
 			// KeiyakuDialog
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(450, 196);
 			this.Controls.Add(this.tnkmodCheckBox);
 			this.Controls.Add(this.tankaTextBox);
@@ -482,38 +288,11 @@ namespace Fine
 			this.Controls.Add(this.torisakiButton);
 			this.Controls.Add(this.tskcodTextBox);
 			this.Controls.Add(this.tskcodLabel);
-			this.Controls.Add(this.closeButton);
-			this.Controls.Add(this.saveButton);
-			this.Controls.Add(this.toolStrip);
-			this.Font = new System.Drawing.Font("MS UI Gothic", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.KeyPreview = true;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = "KeiyakuDialog";
-			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "契約単価登録";
-			this.Load += new System.EventHandler(this.KeiyakuDialog_Load);
-			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.KeiyakuDialog_KeyDown);
-			this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.KeiyakuDialog_KeyPress);
-			this.toolStrip.ResumeLayout(false);
-			this.toolStrip.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
-		private System.ComponentModel.IContainer components = null;
-		private System.Windows.Forms.ToolStrip toolStrip;
-		private System.Windows.Forms.ToolStripButton moveFirstButton;
-		private System.Windows.Forms.ToolStripButton movePreviousButton;
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-		private System.Windows.Forms.ToolStripButton moveNextButton;
-		private System.Windows.Forms.ToolStripButton moveLastButton;
-		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-		private System.Windows.Forms.ToolStripButton addNewButton;
-		private System.Windows.Forms.ToolStripButton deleteButton;
-		private System.Windows.Forms.Button closeButton;
-		private System.Windows.Forms.Button saveButton;
 		private System.Windows.Forms.Label tskcodLabel;
 		private FenviVan.MultiByteTextBox tskcodTextBox;
 		private System.Windows.Forms.Button torisakiButton;
