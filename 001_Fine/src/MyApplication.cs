@@ -162,12 +162,22 @@ namespace Fine
 		/// </summary>
 		public static string GetLimitString(string text, int maxByteCount)
 		{
+			string cut;
+			return GetLimitString(text, maxByteCount, out cut);
+		}
+
+		/// <summary>
+		/// Shift_JIS で maxByteCount バイトに収まる先頭部分を返し、残りを cut に返します。
+		/// </summary>
+		public static string GetLimitString(string text, int maxByteCount, out string cut)
+		{
 			Encoding sjis = Encoding.GetEncoding("Shift_JIS");
 			int length = text.Length;
 			while (length > 0 && sjis.GetByteCount(text.Substring(0, length)) > maxByteCount)
 			{
 				length--;
 			}
+			cut = text.Substring(length);
 			return text.Substring(0, length);
 		}
 

@@ -1466,7 +1466,7 @@ namespace Fine
                         if (work.tskkbn == 1 && work.trdkbn < 3)
                         {
                             syohinMst.GetRecord(syohin, work.shncod);
-                            work.gtanka = MyApplication.GetAdjustedTanka(work.gtanka, syohin.stkmod, (decimal)0, syohin.szekbn, work.hizuke, (byte)0);
+                            work.gtanka = MyApplication.GetAdjustedTanka(work.gtanka, syohin.stkmod, (byte)0, syohin.szekbn, work.hizuke, (byte)0);
                         }
                         work.btanka = (decimal)br.ReadInt32() / 100;
                         work.tekiyo = ReadString(br, 13);
