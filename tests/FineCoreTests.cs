@@ -123,4 +123,24 @@ public class FineCoreTests
                 || MyApplication.MultiGroupEnabled || MyApplication.FurikaeSeikyuEnabled || MyApplication.PDFAttachMailEnabled);
         }
     }
+
+    // 一覧・印刷の前の条件ダイアログ：ペインは表示時に条件を読み、SaveConditions で条件に書きます
+    [Fact]
+    public void ConditionDialogShowsPanesAndSavesTheirValues()
+    {
+        MyApplication.Conditions.nreprint = false;
+        ConditionWnd wnd = new ConditionWnd(ConditionWnd.Usage.Print);
+        ConditionPaneReprint pane = new ConditionPaneReprint();
+        wnd.AddPane(pane);
+        using (ConditionDialog dialog = new ConditionDialog("納品書の印刷", wnd))
+        {
+            dialog.Show();
+            System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)pane.Controls[0];
+            Assert.Equal(0, combo.SelectedIndex);
+            Assert.True(dialog.ClientSize.Width >= pane.Width && dialog.ClientSize.Height > pane.Height);
+            combo.SelectedIndex = 1;
+            wnd.SaveConditions();
+        }
+        Assert.True(MyApplication.Conditions.nreprint);
+    }
 }
