@@ -37,10 +37,10 @@ namespace Fine
         /// <summary>
         /// 本体アプリから呼ばれるコンストラクタ
         /// </summary>
-        /// <param name="isSelectDialog">選択ダイアログか</param>
-        public BankForm(bool isSelectDialog)
+        /// <param name="subMode">選択ダイアログか</param>
+        public BankForm(bool subMode)
         {
-            InitializeForm(isSelectDialog);
+            InitializeForm(subMode);
         }
         /// <summary>
         /// 起動引数を受け取るコンストラクタ
@@ -384,7 +384,7 @@ namespace Fine
         {
             BankDialog editDialog = new BankDialog();
             // The sender decides the mode. Any sender other than modify or copy opens an insert.
-            editDialog.EditMode = (sender == modifyCommand) ? EditDialogMode.Update : ((sender == duplicateCommand) ? EditDialogMode.Duplicate : EditDialogMode.Insert);
+            editDialog.EditMode = (sender == modifyCommand) ? EDITMODE.MODIFY : ((sender == duplicateCommand) ? EDITMODE.DUPLICATE : EDITMODE.NEW);
             editDialog.BankForm = this;
             editDialog.ShowDialog();
         }

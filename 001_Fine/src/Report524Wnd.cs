@@ -1,5 +1,4 @@
 using AdvanceSoftware.VBBarCode4;
-using Maple.Structures;
 using FenviVan;
 using MapleReport;
 using System;
@@ -9,9 +8,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using Report = FenviVan.Report;
-using HANBAIREC = Maple.Structures.Hanbai;
-using SITENREC = Maple.Structures.Siten;
-using SYOHINREC = Maple.Structures.Syohin;
 
 namespace Fine
 {
@@ -29,7 +25,7 @@ namespace Fine
         /// The customer category is fixed here, so every store and customer lookup on these labels
         /// uses this one category.
         /// </summary>
-        byte tskkbn = (byte)TskKbn.プラントアオキ;  //得意先区分
+        byte tskkbn = (byte)TSKKBN.URIAGE;  //得意先区分
         string tskcod = "";
         List<HANBAIREC> printRecList = new List<HANBAIREC>();
         List<HANBAIREC> hanbaiRecList;
@@ -232,7 +228,7 @@ namespace Fine
     /// </summary>
     class Prg524Report : Report
     {
-        byte tskkbn = (byte)TskKbn.プラントアオキ;  //得意先区分
+        byte tskkbn = (byte)TSKKBN.URIAGE;  //得意先区分
         string tskcod = "";
         List<HANBAIREC> hanbaiRecList = new List<HANBAIREC>();
         TorisakiMst torisakiMst = new TorisakiMst();
