@@ -9,10 +9,10 @@ namespace Fine
 	/// </summary>
 	public class BankDialog : System.Windows.Forms.Form
 	{
-		private EditDialogMode editMode;
+		private int editMode;
 		private BankForm bankForm;
 
-		public EditDialogMode EditMode { set { this.editMode = value; } }
+		public int EditMode { set { this.editMode = value; } }
 		/// <summary>
 		/// 呼び出し元の一覧。保存・削除・移動はこれを通して行うので、Load より前に設定する。
 		/// </summary>
@@ -54,7 +54,7 @@ namespace Fine
 			SetViewRecordMode mode = sender == this.moveFirstButton ? SetViewRecordMode.First : sender == this.movePreviousButton ? SetViewRecordMode.Previous : sender == this.moveNextButton ? SetViewRecordMode.Next : SetViewRecordMode.Last;
 			if (!this.bankForm.MoveSelectedRecord(mode))
 				return;
-			this.editMode = EditDialogMode.Update;
+			this.editMode = EDITMODE.MODIFY;
 			this.SetDialogData();
 		}
 
@@ -62,7 +62,7 @@ namespace Fine
 		{
 			if (!this.UpdateRecord(true))
 				return;
-			this.editMode = EditDialogMode.Insert;
+			this.editMode = EDITMODE.NEW;
 			this.SetDialogData();
 		}
 
@@ -71,7 +71,7 @@ namespace Fine
 			BANKREC record = new BANKREC();
 			if (this.bankMst.GetRecord(record, (short)this.bnkcodTextBox.Value) && this.bankForm.DeleteRecord(record))
 			{
-				this.editMode = EditDialogMode.Insert;
+				this.editMode = EDITMODE.NEW;
 				this.SetDialogData();
 			}
 		}
@@ -80,7 +80,7 @@ namespace Fine
 		{
 			if (!this.UpdateRecord(false))
 				return;
-			this.editMode = EditDialogMode.Insert;
+			this.editMode = EDITMODE.NEW;
 			this.SetDialogData();
 		}
 
@@ -108,23 +108,23 @@ namespace Fine
 			}
 			else
 			{
-				this.editMode = EditDialogMode.Insert;
+				this.editMode = EDITMODE.NEW;
 			}
-			if (this.editMode == EditDialogMode.Insert)
+			if (this.editMode == EDITMODE.NEW)
 				record = new BANKREC();
 
-			this.bnkcodTextBox.Value = (this.editMode == EditDialogMode.Duplicate ? 0 : record.bnkcod);
-			this.bnkcodTextBox.ReadOnly = (this.editMode == EditDialogMode.Update);
-			this.bnkcodTextBox.TabStop = (this.editMode != EditDialogMode.Update);
+			this.bnkcodTextBox.Value = (this.editMode == EDITMODE.DUPLICATE ? 0 : record.bnkcod);
+			this.bnkcodTextBox.ReadOnly = (this.editMode == EDITMODE.MODIFY);
+			this.bnkcodTextBox.TabStop = (this.editMode != EDITMODE.MODIFY);
 			this.bnknamTextBox.Text = record.bnknam;
 
 			this.moveFirstButton.Enabled = hasPrevious;
 			this.movePreviousButton.Enabled = hasPrevious;
 			this.moveNextButton.Enabled = hasNext;
 			this.moveLastButton.Enabled = hasNext;
-			this.deleteButton.Enabled = (this.editMode == EditDialogMode.Update);
+			this.deleteButton.Enabled = (this.editMode == EDITMODE.MODIFY);
 
-			if (this.editMode != EditDialogMode.Update)
+			if (this.editMode != EDITMODE.MODIFY)
 				this.bnkcodTextBox.Focus();
 			else
 				this.bnknamTextBox.Focus();
@@ -158,7 +158,7 @@ namespace Fine
 			bool exist;
 			if (exist = this.bankMst.GetRecord(storedRec, record))
 			{
-				if (this.editMode != EditDialogMode.Update)
+				if (this.editMode != EDITMODE.MODIFY)
 				{
 					ApplicationMessage.ShowErrorMessage("この銀行コードは既に登録されています");
 					return false;

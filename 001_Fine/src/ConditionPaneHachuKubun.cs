@@ -11,7 +11,7 @@ namespace Fine
     {
         #region コンポーネント デザイナ生成のコード
         private System.ComponentModel.IContainer components;
-        private ThreeDLabel hcukbnLabel;
+        private FenviVan.ThreeDLabel hcukbnLabel;
         private System.Windows.Forms.ComboBox hcukbnComboBox;
 
         public ConditionPaneHachuKubun()
@@ -52,7 +52,7 @@ namespace Fine
         /// </summary>
         private void InitializeComponent()
         {
-            this.hcukbnLabel = new Fine.ThreeDLabel();
+            this.hcukbnLabel = new FenviVan.ThreeDLabel();
             this.hcukbnComboBox = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 

@@ -10,10 +10,10 @@ namespace Fine
 	/// </summary>
 	public class KeiyakuDialog : System.Windows.Forms.Form
 	{
-		private EditMode editMode;
+		private int editMode;
 		private KeiyakuList keiyakuList;
 
-		public EditMode EditMode { set { this.editMode = value; } }
+		public int EditMode { set { this.editMode = value; } }
 		/// <summary>
 		/// 呼び出し元の一覧。保存・削除・移動はこれを通して行うので、Load より前に設定する。
 		/// </summary>
@@ -73,7 +73,7 @@ namespace Fine
 			SetViewRecordMode mode = sender == this.moveFirstButton ? SetViewRecordMode.First : sender == this.movePreviousButton ? SetViewRecordMode.Previous : sender == this.moveNextButton ? SetViewRecordMode.Next : SetViewRecordMode.Last;
 			if (!this.keiyakuList.MoveSelectedRecord(mode))
 				return;
-			this.editMode = EditMode.ModifyRecord;
+			this.editMode = EDITMODE.MODIFY;
 			this.SetDialogData();
 		}
 
@@ -81,7 +81,7 @@ namespace Fine
 		{
 			if (!this.UpdateRecord(true))
 				return;
-			this.editMode = EditMode.AddNewRecord;
+			this.editMode = EDITMODE.NEW;
 			this.SetDialogData();
 		}
 
@@ -90,7 +90,7 @@ namespace Fine
 			TOKUSYOREC record = new TOKUSYOREC();
 			if (this.tokusyoMst.GetRecord(record, this.tskkbn, this.tskcodTextBox.Text.TrimEnd(), this.shncod) && this.keiyakuList.DeleteRecord(record))
 			{
-				this.editMode = EditMode.AddNewRecord;
+				this.editMode = EDITMODE.NEW;
 				this.SetDialogData();
 			}
 		}
@@ -99,7 +99,7 @@ namespace Fine
 		{
 			if (!this.UpdateRecord(false))
 				return;
-			this.editMode = EditMode.AddNewRecord;
+			this.editMode = EDITMODE.NEW;
 			this.SetDialogData();
 		}
 
@@ -155,9 +155,9 @@ namespace Fine
 			}
 			else
 			{
-				this.editMode = EditMode.AddNewRecord;
+				this.editMode = EDITMODE.NEW;
 			}
-			if (this.editMode == EditMode.AddNewRecord)
+			if (this.editMode == EDITMODE.NEW)
 			{
 				record = new TOKUSYOREC();
 				// 新規の税込みは設定値（2 は商品マスタの値）に従う
@@ -167,10 +167,10 @@ namespace Fine
 			}
 			this.loadedRec = record;
 
-			this.tskcodTextBox.Text = (this.editMode != EditMode.DuplicateRecord ? record.tskcod : "");
-			this.tskcodTextBox.ReadOnly = (this.editMode == EditMode.ModifyRecord);
-			this.tskcodTextBox.TabStop = (this.editMode != EditMode.ModifyRecord);
-			this.torisakiButton.Enabled = (this.editMode != EditMode.ModifyRecord);
+			this.tskcodTextBox.Text = (this.editMode != EDITMODE.DUPLICATE ? record.tskcod : "");
+			this.tskcodTextBox.ReadOnly = (this.editMode == EDITMODE.MODIFY);
+			this.tskcodTextBox.TabStop = (this.editMode != EDITMODE.MODIFY);
+			this.torisakiButton.Enabled = (this.editMode != EDITMODE.MODIFY);
 			this.tsknamTextBox.Text = (this.tskcodTextBox.Text.Length > 0 ? this.torisakiMst.GetName(this.tskkbn, record.tskcod) : "");
 			this.ashcodTextBox.Text = record.ashcod;
 			this.tankaTextBox.Value = record.tanka;
@@ -180,9 +180,9 @@ namespace Fine
 			this.movePreviousButton.Enabled = hasPrevious;
 			this.moveNextButton.Enabled = hasNext;
 			this.moveLastButton.Enabled = hasNext;
-			this.deleteButton.Enabled = (this.editMode == EditMode.ModifyRecord);
+			this.deleteButton.Enabled = (this.editMode == EDITMODE.MODIFY);
 
-			if (this.editMode != EditMode.ModifyRecord)
+			if (this.editMode != EDITMODE.MODIFY)
 				this.tskcodTextBox.Focus();
 			else
 				this.tankaTextBox.Focus();
@@ -220,7 +220,7 @@ namespace Fine
 			bool exist;
 			if (exist = this.tokusyoMst.GetRecord(storedRec, record))
 			{
-				if (this.editMode != EditMode.ModifyRecord)
+				if (this.editMode != EDITMODE.MODIFY)
 				{
 					ApplicationMessage.ShowErrorMessage("この" + MyApplication.GetTorisakiKindName(this.tskkbn) + "コードは既に登録されています");
 					return false;
