@@ -9,7 +9,7 @@ namespace Fine
 	/// 移動・新規追加・削除のツールバーと保存・閉じるボタンを持ち、編集中の内容を確定してから
 	/// 移動する流れを受け持ちます。項目の表示と保存は派生クラスが行います。
 	/// </summary>
-	public class RecordEditDialog : System.Windows.Forms.Form
+	public abstract class RecordEditDialog : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// EDITMODE（NEW:空のレコード MODIFY:コードを固定して修正 DUPLICATE:コードを空にして複写）
@@ -18,7 +18,7 @@ namespace Fine
 
 		public int EditMode { set { this.editMode = value; } }
 
-		public RecordEditDialog()
+		protected RecordEditDialog()
 		{
 			this.InitializeComponent();
 		}
@@ -26,33 +26,22 @@ namespace Fine
 		/// <summary>
 		/// 一覧の選択レコードを表示する
 		/// </summary>
-		protected virtual void SetDialogData()
-		{
-		}
+		protected abstract void SetDialogData();
 
 		/// <summary>
 		/// 入力内容を保存する。保存した、変更がない、空、保存しないを選んだときは true を返す。
 		/// </summary>
-		protected virtual bool UpdateRecord(bool confirm)
-		{
-			return true;
-		}
+		protected abstract bool UpdateRecord(bool confirm);
 
 		/// <summary>
 		/// 表示中のレコードを一覧から削除する
 		/// </summary>
-		protected virtual bool DeleteRecord()
-		{
-			return false;
-		}
+		protected abstract bool DeleteRecord();
 
 		/// <summary>
 		/// 一覧の選択を移す
 		/// </summary>
-		protected virtual bool MoveSelectedRecord(SetViewRecordMode mode)
-		{
-			return false;
-		}
+		protected abstract bool MoveSelectedRecord(SetViewRecordMode mode);
 
 		/// <summary>
 		/// 移動ボタンと削除ボタンの有効・無効を設定する
