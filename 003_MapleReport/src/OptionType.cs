@@ -16,6 +16,14 @@ namespace MapleReport
         /// <summary>
         /// コンボボックス
         /// </summary>
-        ComboBox = 2
+        ComboBox = 2,
+        /// <summary>
+        /// オン・オフを切り替えるチェックボックス
+        /// </summary>
+        Toggle = CheckBox,
+        /// <summary>
+        /// 既定値が0（オフ）のチェックボックス
+        /// </summary>
+        DEFALTvalue = CheckBox
     }
 }
