@@ -5,7 +5,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using FenviVan;
-using GarnoNia;
+using MapleReport;
 
 namespace Fine
 {

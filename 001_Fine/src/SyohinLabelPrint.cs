@@ -1,5 +1,5 @@
 using System;
-using GarnoNia;
+using MapleReport;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 
@@ -16,8 +16,8 @@ namespace Fine
 		private ReportFormSetting reportFormSetting;
 
 		private FenviVan.PrintDocumentEx printDocument = new FenviVan.PrintDocumentEx();
-		private GarnoNia.ReportForm reportForm = new GarnoNia.ReportForm();
-		private GarnoNia.ReportFormDrawing reportFormDrawing = new GarnoNia.ReportFormDrawing();
+		private MapleReport.ReportForm reportForm = new MapleReport.ReportForm();
+		private MapleReport.ReportFormDrawing reportFormDrawing = new MapleReport.ReportFormDrawing();
 
 		private int startPieceIndex;
 
@@ -37,10 +37,10 @@ namespace Fine
 			printDocument.BeginPrint += new PrintEventHandler(printDocument_BeginPrint);
 			printDocument.PrintPage += new FenviVan.PrintDocumentEx.PrintPageEventHandlerEx(printDocument_PrintPage);
 
-			reportFormDrawing.DetailCountNeeded += new GarnoNia.ReportFormDrawing.DetailCountNeededEventHandler(reportFormDrawing_DetailCountNeeded);
-			reportFormDrawing.SubdocValuesNeeded += new GarnoNia.ReportFormDrawing.ValuesNeededEventHandler(reportFormDrawing_SubdocValuesNeeded);
-			reportFormDrawing.PieceValuesNeeded += new GarnoNia.ReportFormDrawing.ValuesNeededEventHandler(reportFormDrawing_PieceValuesNeeded);
-			reportFormDrawing.DetailValuesNeeded += new GarnoNia.ReportFormDrawing.ValuesNeededEventHandler(reportFormDrawing_DetailValuesNeeded);
+			reportFormDrawing.DetailCountNeeded += new MapleReport.ReportFormDrawing.DetailCountNeededEventHandler(reportFormDrawing_DetailCountNeeded);
+			reportFormDrawing.SubdocValuesNeeded += new MapleReport.ReportFormDrawing.ValuesNeededEventHandler(reportFormDrawing_SubdocValuesNeeded);
+			reportFormDrawing.PieceValuesNeeded += new MapleReport.ReportFormDrawing.ValuesNeededEventHandler(reportFormDrawing_PieceValuesNeeded);
+			reportFormDrawing.DetailValuesNeeded += new MapleReport.ReportFormDrawing.ValuesNeededEventHandler(reportFormDrawing_DetailValuesNeeded);
 		}
 
 		public void Print(SYOHINREC syohinRec, string formName)
@@ -235,7 +235,7 @@ namespace Fine
 			}
 		}
 
-		private void reportFormDrawing_SubdocValuesNeeded(object sender, GarnoNia.ValuesNeededEventArgs e)
+		private void reportFormDrawing_SubdocValuesNeeded(object sender, MapleReport.ValuesNeededEventArgs e)
 		{
 			reportFormSetting.SetTotalPage(e, e.PieceIndex, e.DetailIndex);
 			reportFormSetting.SetSystem(e);

@@ -16,6 +16,14 @@ namespace MapleReport
         /// <summary>
         /// コンボボックス
         /// </summary>
-        ComboBox = 2
+        ComboBox = 2,
+        /// <summary>
+        /// オン/オフ (チェックボックス)
+        /// </summary>
+        Toggle = 3,
+        /// <summary>
+        /// 既定値 (選択肢から選ぶ)
+        /// </summary>
+        DEFALTvalue = 4
     }
 }

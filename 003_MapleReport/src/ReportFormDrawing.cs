@@ -122,7 +122,7 @@ namespace MapleReport
                 Brush brush = new SolidBrush(item.BackColor);
                 switch (item.Type)
                 {
-                    case ReportFormItemType.Character:
+                    case (int)FormItemType.Text:
                         if (item.Font != null)
                         {
                             Point dataPoint3 = this.DataToClientPoint(g, new PointF(num + item.Margin.Left + item.RepeatSize.Width * i, num2 + item.Margin.Top + item.RepeatSize.Height * i));
@@ -153,10 +153,10 @@ namespace MapleReport
                             this.PrintText(g, text, item.Font, brush, rectangle2, (ReportFormDrawing.TextAlignment)item.HolizontalAlign, (ReportFormDrawing.TextAlignment)item.VerticalAlign, StringFormatFlags.NoWrap);
                         }
                         break;
-                    case ReportFormItemType.Line:
+                    case (int)FormItemType.Line:
                         g.DrawLine(pen, dataPoint, dataPoint2);
                         break;
-                    case ReportFormItemType.Rectangle:
+                    case (int)FormItemType.Rect:
                         // Corners are indexed clockwise from the top-left: 0 top-left, 1
                         // top-right, 2 bottom-right, 3 bottom-left.
                         if (!item.RoundedCorner[0] && !item.RoundedCorner[1] && !item.RoundedCorner[2] && !item.RoundedCorner[3])
@@ -264,7 +264,7 @@ namespace MapleReport
                             }
                         }
                         break;
-                    case ReportFormItemType.Image:
+                    case (int)FormItemType.Image:
                         {
                             string text2;
                             if (item.IsExpression)
@@ -329,7 +329,7 @@ namespace MapleReport
                             item.ImageFileName = item.Value;
                             break;
                         }
-                    case ReportFormItemType.Barcode:
+                    case (int)FormItemType.Barcode:
                         // Type 0 is JAN and type 1 is UCC/EAN-128; both draw at the device DPI so
                         // bar widths suit the printer.
                         if (item.BarcodeType == 0 || item.BarcodeType == 1)
@@ -404,7 +404,7 @@ namespace MapleReport
                             }
                         }
                         break;
-                    case ReportFormItemType.Script:
+                    case (int)FormItemType.Script:
                         try
                         {
                             // Scripts get the item's unconverted position with piece and detail

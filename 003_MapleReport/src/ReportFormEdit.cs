@@ -1167,7 +1167,7 @@ namespace MapleReport
     private void InitializeComponent()
     {
       this.components = new System.ComponentModel.Container();
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReportFormEdit));
+      ReportFormEditResources resources = new ReportFormEditResources();
       this.rightPanel = new System.Windows.Forms.Panel();
       this.propertyEdit = new MapleReport.PropertyEdit();
       this.barcodeRadioButton = new System.Windows.Forms.RadioButton();
@@ -1266,7 +1266,7 @@ namespace MapleReport
       // 
       // imageList
       // 
-      this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+      this.imageList.Images.AddRange((System.Drawing.Image[])(resources.GetObject("imageList.ImageStream")));
       this.imageList.TransparentColor = System.Drawing.Color.Fuchsia;
       this.imageList.Images.SetKeyName(0, "Checkbox2.bmp");
       this.imageList.Images.SetKeyName(1, "Checkbox1.bmp");
