@@ -17,7 +17,7 @@ namespace Fine
         /// An order of -1 means the user picks the order here: the combo box is shown and starts
         /// from the stored shnodr. Any other value fixes the order and hides the combo box.
         /// </summary>
-        public ConditionPaneSyohin(int order)
+        public ConditionPaneSyohin(int order = -1)
             : base()
         {
             InitializeComponent();
@@ -555,32 +555,32 @@ namespace Fine
             this.bgnshnNameTextBox = new FenviVan.MultiByteTextBox();
             this.endshnButton = new System.Windows.Forms.Button();
             this.bgnshnButton = new System.Windows.Forms.Button();
-            this.endshnLabel = new Fine.ThreeDLabel();
-            this.bgnshnLabel = new Fine.ThreeDLabel();
-            this.shncodLabel = new Fine.ThreeDLabel();
+            this.endshnLabel = new FenviVan.ThreeDLabel();
+            this.bgnshnLabel = new FenviVan.ThreeDLabel();
+            this.shncodLabel = new FenviVan.ThreeDLabel();
             this.orderComboBox = new System.Windows.Forms.ComboBox();
-            this.orderLabel = new Fine.ThreeDLabel();
-            this.endshsLabel = new Fine.ThreeDLabel();
-            this.bgnshsLabel = new Fine.ThreeDLabel();
-            this.shscodLabel = new Fine.ThreeDLabel();
+            this.orderLabel = new FenviVan.ThreeDLabel();
+            this.endshsLabel = new FenviVan.ThreeDLabel();
+            this.bgnshsLabel = new FenviVan.ThreeDLabel();
+            this.shscodLabel = new FenviVan.ThreeDLabel();
             this.endshsTextBox = new System.Windows.Forms.TextBox();
             this.bgnshsTextBox = new System.Windows.Forms.TextBox();
             this.bgnshsNameTextBox = new FenviVan.MultiByteTextBox();
             this.endshsNameTextBox = new FenviVan.MultiByteTextBox();
             this.bgnshsButton = new System.Windows.Forms.Button();
             this.endshsButton = new System.Windows.Forms.Button();
-            this.endshaLabel = new Fine.ThreeDLabel();
-            this.bgnshaLabel = new Fine.ThreeDLabel();
-            this.shacodLabel = new Fine.ThreeDLabel();
+            this.endshaLabel = new FenviVan.ThreeDLabel();
+            this.bgnshaLabel = new FenviVan.ThreeDLabel();
+            this.shacodLabel = new FenviVan.ThreeDLabel();
             this.endshaTextBox = new System.Windows.Forms.TextBox();
             this.bgnshaTextBox = new System.Windows.Forms.TextBox();
             this.bgnshaNameTextBox = new FenviVan.MultiByteTextBox();
             this.endshaNameTextBox = new FenviVan.MultiByteTextBox();
             this.bgnshaButton = new System.Windows.Forms.Button();
             this.endshaButton = new System.Windows.Forms.Button();
-            this.endkbnLabel1 = new Fine.ThreeDLabel();
-            this.bgnkbnLabel1 = new Fine.ThreeDLabel();
-            this.kbncodLabel1 = new Fine.ThreeDLabel();
+            this.endkbnLabel1 = new FenviVan.ThreeDLabel();
+            this.bgnkbnLabel1 = new FenviVan.ThreeDLabel();
+            this.kbncodLabel1 = new FenviVan.ThreeDLabel();
             this.bgnkbnNameTextBox1 = new FenviVan.MultiByteTextBox();
             this.endkbnNameTextBox1 = new FenviVan.MultiByteTextBox();
             this.bgnkbnButton1 = new System.Windows.Forms.Button();
@@ -589,9 +589,9 @@ namespace Fine
             this.endkbnTextBox1 = new FenviVan.NumericTextBox();
             this.endkbnTextBox2 = new FenviVan.NumericTextBox();
             this.bgnkbnTextBox2 = new FenviVan.NumericTextBox();
-            this.endkbnLabel2 = new Fine.ThreeDLabel();
-            this.bgnkbnLabel2 = new Fine.ThreeDLabel();
-            this.kbncodLabel2 = new Fine.ThreeDLabel();
+            this.endkbnLabel2 = new FenviVan.ThreeDLabel();
+            this.bgnkbnLabel2 = new FenviVan.ThreeDLabel();
+            this.kbncodLabel2 = new FenviVan.ThreeDLabel();
             this.bgnkbnNameTextBox2 = new FenviVan.MultiByteTextBox();
             this.endkbnNameTextBox2 = new FenviVan.MultiByteTextBox();
             this.bgnkbnButton2 = new System.Windows.Forms.Button();

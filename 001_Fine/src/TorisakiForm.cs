@@ -105,10 +105,10 @@ namespace Fine
         /// 取引先一覧ウィンドウのコンストラクタ
         /// </summary>
         /// <param name="tskkbn">取引先区分</param>
-        /// <param name="isSelectDialog">選択ダイアログ指定時はtrue、一覧表示時はfalse</param>
-        public TorisakiForm(byte tskkbn, bool isSelectDialog)
+        /// <param name="subMode">選択ダイアログ指定時はtrue、一覧表示時はfalse</param>
+        public TorisakiForm(byte tskkbn, bool subMode)
         {
-            InitializeForm(tskkbn, isSelectDialog);
+            InitializeForm(tskkbn, subMode);
         }
 
         /// <summary>
@@ -897,7 +897,7 @@ namespace Fine
             TorisakiDialog torisakiDialog = new TorisakiDialog(tskkbn);
             // One handler serves three menu items, and the mode is chosen by which item sent the
             // click. Anything other than Modify or Copy counts as new.
-            torisakiDialog.EditMode = (sender == modifyCommand ? EDITMODE.modify : (sender == duplicateCommand ? EDITMODE.duplicate : EDITMODE.addNew));
+            torisakiDialog.EditMode = (sender == modifyCommand ? EDITMODE.MODIFY : (sender == duplicateCommand ? EDITMODE.DUPLICATE : EDITMODE.NEW));
             torisakiDialog.TorisakiForm = this;
             torisakiDialog.ShowDialog();
         }

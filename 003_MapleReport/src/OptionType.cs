@@ -18,12 +18,12 @@ namespace MapleReport
         /// </summary>
         ComboBox = 2,
         /// <summary>
-        /// オン/オフ (チェックボックス)
+        /// オン・オフを切り替えるチェックボックス
         /// </summary>
-        Toggle = 3,
+        Toggle = CheckBox,
         /// <summary>
-        /// 既定値 (選択肢から選ぶ)
+        /// 既定値が0（オフ）のチェックボックス
         /// </summary>
-        DEFALTvalue = 4
+        DEFALTvalue = CheckBox
     }
 }
