@@ -1,0 +1,104 @@
+using System.Drawing;
+using System.IO;
+using System.Text;
+using MapleReport;
+using Xunit;
+
+public class MapleReportTests
+{
+    // 1 インチ格子・余白 0 の用紙に、ピース変数 Code を渡して 1 頁目を 96 dpi のビットマップに描く
+    static Bitmap DrawFirstPage(ReportForm reportForm)
+    {
+        reportForm.AddPieceVariable("Code", "品番", "");
+        ReportFormDrawing drawing = new ReportFormDrawing();
+        drawing.SetForm(reportForm);
+        drawing.PieceValuesNeeded += (sender, e) => e.SetValue("Code", "490123456789");
+        Bitmap bitmap = new Bitmap(400, 400);
+        bitmap.SetResolution(96, 96);
+        using (Graphics g = Graphics.FromImage(bitmap))
+        {
+            g.Clear(Color.White);
+            Assert.True(drawing.BeginPrint(0));
+            drawing.PrintPage(g, 1);
+        }
+        return bitmap;
+    }
+
+    static int CountPixels(Bitmap bitmap, Rectangle area, System.Func<Color, bool> match)
+    {
+        int n = 0;
+        for (int y = area.Top; y < area.Bottom; y++)
+            for (int x = area.Left; x < area.Right; x++)
+                if (match(bitmap.GetPixel(x, y))) n++;
+        return n;
+    }
+
+    static bool Dark(Color c) { return c.R < 100 && c.G < 100 && c.B < 100; }
+    static bool Red(Color c) { return c.R > 180 && c.G < 80 && c.B < 80; }
+
+    static string Decode(Bitmap bitmap)
+    {
+        ZXing.Result result = new ZXing.BarcodeReader().Decode(bitmap);
+        return result == null ? null : result.Text;
+    }
+
+    [Fact]
+    public void LayoutWithTextAndBarcodeSavedLoadedAndDrawn()
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file,
+            "<ReportForm><PaperSetting><Margin>0,0,0,0</Margin><GridUnit>0</GridUnit><GridWidth>1/1</GridWidth><GridHeight>1/1</GridHeight></PaperSetting>" +
+            "<ReportFormItemList>" +
+            "<ReportFormItem><Type>2</Type><Location>0,0.25</Location><ItemSize>3,0.5</ItemSize><Value>\"No.\" + Code</Value><IsExpression>True</IsExpression><Font>Arial, 20pt</Font></ReportFormItem>" +
+            "<ReportFormItem><Type>7</Type><Location>0.5,1.5</Location><ItemSize>3,1.5</ItemSize><Value>Code</Value><IsExpression>True</IsExpression><BarcodeType>0</BarcodeType></ReportFormItem>" +
+            "</ReportFormItemList></ReportForm>");
+        ReportForm reportForm = new ReportForm();
+        reportForm.Load(file);
+        reportForm.Save(file);
+        reportForm = new ReportForm();
+        reportForm.Load(file);
+        File.Delete(file);
+
+        using (Bitmap page = DrawFirstPage(reportForm))
+        {
+            Assert.True(CountPixels(page, new Rectangle(48, 24, 240, 48), Dark) > 50);
+            Assert.Equal("4901234567894", Decode(page));
+            Assert.Equal(0, CountPixels(page, new Rectangle(0, 0, 400, 400), Red));
+        }
+    }
+
+    // 旧形式の帳票 (Shift_JIS のテキスト) の頁スクリプトをピース変数で描く
+    static Bitmap DrawRegacyForm(string script)
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file,
+            "[用紙]\r\n座標単位 = 0\r\n用紙マージン = 0 , 0\r\n[フォント]\r\nフォント０ = Arial , 20\r\n[頁印刷]\r\n" + script,
+            Encoding.GetEncoding("Shift_JIS"));
+        ReportForm reportForm = new ReportForm();
+        reportForm.LoadRegacyForm(file);
+        File.Delete(file);
+        return DrawFirstPage(reportForm);
+    }
+
+    [Fact]
+    public void RegacyFormScriptDrawsTextAndBarcodeFromVariables()
+    {
+        using (Bitmap page = DrawRegacyForm("SetFont 0\r\nPrint 0.5 , 0.25 , \"No.\" + Code ' 品番\r\nDrawBarcode 0.5 , 1.5 , 3 , 1.5 , 0 , Code\r\n"))
+        {
+            Assert.True(CountPixels(page, new Rectangle(48, 24, 240, 48), Dark) > 50);
+            Assert.Equal("4901234567894", Decode(page));
+            Assert.Equal(0, CountPixels(page, new Rectangle(0, 0, 400, 400), Red));
+        }
+    }
+
+    [Fact]
+    public void ScriptErrorIsDrawnInRedAndStopsTheScript()
+    {
+        // フォント番号 3 は定義されていないので、その行でエラーになり、後のバーコードは描かれない
+        using (Bitmap page = DrawRegacyForm("SetFont 3\r\nDrawBarcode 0.5 , 1.5 , 3 , 1.5 , 0 , Code\r\n"))
+        {
+            Assert.True(CountPixels(page, new Rectangle(0, 0, 400, 48), Red) > 10);
+            Assert.Equal(0, CountPixels(page, new Rectangle(48, 144, 288, 144), Dark));
+        }
+    }
+}
