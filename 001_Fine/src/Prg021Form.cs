@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -570,20 +571,11 @@ namespace Fine
 			progressDialog.Start() ;
 			
 			TORISAKIREC torisakiRec = new TORISAKIREC() ;
-			HANBAIREC   hanbaiRec   = new HANBAIREC() ;
 			torisakiMst.OpenSqlDataReader( strSQL ) ;
 			// Deletes every trdkbn 4 record dated endday for each selected partner. When
 			// cancelled, partners already processed stay deleted and the list is not rebuilt.
 			while( torisakiMst.ReadSqlDataReader( torisakiRec ) ) {
-				strSQL = String.Format(
-						 "select * from Hanbai where tskkbn = {0} and tskcod = '{1}' and hizuke = '{2}' and trdkbn = 4 order by stncod, buncod",
-						 tskkbn, EscapeSql( torisakiRec.tskcod ), endday.ToShortDateString() ) ;
-
-				hanbaiDat.OpenSqlDataReader( strSQL ) ;
-				while( hanbaiDat.ReadSqlDataReader( hanbaiRec ) ) {
-					hanbaiDat.DeleteRecord( hanbaiRec ) ;
-				}
-				hanbaiDat.CloseSqlDataReader() ;
+				DeleteKikanZei( torisakiRec.tskcod ) ;
 
 				progressDialog.Value++ ;
 				if( progressDialog.CancelButtonClicked ) {
@@ -601,6 +593,164 @@ namespace Fine
 			CreateSyukeiRecList() ;
 
 			return ;
+		}
+
+
+		/// <summary>
+		/// 取引先の endday 付けの期間消費税(trdkbn 4)を全て削除します。
+		/// </summary>
+		private void DeleteKikanZei( string tskcod )
+		{
+			string strSQL = String.Format(
+					 "select * from Hanbai where tskkbn = {0} and tskcod = '{1}' and hizuke = '{2}' and trdkbn = 4 order by stncod, buncod",
+					 tskkbn, EscapeSql( tskcod ), endday.ToShortDateString() ) ;
+
+			HANBAIREC hanbaiRec = new HANBAIREC() ;
+			hanbaiDat.OpenSqlDataReader( strSQL ) ;
+			while( hanbaiDat.ReadSqlDataReader( hanbaiRec ) ) {
+				hanbaiDat.DeleteRecord( hanbaiRec ) ;
+			}
+			hanbaiDat.CloseSqlDataReader() ;
+		}
+
+
+		/// <summary>
+		/// 消費税計算法が締日毎(0)・支店別(3)・支店別分類別(4)の取引先について期間消費税を
+		/// 計算し直し、endday 付けの trdkbn 4 レコードとして保存します。
+		/// 前の計算結果やダイレクト変更した値は置き換えられます。
+		/// </summary>
+		private void calculateCommand_Click( object sender, EventArgs e )
+		{
+			EndEdit() ;
+
+			// 条件設定の直後(sender == this)は確認せずに計算します。
+			if( sender != this && ApplicationMessage.ConfirmExecution(
+							conditionLabel.Text + " の期間消費税を計算しますか？",
+							MessageBoxButtons.YesNo ) != DialogResult.Yes ) {
+				return ;
+			}
+
+			string strSQL = MyApplication.GetTorisakiSelectStr(
+							tskkbn, conditions, 0, 1, null ) ;
+			ProgressDialog progressDialog = new ProgressDialog(
+							Text, 0,	MdoTable.GetSelRecordCount( strSQL ) ) ;
+
+			progressDialog.UpperMessage = "期間消費税を計算中です..." ;
+			progressDialog.CancelButtonEnabled = true ;
+			progressDialog.Start() ;
+
+			int inpnum = GetNextInpnum() ;
+			TORISAKIREC torisakiRec = new TORISAKIREC() ;
+			torisakiMst.OpenSqlDataReader( strSQL ) ;
+			while( torisakiMst.ReadSqlDataReader( torisakiRec ) ) {
+				if( torisakiRec.szecal == 0 || torisakiRec.szecal == 3 ||
+					torisakiRec.szecal == 4 ) {
+					DeleteKikanZei( torisakiRec.tskcod ) ;
+
+					foreach( HANBAIREC hanbaiRec in CalcKikanZei( torisakiRec, bgnday, endday ) ) {
+						hanbaiRec.trdtyp = 0 ;
+						hanbaiRec.inphzk = DateTime.Today ;
+						hanbaiRec.grpnum = 255 ;
+						hanbaiRec.inpnum = inpnum++ ;
+						hanbaiDat.InsertRecord( hanbaiRec ) ;
+					}
+				}
+
+				progressDialog.Value++ ;
+				if( progressDialog.CancelButtonClicked ) {
+					break ;
+				}
+			}
+
+			torisakiMst.CloseSqlDataReader() ;
+			progressDialog.Close() ;
+
+			CreateSyukeiRecList() ;
+		}
+
+
+		/// <summary>
+		/// 取引先の bgnday～endday の掛売上(trdkbn 2, keskbn 0)から期間消費税を求め、
+		/// endday 付けの期間消費税レコード(trdkbn 4、meikbn 3:消費税 4:軽油税)にして返します。
+		/// 消費税計算法が支店別(3)なら支店毎、支店別分類別(4)なら支店・分類毎に作ります。
+		/// 税は期間消費税計算単位(szetrm 0:期間毎 1:伝票毎 2:明細毎)毎に計算して合計します。
+		/// 軽油税は軽油税計算法が締日毎(0)で税抜単価(ktkmod 0)のときだけ期間の数量から求めます。
+		/// </summary>
+		internal static List<HANBAIREC> CalcKikanZei( TORISAKIREC torisakiRec, DateTime bgnday, DateTime endday )
+		{
+			List<HANBAIREC> zeiRecList = new List<HANBAIREC>() ;
+			bool bySiten  = torisakiRec.szecal == 3 || torisakiRec.szecal == 4 ;
+			bool byBunrui = torisakiRec.szecal == 4 ;
+			byte szecal   = ( byte )( torisakiRec.szetrm == 2 ? 2 : 1 ) ;
+			bool keiyuKikan = CompanySetting.ktkmod == 0 && CompanySetting.kzecal == 0 ;
+
+			SqlCommand command = new SqlCommand(
+				"select * from Hanbai where tskkbn = @tskkbn and tskcod = @tskcod and hizuke >= @bgnday and hizuke <= @endday and trdkbn = 2 and keskbn = 0 and noukbn <> 2 and meikbn <= 1 order by stncod, buncod, hizuke, trdtyp, inphzk, grpnum, inpnum, linnum",
+				MdoConnection.GetOpenedConnection() ) ;
+			command.Parameters.AddWithValue( "@tskkbn", torisakiRec.tskkbn ) ;
+			command.Parameters.AddWithValue( "@tskcod", torisakiRec.tskcod ) ;
+			command.Parameters.AddWithValue( "@bgnday", bgnday ) ;
+			command.Parameters.AddWithValue( "@endday", endday ) ;
+			HanbaiDat hanbaiDat = new HanbaiDat() ;
+			hanbaiDat.OpenSqlDataReader( command ) ;
+
+			HANBAIREC hanbaiRec = new HANBAIREC() ;
+			bool dataExist = hanbaiDat.ReadSqlDataReader( hanbaiRec ) ;
+			while( dataExist ) {
+				short stncod = bySiten  ? hanbaiRec.stncod : ( short )0 ;
+				short buncod = byBunrui ? hanbaiRec.buncod : ( short )0 ;
+				Tax tax = new Tax() ;
+				decimal ksuryo = 0 ;
+
+				while( dataExist && ( ! bySiten || hanbaiRec.stncod == stncod ) &&
+					   ( ! byBunrui || hanbaiRec.buncod == buncod ) ) {
+					// 計算単位の先頭の明細(期間毎ならまとまり全体が一つの単位)
+					HANBAIREC topRec = ( HANBAIREC )hanbaiRec.Clone() ;
+					TaxCompute taxCompute = new TaxCompute() ;
+					decimal suryo = 0 ;
+					do {
+						taxCompute.Add( hanbaiRec ) ;
+						if( MyApplication.IsKeiyuCode( hanbaiRec.shncod ) ) {
+							suryo += hanbaiRec.suryo ;
+						}
+						dataExist = hanbaiDat.ReadSqlDataReader( hanbaiRec ) ;
+					} while( dataExist && ( ! bySiten || hanbaiRec.stncod == stncod ) &&
+							 ( ! byBunrui || hanbaiRec.buncod == buncod ) &&
+							 ( torisakiRec.szetrm == 0 ||
+							   hanbaiRec.trdtyp == topRec.trdtyp && hanbaiRec.inphzk == topRec.inphzk &&
+							   hanbaiRec.grpnum == topRec.grpnum && hanbaiRec.inpnum == topRec.inpnum ) ) ;
+
+					DateTime hizuke = torisakiRec.szetrm == 0 ? endday : topRec.hizuke ;
+					taxCompute.Calc( hizuke, szecal, torisakiRec.szehas,
+						CompanySetting.ktkmod == 1 ? MyApplication.GetKeiyuzei( suryo, hizuke ) : 0 ) ;
+					tax.AddTax( taxCompute.Tax ) ;
+					ksuryo += suryo ;
+				}
+
+				HANBAIREC zeiRec = new HANBAIREC() ;
+				zeiRec.tskkbn = torisakiRec.tskkbn ;
+				zeiRec.trdkbn = 4 ;
+				zeiRec.hizuke = endday ;
+				zeiRec.tskcod = torisakiRec.tskcod ;
+				zeiRec.stncod = stncod ;
+				zeiRec.buncod = buncod ;
+				// 税額がなければ消費税のレコードは作りません。
+				if( tax.szegak1 != 0 || tax.szegak2 != 0 || tax.uzegak1 != 0 || tax.uzegak2 != 0 ) {
+					HANBAIREC szeRec = ( HANBAIREC )zeiRec.Clone() ;
+					szeRec.meikbn = ( byte )Fine_hman.MEIKBN.MEIKBN_SHOHIZEI ;
+					tax.SetTaxToSyohizeiRec( szeRec ) ;
+					zeiRecList.Add( szeRec ) ;
+				}
+				if( keiyuKikan && ksuryo != 0 ) {
+					zeiRec.meikbn = ( byte )Fine_hman.MEIKBN.MEIKBN_KEIYUZEI ;
+					zeiRec.suryo  = ksuryo ;
+					zeiRec.kingak = MyApplication.GetKeiyuzei( ksuryo, endday ) ;
+					zeiRecList.Add( zeiRec ) ;
+				}
+			}
+			hanbaiDat.CloseSqlDataReader() ;
+
+			return zeiRecList ;
 		}
 
 
@@ -950,17 +1100,7 @@ namespace Fine
 					if( syukeiRec.sotozei1 != 0 || syukeiRec.sotozei2 != 0 ||
 						syukeiRec.uchizei1 != 0 || syukeiRec.uchizei2 != 0 ||
 						syukeiRec.kzegak != 0 ) {
-						// inpnum continues from the highest inpnum entered today with grpnum 255
-						// for this tskkbn, or starts at 1.
-						strSQL = String.Format(
-								 "select top 1 * from Hanbai where tskkbn = {0} and trdkbn = 4 and inphzk = '{1}' and grpnum = 255 order by inpnum desc",
-								 tskkbn, DateTime.Today.ToShortDateString() ) ;
-						hanbaiDat.OpenSqlDataReader( strSQL ) ;
-						short inpnum = 1 ;
-						if( hanbaiDat.ReadSqlDataReader( hanbaiRec ) ) {
-							inpnum = ( short )( hanbaiRec.inpnum + 1 ) ;
-						}
-						hanbaiDat.CloseSqlDataReader() ;
+						int inpnum = GetNextInpnum() ;
 
 						hanbaiRec = new HANBAIREC() ;
 						hanbaiRec.tskkbn = tskkbn ;
@@ -992,6 +1132,27 @@ namespace Fine
 
 			editModified = false ;
 			numericBox.Visible = false ;
+		}
+
+
+		/// <summary>
+		/// 今日入力した期間消費税(grpnum 255)の次の入力番号を返します。
+		/// </summary>
+		private int GetNextInpnum()
+		{
+			// inpnum continues from the highest inpnum entered today with grpnum 255
+			// for this tskkbn, or starts at 1.
+			string strSQL = String.Format(
+					 "select top 1 * from Hanbai where tskkbn = {0} and trdkbn = 4 and inphzk = '{1}' and grpnum = 255 order by inpnum desc",
+					 tskkbn, DateTime.Today.ToShortDateString() ) ;
+			HANBAIREC hanbaiRec = new HANBAIREC() ;
+			hanbaiDat.OpenSqlDataReader( strSQL ) ;
+			short inpnum = 1 ;
+			if( hanbaiDat.ReadSqlDataReader( hanbaiRec ) ) {
+				inpnum = ( short )( hanbaiRec.inpnum + 1 ) ;
+			}
+			hanbaiDat.CloseSqlDataReader() ;
+			return inpnum ;
 		}
 
 
