@@ -901,6 +901,19 @@ namespace Fine
       scrollWnd.DataSize = new Size((scrollWndField.DataWidth - 1) / scrollWnd.DataUnitWidth + 1, syukeiRecList.Count);
       scrollWnd.Invalidate();
     }
+    // -------------------------------------------------------------------------
+    // 取引先の bgnday～endday の掛売上から期間消費税を計算する(ksze に軽油税を加える)
+    // -------------------------------------------------------------------------
+    Tax CalcZei(TORISAKIREC torisakiRec, DateTime bgnday, DateTime endday, ref int ksze)
+    {
+      Tax tax = new Tax();
+      foreach (HANBAIREC zeiRec in Prg021Form.CalcKikanZei(torisakiRec, bgnday, endday))
+      {
+        if (zeiRec.meikbn == (byte)Fine_hman.MEIKBN.MEIKBN_SHOHIZEI) tax.AddTax(zeiRec);
+        else ksze += zeiRec.kingak;
+      }
+      return tax;
+    }
 
 
         // ---------------------------------
