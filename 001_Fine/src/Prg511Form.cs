@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -413,6 +416,106 @@ namespace Fine
 				}
 				drawY += e.DrawRect.Height;
 			}
+		}
+
+		private void scrollWnd_DrawData(object sender, FenviVan.ScrollWndEventArgs e)
+		{
+			int drawY = e.DrawRect.Y;
+			for (int rowIndex = e.DrawRange.Top ; rowIndex < e.DrawRange.Bottom ; rowIndex++)
+			{
+				Brush bgBrush = (rowIndex == scrollWnd.SelectedRowIndex ? MyApplication.CursorBackBrush : MyApplication.DataBackBrush);
+				Brush textBrush = (rowIndex == scrollWnd.SelectedRowIndex ? MyApplication.CursorTextBrush : MyApplication.DataTextBrush);
+				string[] labelItems = (rowIndex < syukeiRecList.Count ? GetLabelItems(syukeiRecList[rowIndex]) : null);
+
+				for (int colIndex = 0 ; colIndex < scrollWndField.DataFields.Count ; colIndex++)
+				{
+					ScrollWndField.FIELDINFO fieldInfo = scrollWndField.DataFields[colIndex];
+					if (fieldInfo.Visible)
+					{
+						Rectangle frameRect = fieldInfo.FrameRect , textRect = fieldInfo.TextRect;
+						frameRect.X += e.Offset.X;
+						frameRect.Y += drawY;
+						textRect.X += e.Offset.X;
+						textRect.Y += drawY;
+						if (frameRect.Width == 0 && frameRect.Left < scrollWnd.Width) frameRect.Width = scrollWnd.Width - frameRect.Left;
+						scrollWnd.DrawFrame(e.Graphics , frameRect , bgBrush , null , 0);
+
+						// The last field is the filler and has no text.
+						if (labelItems != null && colIndex < labelItems.Length)
+						{
+							// 枚数・部門・価格・年月・週は右寄せ
+							bool number = colIndex <= 1 || colIndex == 5 || colIndex == 6 || colIndex == 8 || colIndex == 9;
+							scrollWnd.DrawText(e.Graphics , labelItems[colIndex] , drawFont , textBrush , textRect ,
+											   number ? StringAlignment.Far : StringAlignment.Near , StringAlignment.Center , false);
+						}
+					}
+				}
+				drawY += e.DrawRect.Height;
+			}
+		}
+
+		//ラベルデータを出力して印刷する
+		private void printButton_Click(object sender, EventArgs e)
+		{
+			if (syukeiRecList.Count == 0) return;
+
+			// /D のファイル名は {0} に納品日、{1} に取引先コード、{2} に支店コードが入ります。
+			// 指定がなければ一時フォルダに作ります。
+			string dataFile = dataFileFormat != "" ?
+				string.Format(dataFileFormat , nouhzk , tskcodTextBox.Text.Trim() , (short)stncodTextBox.Value) :
+				Path.Combine(Path.GetTempPath() , "Prg511.csv");
+			using (StreamWriter writer = new StreamWriter(dataFile , false , Encoding.GetEncoding("Shift_JIS")))
+			{
+				foreach (HANBAIREC record in syukeiRecList)
+				{
+					writer.WriteLine(string.Join("," , Array.ConvertAll(GetLabelItems(record) , item => "\"" + item.Replace("\"" , "\"\"") + "\"")));
+				}
+			}
+
+			// /E のラベル発行プログラムにデータファイルを渡して印刷する
+			if (execFileFormat != "")
+			{
+				Process.Start(execFileFormat , "\"" + dataFile + "\"");
+			}
+			else
+			{
+				ApplicationMessage.ShowInfomation(dataFile + " にラベルデータを出力しました。");
+			}
+		}
+
+		/// <summary>
+		/// 明細1行分の値札ラベルの項目を、スクロールウインドウの列(枚数, 部門, 品番, 品名, JANコード,
+		/// 本体価格, 税込価格, 季節, 年月, 週, 条件, カラー, サイズ)の順に返します。
+		/// 部門は商品分類(/K2 なら分類2)、品番は商品の品番(/H1)か取引先別商品の相手先コード、
+		/// カラー・サイズは取引先別商品のオプション1・2、年月・週は条件の値札月・週です。
+		/// 季節と条件は元になるデータがないので空です。
+		/// 売価は取引先が税抜売価なら本体価格、そうでなければ税込価格で、もう一方は
+		/// 消費税(baikaHasu で端数処理)から求めます。
+		/// </summary>
+		private string[] GetLabelItems(HANBAIREC record)
+		{
+			SYOHINREC syohinRecord = new SYOHINREC();
+			syohinMst.GetRecord(syohinRecord , record.shncod);
+			TOKUSYOREC tokusyoRecord = new TOKUSYOREC();
+			tokusyoMst.GetRecord(tokusyoRecord , tskkbn , record.tskcod , record.shncod);
+
+			int baika = MyApplication.Round(record.btanka , baikaHasu);
+			int hontai = zeinukiBaika ? baika : baika - MyApplication.GetSyohizei(baika , record.szekbn , nouhzk , 1 , baikaHasu);
+			int zeikomi = zeinukiBaika ? baika + MyApplication.GetSyohizei(baika , record.szekbn , nouhzk , 0 , baikaHasu) : baika;
+			return new string[] {
+				record.suryo.ToString("0") ,
+				(kubunID == 5 ? syohinRecord.kbncod2 : syohinRecord.kbncod1).ToString("#") ,
+				hinbanItem == 1 ? syohinRecord.shacod : tokusyoRecord.ashcod ,
+				record.shnnam ,
+				record.shncod ,
+				hontai.ToString() ,
+				zeikomi.ToString() ,
+				"" ,
+				trwmon.ToString("#") ,
+				trwwek.ToString("#") ,
+				"" ,
+				tokusyoRecord.option1 ,
+				tokusyoRecord.option2 };
 		}
 
 		//入力デフォルトに戻す
