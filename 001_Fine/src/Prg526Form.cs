@@ -24,8 +24,8 @@ namespace Fine
 			public byte recdid = 0;					// レコード識別子
 			public short kbncod = 0;				// 分類コード
 			public string tskcod = "";				// 取引先コード
-			public long[ , , ] kingak = new long[2,3,2];	// [掛/現金][通常/軽減/非課税][内税/外税]
-			public long[ , , ] szegak = new long[2,3,2];	// [掛/現金][通常/軽減/非課税][内税/外税]
+			public long[ , , ] kingak = new long[2,3,2];	// [掛/現金][通常/非課税/軽減(消費税区分)][外税/内税(単価区分)]
+			public long[ , , ] szegak = new long[2,3,2];	// [掛/現金][通常/非課税/軽減(消費税区分)][外税/内税(単価区分)]
 		}
 
 		private byte tskkbn;
@@ -454,6 +454,127 @@ namespace Fine
 			}
 		}
 		
+		/// <summary>
+		/// 取引先毎に期間内の発生(trdkbn 2)と期間消費税(trdkbn 4)を集計して一覧の行を作ります。
+		/// 金額は明細の [決済区分][消費税区分][単価区分] に、外税の税額は消費税明細(meikbn 3)の
+		/// 内訳から、内税の税額は内税明細の税額から加えます。区分別なら区分が変わる毎に小計(96)を、
+		/// 最後に合計(99)を加えます。
+		/// </summary>
+		private void CreateSyukeiRecList()
+		{
+			syukeiRecList.Clear();
+
+			string condition = MyApplication.GetTorisakiSelectStr(tskkbn, conditions, kubunKind == -1 ? 0 : kubunKind == 0 ? 2 : 4, 2);
+			ProgressDialog progressDialog = new ProgressDialog(this.Text, 0, MdoTable.GetSelRecordCount(condition));
+			progressDialog.UpperMessage = "表示するデータを集計中です...";
+			progressDialog.CancelButtonEnabled = true;
+			progressDialog.Start();
+
+			TORISAKIREC torisakiRec = new TORISAKIREC();
+			HANBAIREC hanbaiRec = new HANBAIREC();
+			SYUKEIREC subRec = null;
+			SYUKEIREC totalRec = new SYUKEIREC();
+			totalRec.recdid = 99;
+			torisakiMst.OpenSqlDataReader(condition);
+			while (torisakiMst.ReadSqlDataReader(torisakiRec)) {
+				// 区分別のとき、区分が変わったら小計を加える
+				short kbncod = kubunKind == 0 ? torisakiRec.kbncod1 : torisakiRec.kbncod2;
+				if (kubunKind != -1 && subRec != null && kbncod != subRec.kbncod) {
+					syukeiRecList.Add(subRec);
+					subRec = null;
+				}
+
+				SYUKEIREC rec = new SYUKEIREC();
+				rec.tskcod = torisakiRec.tskcod;
+
+				SqlCommand command = new SqlCommand("select * from hanbai where tskkbn = @tskkbn and tskcod = @tskcod and hizuke >= @bgnday and hizuke <= @endday and (trdkbn = 2 or trdkbn = 4) and noukbn <> 2 and meikbn < 4", MdoConnection.GetOpenedConnection());
+				command.Parameters.AddWithValue("@tskkbn", tskkbn);
+				command.Parameters.AddWithValue("@tskcod", torisakiRec.tskcod);
+				command.Parameters.AddWithValue("@bgnday", bgnday);
+				command.Parameters.AddWithValue("@endday", endday);
+				hanbaiDat.OpenSqlDataReader(command);
+				while (hanbaiDat.ReadSqlDataReader(hanbaiRec)) {
+					int kes = hanbaiRec.keskbn == 0 ? 0 : 1;
+					if (hanbaiRec.meikbn == 3) {
+						// 消費税明細は外税の税額(通常・軽減)
+						Tax tax = Tax.GetTaxFromSyohizeiRec(hanbaiRec);
+						rec.szegak[kes, 0, 0] += tax.szegak1;
+						rec.szegak[kes, 2, 0] += tax.szegak2;
+					}
+					else {
+						// 軽減税率の適用日より前の軽減は通常、0・2 以外の消費税区分は非課税として扱う
+						int sze = hanbaiRec.szekbn == 2 && hanbaiRec.hizuke < MyApplication.DateKeigen ? 0 : hanbaiRec.szekbn == 0 || hanbaiRec.szekbn == 2 ? hanbaiRec.szekbn : 1;
+						int uchi = hanbaiRec.tnkmod == 1 ? 1 : 0;
+						rec.kingak[kes, sze, uchi] += hanbaiRec.kingak;
+						if (uchi == 1 && sze != 1) {
+							rec.szegak[kes, sze, 1] += hanbaiRec.szegak;
+						}
+					}
+				}
+				hanbaiDat.CloseSqlDataReader();
+
+				bool zero = true;
+				foreach (long value in rec.kingak) if (value != 0) zero = false;
+				foreach (long value in rec.szegak) if (value != 0) zero = false;
+				if (printZero || !zero) {
+					// 税抜きで印刷するときは内税の税額を金額から除く
+					if (printZeinuki) {
+						for (int kes = 0; kes < 2; kes++) {
+							for (int sze = 0; sze < 3; sze++) {
+								rec.kingak[kes, sze, 1] -= rec.szegak[kes, sze, 1];
+							}
+						}
+					}
+					syukeiRecList.Add(rec);
+
+					if (kubunKind != -1) {
+						if (subRec == null) {
+							subRec = new SYUKEIREC();
+							subRec.recdid = 96;
+							subRec.kbncod = kbncod;
+						}
+						AddSyukeiRec(subRec, rec);
+					}
+					AddSyukeiRec(totalRec, rec);
+				}
+
+				progressDialog.Value++;
+				if (progressDialog.CancelButtonClicked) {
+					break;
+				}
+			}
+			torisakiMst.CloseSqlDataReader();
+
+			if (syukeiRecList.Count > 0) {
+				if (subRec != null) {
+					syukeiRecList.Add(subRec);
+				}
+				syukeiRecList.Add(totalRec);
+			}
+
+			progressDialog.Close();
+
+			scrollWnd.SelectedRowIndex = -1;
+			scrollWnd.DataPos = new Point(0, 0);
+			scrollWnd.DataSize = new Size(scrollWnd.DataSize.Width, syukeiRecList.Count);
+			scrollWnd.Invalidate();
+		}
+
+		/// <summary>
+		/// 集計行の金額と税額を別の集計行(小計・合計)へ加えます。
+		/// </summary>
+		private static void AddSyukeiRec(SYUKEIREC dst, SYUKEIREC src)
+		{
+			for (int kes = 0; kes < 2; kes++) {
+				for (int sze = 0; sze < 3; sze++) {
+					for (int uchi = 0; uchi < 2; uchi++) {
+						dst.kingak[kes, sze, uchi] += src.kingak[kes, sze, uchi];
+						dst.szegak[kes, sze, uchi] += src.szegak[kes, sze, uchi];
+					}
+				}
+			}
+		}
+
         /// <summary>
         /// Two sales records belong to the same slip only when trade class, trade type, input date,
         /// group number and input number all match.
