@@ -478,6 +478,213 @@ namespace Fine
             }
         }
 
+        /// <summary>
+        /// 送信ファイル(kind 0:１ファイル目 1:２ファイル目)へレコードを１件書き出します。
+        /// recKind はレイアウトの種類(0:ヘッダ 2:明細 4:トレーラ)で、5 は整合性チェック用に
+        /// トレーラのレイアウトでそのファイルのレコード件数を書きます。レイアウトのない種類は書きません。
+        /// 項目の値は受信(ConvertFromText)の逆に伝票のヘッダ headerRec と明細 meisaiRec から取ります。
+        /// linnum は伝票内の行番号(ヘッダ 0、明細 1～、トレーラは明細数＋1)、kngak・gkngak は
+        /// 伝票合計の原価金額・売価金額です。hasJsuryo なら受注数量・欠品数量は受注数から求めます。
+        /// 数値は符号を除いて書き(符号は符号フラグ)、型 9 は小数桁分を桁上げして前ゼロで埋めます。
+        /// </summary>
+        private void WriteText(int kind, int recKind, int linnum, HANBAIREC headerRec, HANBAIREC meisaiRec, bool hasJsuryo, int kngak, int gkngak)
+        {
+            if (recKind == 5)
+            {
+                recKind = 4;
+                linnum = (kind == 0 ? writeCount1 : writeCount2) + 1;
+            }
+            List<RECORDLAYOUT> layoutList = recordLayoutList[recKind];
+            if (layoutList.Count == 0)
+            {
+                return;
+            }
+            headerRec = headerRec ?? new HANBAIREC();
+            meisaiRec = meisaiRec ?? new HANBAIREC();
+            SYOHINREC syohinRec = new SYOHINREC();
+            syohinMst.GetRecord(syohinRec, meisaiRec.shncod);
+            TOKUSYOREC tokusyoRec = new TOKUSYOREC();
+            tokusyoMst.GetRecord(tokusyoRec, 1, tskcod, meisaiRec.shncod);
+            SITENREC sitenRec = new SITENREC();
+            sitenMst.GetRecord(sitenRec, 1, tskcod, headerRec.stncod);
+
+            // 固定長はレコード長の空白にレコード区分を置き、ＣＳＶは位置を列番号とする
+            byte[] data = new byte[format == 0 ? reclen[recKind] : 0];
+            for (int i = 0; i < data.Length; i++)
+            {
+                data[i] = 0x20;
+            }
+            if (data.Length > 0 && recId[recKind] != 0)
+            {
+                data[0] = recId[recKind];
+            }
+            int columnCount = 0;
+            foreach (RECORDLAYOUT layout in layoutList)
+            {
+                columnCount = Math.Max(columnCount, layout.itmpos + 1);
+            }
+            string[] columns = new string[columnCount];
+            for (int i = 0; i < columns.Length; i++)
+            {
+                columns[i] = "";
+            }
+
+            foreach (RECORDLAYOUT layout in layoutList)
+            {
+                object value = "";
+                if (layout.itmnam[0] == '*')
+                {
+                    value = layout.literal;
+                }
+                else if (layout.itmnam == "取引先情報")
+                {
+                    value = torisakiAddInfo[layout.infoIndex] ?? "";
+                }
+                else if (layout.itmnam == "店舗情報")
+                {
+                    value = sitenAddInfo[layout.infoIndex] ?? "";
+                }
+                else if (layout.convInfo != null)
+                {
+                    switch (layout.convInfo.itmnam)
+                    {
+                        case "伝票番号": value = (decimal)headerRec.denpno; break;
+                        case "店コード": value = (decimal)(stncnv == 1 ? sitenRec.msecod : headerRec.stncod); break;
+                        case "分類コード": value = (decimal)headerRec.buncod; break;
+                        case "伝票区分": value = (decimal)headerRec.dnpkbn; break;
+                        case "データ作成日": value = makeDate; break;
+                        case "データ作成時刻": value = makeTime; break;
+                        case "発注日": value = headerRec.jchhzk; break;
+                        case "納品日": value = headerRec.nouhzk; break;
+                        case "指定納品日": value = headerRec.snohzk; break;
+                        case "計上日": value = headerRec.hizuke; break;
+                        case "取引先コード": value = (decimal)torisakiRec.jcucod; break;
+                        case "取引先名": value = MyApplication.SystemRec.syamei; break;
+                        case "発注店舗名": value = sitenRec.stnnam; break;
+                        case "便番号": value = (decimal)headerRec.binnum; break;
+                        case "発注区分": value = (decimal)headerRec.hatkbn; break;
+                        case "データ区分": value = (decimal)headerRec.datkbn; break;
+                        case "符号フラグ": value = meisaiRec.suryo < 0 || meisaiRec.kingak < 0 ? 1m : 0m; break;
+                        case "伝票形式": value = (decimal)headerRec.dentyp; break;
+                        case "伝票行番号": value = (decimal)linnum; break;
+                        case "商品コード": value = meisaiRec.shncod; break;
+                        case "商品副コード１": value = syohinRec.shscod; break;
+                        case "商品副コード２": value = syohinRec.shacod; break;
+                        case "相手先商品コード": value = tokusyoRec.ashcod; break;
+                        case "商品名": value = meisaiRec.shnnam; break;
+                        case "規格": value = meisaiRec.kikaku; break;
+                        case "入数": value = meisaiRec.irisu; break;
+                        case "発注単位数": value = (decimal)meisaiRec.hakosu; break;
+                        case "納品単位数": value = (decimal)meisaiRec.hakosu; break;
+                        case "単位":
+                            // 単位変換があれば単位名をその番号に戻す
+                            int kindex = taniArray == null ? -1 : Array.IndexOf(taniArray, meisaiRec.tninam);
+                            value = kindex >= 0 ? kindex.ToString() : meisaiRec.tninam;
+                            break;
+                        case "数量": value = meisaiRec.suryo; break;
+                        case "受注数量": value = hasJsuryo ? meisaiRec.jsuryo : meisaiRec.suryo; break;
+                        case "欠品数量": value = hasJsuryo ? meisaiRec.jsuryo - meisaiRec.suryo : 0m; break;
+                        case "原価単価": value = meisaiRec.tanka; break;
+                        case "原価金額": value = (decimal)meisaiRec.kingak; break;
+                        case "売価単価": value = meisaiRec.btanka; break;
+                        case "売価金額": value = (decimal)MyApplication.Round(meisaiRec.suryo * meisaiRec.btanka, 0); break;
+                        case "摘要": value = meisaiRec.tekiyo; break;
+                        case "伝票行数": value = (decimal)(linnum - 1); break;
+                        case "伝票合計原価金額": value = (decimal)kngak; break;
+                        case "伝票合計売価金額": value = (decimal)gkngak; break;
+                        case "センター利用区分": value = (decimal)headerRec.ctruse; break;
+                        // 記事・備考と送信専用の区分は伝票の明細に元がないので空白
+                        default: break;
+                    }
+                }
+
+                string text;
+                if (value is DateTime)
+                {
+                    DateTime date = (DateTime)value;
+                    text = date == MyApplication.NullDate ? new string('0', layout.itmlen) : layout.itmlen == 6 ? date.ToString("yyMMdd", nenmod == 0 ? CultureInfo.InvariantCulture : culture) : date.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+                }
+                else if (value is decimal)
+                {
+                    decimal number = Math.Abs((decimal)value);
+                    if (layout.itmtyp == '9')
+                    {
+                        for (int i = 0; i < layout.pointp; i++)
+                        {
+                            number *= 10;
+                        }
+                        text = MyApplication.Round(number, 2).ToString().PadLeft(layout.itmlen, '0');
+                        text = text.Substring(text.Length - layout.itmlen);
+                    }
+                    else
+                    {
+                        text = number.ToString("0.###");
+                    }
+                }
+                else
+                {
+                    text = ((string)value ?? "").TrimEnd();
+                    if (format != 0)
+                    {
+                        text = "\"" + text.Replace("\"", "\"\"") + "\"";
+                    }
+                }
+
+                if (format == 0)
+                {
+                    SetBytes(data, layout.itmpos, text, layout.itmlen);
+                }
+                else
+                {
+                    columns[layout.itmpos] = text;
+                }
+            }
+
+            if (format == 0)
+            {
+                // ＡＳＣＩＩのファイルは型 E の項目を、ＥＢＣＤＩＣのファイルは型 A・J 以外を変換する
+                byte[] jisData = (byte[])data.Clone();
+                if (code == 1)
+                {
+                    jis2ebc(data);
+                }
+                foreach (RECORDLAYOUT layout in layoutList)
+                {
+                    if (code == 1 && (layout.itmtyp == 'A' || layout.itmtyp == 'J'))
+                    {
+                        Array.Copy(jisData, layout.itmpos, data, layout.itmpos, layout.itmlen);
+                    }
+                    if (code == 0 && layout.itmtyp == 'E')
+                    {
+                        byte[] part = new byte[layout.itmlen];
+                        Array.Copy(data, layout.itmpos, part, 0, layout.itmlen);
+                        jis2ebc(part);
+                        Array.Copy(part, 0, data, layout.itmpos, layout.itmlen);
+                    }
+                }
+            }
+            else
+            {
+                data = sjisEncoding.GetBytes(string.Join(",", columns));
+            }
+
+            // 改行はブロッキング数のレコード毎に付ける
+            BinaryWriter writer = kind == 0 ? writer1 : writer2;
+            writer.Write(data);
+            int count = kind == 0 ? ++writeCount1 : ++writeCount2;
+            if (count % block == 0)
+            {
+                if (cr)
+                {
+                    writer.Write((byte)13);
+                }
+                if (lf)
+                {
+                    writer.Write((byte)10);
+                }
+            }
+        }
+
         private void SetBytes(byte[] data, int pos, string text, int length)
         {
             // GetLimitString cuts the text to length Shift_JIS bytes, so the copy never writes
