@@ -270,7 +270,7 @@ namespace FenviVan
 		/// <summary>
 		/// 文字列を描きます。alignEven の時は一文字ずつ矩形の幅に均等に割り付け、multiLine でない時は折り返しません。
 		/// </summary>
-		public void DrawText(Graphics g, string text, Font font, Brush brush, Rectangle rect, StringAlignment alignment, StringAlignment lineAlignment, bool alignEven = false, bool multiLine = false)
+		public void DrawText(Graphics g, string text, Font font, Brush brush, Rectangle rect, StringAlignment alignment = StringAlignment.Near, StringAlignment lineAlignment = StringAlignment.Center, bool alignEven = false, bool multiLine = false)
 		{
 			if (string.IsNullOrEmpty(text) || font == null || brush == null)
 			{
@@ -295,6 +295,14 @@ namespace FenviVan
 				RectangleF charRect = new RectangleF(rect.Left + first / 2f + i * step - step / 2f, rect.Top, step, rect.Height);
 				g.DrawString(text.Substring(i, 1), font, brush, charRect, sf);
 			}
+		}
+
+		/// <summary>
+		/// RectangleF の矩形に文字列を描きます(整数の矩形に丸めて描きます)。
+		/// </summary>
+		public void DrawText(Graphics g, string text, Font font, Brush brush, RectangleF rect, StringAlignment alignment, StringAlignment lineAlignment, bool alignEven = false, bool multiLine = false)
+		{
+			DrawText(g, text, font, brush, Rectangle.Round(rect), alignment, lineAlignment, alignEven, multiLine);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
