@@ -576,7 +576,7 @@ namespace Fine
 			// 売価金額は数量×売価単価(円未満は MyApplication.Round の既定の処理)
 			e.SetValue2( "売価金額", MyApplication.Round( hanbaiRec.suryo * hanbaiRec.btanka, 0 ) );
 			e.SetValue2( "摘要", hanbaiRec.tekiyo );
-			e.SetValue2( "個体識別番号", hanbaiRec.idnum );
+			e.SetValue2( "個体識別番号", (decimal)hanbaiRec.idnum );
 			// 決済の明細は科目名(CompanySetting.kamoku は科目コード 1 から)と手形の情報を渡す
 			e.SetValue2( "決済科目", hanbaiRec.nkncod > 0 && hanbaiRec.nkncod <= CompanySetting.kamoku.Length ? CompanySetting.kamoku[hanbaiRec.nkncod - 1] : "" );
 			e.SetValue2( "銀行コード", hanbaiRec.bnkcod );
