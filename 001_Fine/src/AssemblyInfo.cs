@@ -14,6 +14,8 @@ using System.Reflection;
 [assembly: AssemblyCulture("")]		
 
 [assembly: NeutralResourcesLanguageAttribute("ja-JP")]
+// tests/ がプログラムの内部クラス（Prg5xx など）を直接呼ぶ
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 
 // アセンブリのバージョン情報は以下の 4 つの値で構成されています:
 //

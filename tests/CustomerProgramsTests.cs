@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Fine;
+using Xunit;
+
+// 顧客別プログラム 0 501〜0 530（MainForm.ShowChildForm）を、利用者が手で作ったファイルと
+// プログラムのクラスで通します。モーダルなダイアログには Answerer が利用者の代わりに答えます。
+public class CustomerProgramsTests
+{
+    static readonly Encoding Sjis = Encoding.GetEncoding("Shift_JIS");
+
+    /// <summary>
+    /// 開いたファイル選択は既定の名前のまま開き、メッセージは Reply（確認）か OK で閉じて文面を残し、
+    /// 終わった進行状況ダイアログは閉じます。
+    /// </summary>
+    sealed class Answerer : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        public DialogResult Reply = DialogResult.Yes;
+        readonly Timer timer = new Timer { Interval = 50 };
+
+        public Answerer()
+        {
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    Button[] buttons = Controls(form).OfType<Button>().ToArray();
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(form));
+                        object kind = form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        form.DialogResult = (MessageBoxButtons)kind == MessageBoxButtons.OK ? DialogResult.OK : Reply;
+                    }
+                    else if (form is FenviVan.ProgressDialog)
+                        buttons.Where(b => b.Text == "閉じる").ToList().ForEach(b => b.PerformClick());
+                    else if (form.Modal && form.AcceptButton is Button accept && form.GetType().Namespace == "System.Windows.Forms")
+                        accept.PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in Controls(control))
+                    yield return child;
+            }
+        }
+
+        public void Dispose() { timer.Stop(); timer.Dispose(); }
+    }
+
+    static string HandFile(string name, params string[] lines)
+    {
+        string path = Path.Combine(Path.GetTempPath(), name);
+        File.WriteAllLines(path, lines, Sjis);
+        return path;
+    }
+
+    // 固定長の 1 行：空白の行に（バイト位置, 値）を Shift_JIS で置きます
+    static string Fixed(int length, params object[] fields)
+    {
+        byte[] bytes = Enumerable.Repeat((byte)' ', length).ToArray();
+        for (int i = 0; i < fields.Length; i += 2)
+        {
+            byte[] value = Sjis.GetBytes((string)fields[i + 1]);
+            Array.Copy(value, 0, bytes, (int)fields[i], value.Length);
+        }
+        return Sjis.GetString(bytes);
+    }
+
+    static void Customer(string tskcod, string name)
+    {
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = tskcod, tsknam = name });
+    }
+
+    static void Product(string shncod, string name, decimal utanka, decimal zikosu)
+    {
+        new SyohinMst().InsertRecord(new SYOHINREC { shncod = shncod, shnnam = name, utanka1 = utanka, zkokbn = 1, zikosu4 = zikosu });
+    }
+
+    static decimal Stock(string shncod)
+    {
+        SYOHINREC record = new SYOHINREC();
+        new SyohinMst().GetRecord(record, shncod);
+        return record.zikosu4;
+    }
+
+    static List<HANBAIREC> Slips(string where)
+    {
+        List<HANBAIREC> list = new List<HANBAIREC>();
+        HanbaiDat hanbaiDat = new HanbaiDat();
+        hanbaiDat.OpenSqlDataReader("select * from hanbai where " + where + " order by inpnum, linnum");
+        while (hanbaiDat.SqlDataReaderHasRows)
+        {
+            HANBAIREC record = new HANBAIREC();
+            if (!hanbaiDat.ReadSqlDataReader(record))
+                break;
+            list.Add(record);
+        }
+        hanbaiDat.CloseSqlDataReader();
+        return list;
+    }
+
+    [Fact]
+    public void Prg527ImportsPaymentRowsGroupedIntoSlipsAndRefusesABadDate()
+    {
+        FineDatabase.Create("Fine_jobs13_527");
+        string file = HandFile("入金527.csv", "101,2024/03/15,T001,1,5000", "101,2024/03/15,T001,3,200", "102,20240316,T002,1,7000", "短い行,x");
+        using (Answerer answerer = new Answerer())
+            new Prg527(new[] { "/F" + file }).Import();
+        List<HANBAIREC> slips = Slips("trdkbn = 3");
+        Assert.Equal(new[] { 1, 1, 2 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new short[] { 0, 1, 0 }, slips.Select(r => r.linnum));
+        Assert.Equal(new[] { 5000, 200, 7000 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(new DateTime(2024, 3, 16), slips[2].hizuke);
+
+        string bad = HandFile("入金527b.csv", "103,2024/13/45,T001,1,100");
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg527(new[] { "/F" + bad }).Import();
+            Assert.Contains("日付の形式が違います", answerer.Messages);
+        }
+        Assert.Equal(3, Slips("trdkbn = 3").Count);
+    }
+
+    [Fact]
+    public void Prg512And513ImportFixedLengthSalesFilesIntoSlipsAndTakeStock()
+    {
+        FineDatabase.Create("Fine_jobs13_512");
+        Customer("T001", "ミドリ薬局");
+        Customer("9999", "イズミヤ");
+        Product("A100", "目薬", 300, 50);
+        new SitenMst().InsertRecord(new SITENREC { tskkbn = 1, tskcod = "T001", stncod = 7, stnnam = "駅前店", msecod = 1234 });
+        // 0 512：130 バイト（日付・得意先・伝票番号・店・商品・名前・入数・箱数・数量は 1/10・単位・単価・金額・原単価・摘要）
+        Func<string, string, string, string> line512 = (denpno, suryo, kingak) => Fixed(130, 0, "20240315", 8, "T001", 16, denpno, 22, "00001234",
+            34, "A100", 50, "目薬", 78, "0001", 82, "0000", 86, suryo, 94, "本", 96, "00000300", 104, kingak, 112, "00000200", 120, "POS");
+        UserSetting.ImportFile[0] = HandFile("売上512.txt", line512("000011", "00000025", "00000600"), line512("000011", "00000010", "00000300"), line512("000012", "00000050", "00001500"));
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg512().Import("POS", new string[0]);
+            Assert.Contains("2024/03/15のPOS売上データをインポートします", answerer.Messages);
+        }
+        List<HANBAIREC> slips = Slips("trdkbn = 2");
+        Assert.Equal(new[] { 1, 1, 2 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new decimal[] { 2, 1, 5 }, slips.Select(r => r.suryo));
+        Assert.Equal(new[] { 600, 300, 1500 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(new short[] { 7, 7, 7 }, slips.Select(r => r.stncod));
+        Assert.Equal("目薬", slips[0].shnnam);
+        Assert.Equal(50 - 8, Stock("A100"));
+
+        // 長さの違う行は何も入れずに断る
+        UserSetting.ImportFile[0] = HandFile("売上512b.txt", line512("000013", "00000010", "00000300").Substring(1));
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg512().Import("POS", new string[0]);
+            Assert.Contains("レコード長が異なります", answerer.Messages);
+        }
+        Assert.Equal(3, Slips("trdkbn = 2").Count);
+
+        // 0 513 /T9999：795 バイト（伝票番号 222・店 241・発注日 261・納品日 517・商品 547+551・単価 602・名前 673・数量 771・金額 783）
+        Func<string, string, string> line513 = (denpno, suryo) => Fixed(795, 222, denpno, 241, "00003", 261, "240310", 517, "20240316",
+            547, "A100", 551, "    ", 602, "0000280", 673, "目薬", 771, suryo, 783, "0000000840");
+        Product("A100-", "目薬", 300, 10);
+        TORISAKIREC izumiya = new TORISAKIREC();
+        new TorisakiMst().GetRecord(izumiya, 1, "9999");
+        izumiya.optstr = new TorisakiOption { importFile1 = HandFile("イズミヤ513.csv", line513("000000021", "0000003"), line513("000000021", "-000001")) }.ToString();
+        new TorisakiMst().UpdateRecord(izumiya);
+        using (Answerer answerer = new Answerer())
+            new Prg513().Import("イズミヤ", new[] { "0", "/T9999" });
+        slips = Slips("tskcod = '9999'");
+        Assert.Equal(new[] { 3, 3 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new[] { "A100-", "A100-" }, slips.Select(r => r.shncod));
+        Assert.Equal(new[] { 840, -840 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(new DateTime(2024, 3, 10), slips[0].jchhzk);
+        Assert.Equal(10 - 2, Stock("A100-"));
+    }
+}
