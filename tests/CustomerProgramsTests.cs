@@ -96,6 +96,17 @@ public class CustomerProgramsTests
         return record.zikosu4;
     }
 
+    // フォームの非公開のハンドラ・フィールド（ボタンやメニューが呼ぶもの）
+    static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+    }
+
+    static T Get<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+    }
+
     static List<HANBAIREC> Slips(string where)
     {
         List<HANBAIREC> list = new List<HANBAIREC>();
@@ -184,5 +195,67 @@ public class CustomerProgramsTests
         Assert.Equal(new[] { 840, -840 }, slips.Select(r => (int)r.kingak));
         Assert.Equal(new DateTime(2024, 3, 10), slips[0].jchhzk);
         Assert.Equal(10 - 2, Stock("A100-"));
+    }
+
+    [Fact]
+    public void Prg523ImportsAPlantOrderFileConvertingStoreAndProductCodes()
+    {
+        FineDatabase.Create("Fine_jobs13_523");
+        Customer("P01", "プラント");
+        Product("A200", "洗剤", 150, 100);
+        new SitenMst().InsertRecord(new SITENREC { tskkbn = 1, tskcod = "P01", stncod = 3, stnnam = "本店", msecod = 12 });
+        new TokusyoMst().InsertRecord(new TOKUSYOREC { tskkbn = 1, tskcod = "P01", shncod = "A200", ashcod = "X-01" });
+        // プラント受注：見出し行のあとに 124 列（伝票番号 10・店 27・分類 28・日付 37・名前 87・商品 92・受注数 101・入数 111・箱数 113・数量 118・単価 121・金額 122）
+        Func<string, string, string> row = (denpno, suryo) =>
+        {
+            string[] cols = Enumerable.Repeat("", 124).ToArray();
+            cols[10] = denpno; cols[27] = "12"; cols[28] = "4"; cols[37] = "2024/03/18"; cols[87] = "洗剤"; cols[92] = "X-01";
+            cols[101] = suryo; cols[111] = "12"; cols[113] = "2"; cols[118] = suryo; cols[121] = "150"; cols[122] = (int.Parse(suryo) * 150).ToString();
+            return string.Join(",", cols);
+        };
+        string file = HandFile("プラント523.csv", "見出し", row("501", "24"), row("501", "6"), row("502", "10"), "短い,行");
+        using (Answerer answerer = new Answerer())
+            new Prg523("プラント受注データのインポート", new[] { "/TP01", "/F" + file, "/SC3", "/STC" }).Import();
+        List<HANBAIREC> slips = Slips("tskcod = 'P01'");
+        Assert.Equal(new[] { 1, 1, 2 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new[] { "A200", "A200", "A200" }, slips.Select(r => r.shncod));
+        Assert.Equal(new short[] { 3, 3, 3 }, slips.Select(r => r.stncod));
+        Assert.Equal(new[] { 3600, 900, 1500 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(100 - 40, Stock("A200"));
+
+        // 得意先の無い引数は断る
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg523("プラント受注データのインポート", new[] { "/F" + file }).Import();
+            Assert.Equal(new[] { "得意先コードが間違っています" }, answerer.Messages);
+        }
+    }
+
+    [Fact]
+    public void Prg528ReadsABankFileMatchesPayersAndPostsConfirmedPayments()
+    {
+        FineDatabase.Create("Fine_jobs13_528");
+        MyApplication.LoginAccount = new ACCOUNTREC { role = 2 };
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "C01", tsknam = "山田商店", meigui = "ﾔﾏﾀﾞ ﾀﾛｳ", simkbn = 31 });
+        // 銀行の取引明細：見出し「照会口座」のあと 13 列（日付 2・入金額 5・種類 8・摘要 12）、振込だけを取り込む
+        UserSetting.ExportFile[16] = HandFile("銀行528.csv", "照会口座,,,,,,,,,,,,",
+            ",,2024年3月15日,,,\"10,000\",,,振込,,,,ﾔﾏﾀﾞ ﾀﾛｳ(ﾌﾘｺﾐ)", ",,2024年3月16日,,,500,,,利息,,,,ﾘｿｸ");
+        using (Prg528Form form = new Prg528Form(new[] { "テスト銀行", "5", "2", "9" }))
+        using (Answerer answerer = new Answerer())
+        {
+            Call(form, "ImportBankFile");
+            Call(form, "setAutoAllMenuItem_Click", null, EventArgs.Empty);
+            var rows = Get<System.Collections.IList>(form, "syukeiRecList");
+            Assert.Equal(1, rows.Count);
+            Assert.Equal("C01", (string)rows[0].GetType().GetField("tskcod").GetValue(rows[0]));
+            Get<FenviVan.ScrollWnd>(form, "scrollWnd").SelectedRowIndex = 0;
+            Call(form, "setStatusMenuItem_Click", Get<object>(form, "setStatus1MenuItem"), EventArgs.Empty);
+            Call(form, "kessaiButton_Click", null, EventArgs.Empty);
+        }
+        HANBAIREC payment = Slips("trdkbn = 3").Single();
+        Assert.Equal(("C01", 10000, (byte)5, new DateTime(2024, 3, 15)), (payment.tskcod, (int)payment.kingak, payment.nkncod, payment.hizuke));
+        TORISAKIREC customer = new TORISAKIREC();
+        new TorisakiMst().GetRecord(customer, 1, "C01");
+        Assert.Equal("ﾔﾏﾀﾞ ﾀﾛｳ", customer.meigui);
     }
 }

@@ -975,13 +975,14 @@ namespace Fine
                 return;
             var openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = Path.GetFileName(UserSetting.ExportFile[16]);
-            openFileDialog.InitialDirectory = Path.GetFileName(UserSetting.ExportFile[16]);
+            openFileDialog.InitialDirectory = Path.GetDirectoryName(UserSetting.ExportFile[16]);
             openFileDialog.Filter = bnknam + "取引ファイル(*.csv)|*.csv|すべてのファイル(*.*)|*.*";
             openFileDialog.FilterIndex = 2;
             openFileDialog.Title = bnknam + "取引ファイルを選択してください";
             openFileDialog.RestoreDirectory = true;
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
+            UserSetting.ExportFile[16] = openFileDialog.FileName;
             UserSetting.Modified = true;
 
             int max = 0;
