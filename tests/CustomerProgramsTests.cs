@@ -40,8 +40,10 @@ public class CustomerProgramsTests
                     }
                     else if (form is FenviVan.ProgressDialog)
                         buttons.Where(b => b.Text == "閉じる").ToList().ForEach(b => b.PerformClick());
-                    else if (form.Modal && form.AcceptButton is Button accept && form.GetType().Namespace == "System.Windows.Forms")
+                    else if (form.Modal && form.AcceptButton is Button accept)
                         accept.PerformClick();
+                    else if (form.Modal)
+                        buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK)?.PerformClick();
                 }
             };
             timer.Start();
@@ -105,6 +107,16 @@ public class CustomerProgramsTests
     static T Get<T>(object target, string name)
     {
         return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+    }
+
+    // 伝票の 1 行（HasseiDialog が保存する形：入力日・グループ・入力番号・行番号で 1 伝票）
+    static HANBAIREC Line(byte tskkbn, byte trdkbn, string tskcod, DateTime hizuke, int inpnum, short linnum, int denpno, string shncod, decimal suryo, decimal tanka, Action<HANBAIREC> set = null)
+    {
+        HANBAIREC record = new HANBAIREC { tskkbn = tskkbn, trdkbn = trdkbn, inphzk = hizuke, grpnum = 1, inpnum = inpnum, linnum = linnum, tskcod = tskcod,
+            hizuke = hizuke, nouhzk = hizuke, denpno = denpno, shncod = shncod, shnnam = shncod + "の名前", suryo = suryo, tanka = tanka, kingak = (int)(suryo * tanka) };
+        set?.Invoke(record);
+        new HanbaiDat().InsertRecord(record);
+        return record;
     }
 
     static List<HANBAIREC> Slips(string where)
@@ -257,5 +269,60 @@ public class CustomerProgramsTests
         TORISAKIREC customer = new TORISAKIREC();
         new TorisakiMst().GetRecord(customer, 1, "C01");
         Assert.Equal("ﾔﾏﾀﾞ ﾀﾛｳ", customer.meigui);
+    }
+
+    [Fact]
+    public void Prg506510514517ExportTheSlipsOfThePeriodAsFileRows()
+    {
+        FineDatabase.Create("Fine_jobs13_506");
+        string genky = Path.Combine(Path.GetTempPath(), "ゲンキー506.txt"), sample = Path.Combine(Path.GetTempPath(), "サンプル510.csv");
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "2000", tsknam = "ゲンキー", jcucod = 4321, eosinf = "\t\t\t\tｹﾞﾝｷｰ\tゲンキー", optstr = new TorisakiOption { exportFile1 = genky }.ToString() });
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "3000", tsknam = "サンプル商事", jcucod = 77, optstr = new TorisakiOption { exportFile1 = sample }.ToString(), teleno = "06-1234-5678", zipcod = 5300001, adres1 = "大阪市北区" });
+        Product("B1", "石鹸", 100, 0);
+        DateTime day = new DateTime(2024, 3, 15);
+        Line(1, 1, "2000", day.AddDays(-3), 1, 0, 800, "B1", 3, 100, r => r.nouhzk = day.AddDays(1));
+        Line(1, 2, "2000", day, 1, 0, 800, "B1", 3, 100, r => r.dnpkbn = 10);
+        Line(1, 2, "2000", day, 1, 1, 800, "B1", 2, 100);
+        Line(1, 2, "2000", day, 2, 0, 801, "B1", -1, 100, r => r.dnpkbn = 20);
+        Line(1, 2, "3000", day, 3, 0, 1234567, "B1", 4, 100);
+        Line(0, 2, "S01", day, 4, 0, 9, "B1", 10, 60);
+        MyApplication.Conditions.bgnday[1, 2] = new DateTime(2024, 3, 1);
+        MyApplication.Conditions.endday[1, 2] = new DateTime(2024, 3, 31);
+
+        // 0 506：ゲンキー請求データ（HD 見出し・伝票ごとの DT・TR）
+        using (Answerer answerer = new Answerer())
+            new Prg506(new string[0]).Export();
+        string[] lines = File.ReadAllLines(genky, Sjis);
+        Assert.Equal(4, lines.Length);
+        Assert.StartsWith("HDREMADV", lines[0]);
+        Assert.Contains("00002" + "400".PadLeft(13, '0'), lines[0]);
+        Assert.StartsWith("DT000000000000800000000000500", lines[1]);
+        Assert.Contains("2024031520240316", lines[1]);
+        Assert.StartsWith("DT000000000000801000000000100", lines[2]);
+        Assert.Equal("TR", lines[3].TrimEnd());
+
+        // 0 510 /T3000：伝票ごとに 1 行（受領コード・区分・伝票番号の頭 6 桁・金額）
+        using (Answerer answerer = new Answerer())
+            new Prg510(new[] { "/T3000" }).Export();
+        Assert.Equal(new[] { "000077,00,123456,00000400,0110" }, File.ReadAllLines(sample, Sjis));
+
+        // 0 514：佐川の出荷データ（見出しと伝票ごとに 1 行、お届先は得意先）
+        MyApplication.Conditions.hizuke[1, 2] = day;
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "3000";
+        UserSetting.ExportFile[4] = Path.Combine(Path.GetTempPath(), "佐川514.csv");
+        UserSetting.Separator = 2;
+        using (Answerer answerer = new Answerer())
+            new Prg514(new[] { "1" }).Export();
+        lines = File.ReadAllLines(UserSetting.ExportFile[4], Sjis);
+        Assert.Equal(2, lines.Length);
+        Assert.StartsWith("0612345678,06-1234-5678,530-0001,大阪市北区,,サンプル商事,", lines[1]);
+
+        // 0 517：商品別の売上額・仕入額
+        MyApplication.Conditions.bgnday2[1] = new DateTime(2024, 3, 1);
+        MyApplication.Conditions.endday2[1] = new DateTime(2024, 3, 31);
+        UserSetting.ExportFile[5] = Path.Combine(Path.GetTempPath(), "入出庫517.csv");
+        using (Answerer answerer = new Answerer())
+            new Prg517(new string[0]).Export();
+        Assert.Equal(new[] { "B1,石鹸,800,600" }, File.ReadAllLines(UserSetting.ExportFile[5], Sjis));
     }
 }
