@@ -1,0 +1,190 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using Fine;
+using MapleExpression;
+using MapleReport;
+using Xunit;
+
+/// <summary>
+/// 伝票入力 (0 001 n)、入金 (0 002)、請求書 (0 022) のジョブ: 伝票を入れ、保存し、出荷した様式に印刷する。
+/// </summary>
+public class SlipJobsTests
+{
+    static readonly DateTime Day = DateTime.Today;
+
+    static object Get(object o, string name)
+    {
+        return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    static void AddMasters(byte szecal, byte szehas)
+    {
+        MyApplication.LoginAccount = new ACCOUNTREC() { role = 2 };
+        TORISAKIREC torisaki = new TORISAKIREC();
+        torisaki.tskkbn = 1;
+        torisaki.tskcod = "1001";
+        torisaki.tsknam = "ABC商事";
+        torisaki.shtnam = "ABC";
+        torisaki.simkbn = 31;
+        torisaki.szecal = szecal;
+        torisaki.szehas = szehas;
+        torisaki.nouform = 1;
+        torisaki.seiform = 1;
+        Assert.True(new TorisakiMst().InsertRecord(torisaki));
+    }
+
+    // 伝票入力画面が明細ごとにするのと同じく、金額と明細の消費税を置いて伝票合計を計算する
+    static HasseiDenpyo NewSlip(byte szecal, byte szehas, params decimal[] suryoTanka)
+    {
+        HasseiDenpyo denpyo = new HasseiDenpyo();
+        denpyo.Clear(1, 2, 0, Day, 1, Day);
+        denpyo.HeaderRec.tskcod = "1001";
+        for (int i = 0; i < suryoTanka.Length; i += 2)
+        {
+            denpyo.MeisaiInsert(i / 2);
+            HANBAIREC meisai = denpyo.MeisaiRecList[i / 2];
+            meisai.shncod = "P00" + (i / 2 + 1);
+            meisai.shnnam = "商品" + (i / 2 + 1);
+            meisai.suryo = suryoTanka[i];
+            meisai.tanka = suryoTanka[i + 1];
+            meisai.kingak = (int)(meisai.suryo * meisai.tanka);
+            MyApplication.SetSyohizei(meisai, Day, szehas);
+        }
+        denpyo.CalcTotal(szecal, 1, szehas, true, false);
+        return denpyo;
+    }
+
+    // 001_Fine/data/Form の様式 (ビルドで Fine.exe と同じくテストの出力先にも写る)
+    static string FormFile(string formName)
+    {
+        return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Form", formName, formName + ".frm");
+    }
+
+    static Variables Printed(object print, string formName, out Bitmap page)
+    {
+        ReportForm reportForm = (ReportForm)Get(print, "reportForm");
+        ReportFormDrawing drawing = (ReportFormDrawing)Get(print, "reportFormDrawing");
+        reportForm.LoadRegacyForm(FormFile(formName));
+        page = new Bitmap(794, 1123);
+        page.SetResolution(96, 96);
+        using (Graphics g = Graphics.FromImage(page))
+        {
+            g.Clear(Color.White);
+            Assert.True(drawing.BeginPrint(0));
+            drawing.PrintPage(g, 1);
+        }
+        return (Variables)typeof(ReportForm).GetProperty("SubdocVariables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reportForm);
+    }
+
+    static int Ink(Bitmap page, Rectangle area)
+    {
+        int n = 0;
+        for (int y = area.Top; y < area.Bottom; y++)
+            for (int x = area.Left; x < area.Right; x++)
+                if (page.GetPixel(x, y).R < 100) n++;
+        return n;
+    }
+
+    [Fact]
+    public void SaleSlipIsSavedWithItsTaxAndPrintsOnTheDeliveryNoteLayout()
+    {
+        FineDatabase.Create("Fine_jobs9_slip");
+        AddMasters(1, 0);
+        HasseiDenpyo denpyo = NewSlip(1, 0, 10m, 120m, 3m, 250m);
+        Assert.True(denpyo.Save());
+
+        HasseiDenpyo loaded = new HasseiDenpyo();
+        loaded.Load(denpyo.HeaderRec, false, 1, 2, 0, Day, 1, Day);
+        Assert.Equal(2, loaded.MeisaiCount);
+        Assert.Equal(156, loaded.Syohize);
+        loaded.CalcTotal(1, 1, 0, true, true);
+        Assert.Equal(1950, loaded.KingakuGoukei);
+        Assert.Equal(2106, loaded.ZeikomiGoukei);
+
+        // 伝票登録の「納品書(A4縦2分割)」印刷: 取引先の納品書様式 1 が出荷した様式
+        TORISAKIREC torisaki = new TORISAKIREC();
+        new TorisakiMst().GetRecord(torisaki, 1, "1001");
+        Assert.Equal("納品書(A4縦2分割)", MyApplication.GetReportFormName(0, torisaki));
+        object print = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.HasseiDenpyoPrint"), true);
+        print.GetType().GetField("denpyo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(print, loaded);
+        Bitmap page;
+        Variables values = Printed(print, "納品書(A4縦2分割)", out page);
+        Assert.Equal(2106m, values.GetValiable("伝票合計金額").Value);
+        Assert.Equal("ABC商事", values.GetValiable("取引先名").Value);
+        // 明細 2 行は 50mm から 7mm 間隔 (96dpi で 189px から 26px)、3 行目以降は空
+        Assert.True(Ink(page, new Rectangle(57, 190, 680, 50)) > 100);
+        Assert.Equal(0, Ink(page, new Rectangle(57, 246, 680, 100)));
+    }
+
+    // 伝票毎 (szecal 1) は伝票の課税対象額に、明細毎 (2) は明細ごとに税をかけて端数を処理する
+    [Theory]
+    [InlineData(1, 0, 16)]  // 伝票毎・切り捨て: (105+105)×8% = 16.8 → 16
+    [InlineData(1, 1, 17)]  // 伝票毎・切り上げ → 17
+    [InlineData(1, 2, 17)]  // 伝票毎・四捨五入 → 17
+    [InlineData(2, 0, 16)]  // 明細毎・切り捨て: 8.4 → 8 が 2 行
+    [InlineData(2, 1, 18)]  // 明細毎・切り上げ: 8.4 → 9 が 2 行
+    public void SlipTaxFollowsTheCustomersCalculationAndRounding(byte szecal, byte szehas, int tax)
+    {
+        FineDatabase.Create("Fine_jobs9_tax");
+        HasseiDenpyo denpyo = NewSlip(szecal, szehas, 1m, 105m, 1m, 105m);
+        Assert.Equal(tax, denpyo.Syohize);
+        Assert.Equal(210 + tax, denpyo.ZeikomiGoukei);
+    }
+
+    [Fact]
+    public void InvoiceShowsThePeriodsPreviousBalanceSalesReceiptsAndTax()
+    {
+        FineDatabase.Create("Fine_jobs9_invoice");
+        AddMasters(1, 0);
+        // 前月の売上 500 円 (税 40) は前回請求額に、今月の売上と入金 1,000 円は今回分に入る
+        DateTime bgnday = new DateTime(Day.Year, Day.Month, 1);
+        HasseiDenpyo before = NewSlip(1, 0, 1m, 500m);
+        before.HeaderRec.hizuke = bgnday.AddDays(-1);
+        Assert.True(before.Save());
+        Assert.True(NewSlip(1, 0, 10m, 120m, 3m, 250m).Save());
+        KessaiDenpyo kessai = new KessaiDenpyo();
+        kessai.Clear(1, Day, 1, Day);
+        kessai.HeaderRec.tskcod = "1001";
+        kessai.MeisaiInsert(0);
+        kessai.MeisaiRecList[0].nkncod = 1;
+        kessai.MeisaiRecList[0].kingak = 1000;
+        kessai.CalcTotal();
+        Assert.True(kessai.Save());
+
+        // 請求書 (0 022) の印刷: 様式「請求書(A4縦)」のオプションで明細を選び、期間を集計する
+        SeikyusyoPrint print = new SeikyusyoPrint(1, 0);
+        Bitmap page;
+        ReportForm reportForm = (ReportForm)Get(print, "reportForm");
+        reportForm.LoadRegacyForm(FormFile("請求書(A4縦)"));
+        ReportFormSetting setting = (ReportFormSetting)Get(print, "reportFormSetting");
+        HanbaiMeisai meisai = (HanbaiMeisai)Get(print, "hanbaiMeisai");
+        DateTime endday = bgnday.AddMonths(1).AddDays(-1);
+        Assert.True(meisai.Syukei("請求書", bgnday, endday, 1, "1001", 0, false, false, setting.PrintSel, false, false, false));
+        TorisakiSum sum = meisai.SubdocRecList[0].TorisakiSum;
+        Assert.Equal(540, sum.zenzan);
+        Assert.Equal(1000, sum.kessai);
+        Assert.Equal(1950, sum.shngak[0]);
+        Assert.Equal(156, sum.szegak1[0] + sum.szegak2[0]);
+        Assert.Equal(540 - 1000 + 1950 + 156, sum.touzan);
+
+        Variables values = Printed(print, "請求書(A4縦)", out page);
+        Assert.Equal(1646m, values.GetValiable("当月残高").Value);
+        // 明細: 商品 2 行・消費税・伝票計・入金の 5 行 (100mm から 7mm 間隔)
+        Assert.True(Ink(page, new Rectangle(57, 380, 680, 130)) > 200);
+    }
+
+    [Fact]
+    public void SlipBeforeTheModifyLockDateIsRefused()
+    {
+        FineDatabase.Create("Fine_jobs9_lock");
+        CompanySetting.dmomod = 2;
+        MyApplication.SystemRec.dmodate = Day.AddDays(-1);
+        HANBAIREC slip = new HANBAIREC();
+        slip.hizuke = Day.AddDays(-1);
+        Assert.False(MyApplication.HanbaiModifiable(slip));
+        slip.hizuke = Day;
+        Assert.True(MyApplication.HanbaiModifiable(slip));
+        CompanySetting.dmomod = 0;
+    }
+}
