@@ -174,6 +174,69 @@ public class SlipJobsTests
         Assert.True(Ink(page, new Rectangle(57, 380, 680, 130)) > 200);
     }
 
+    // 見積書 (0 001 1) は件名を見出し行に残し、仕入伝票 (0 001 4) は商品の在庫を増やす
+    [Fact]
+    public void EstimateKeepsItsSubjectAndPurchaseSlipAddsStock()
+    {
+        FineDatabase.Create("Fine_jobs9b_kinds");
+        AddMasters(1, 0);
+        SYOHINREC syohin = new SYOHINREC();
+        syohin.shncod = "P001";
+        syohin.shnnam = "商品1";
+        Assert.True(new SyohinMst().InsertRecord(syohin));
+
+        HasseiDenpyo estimate = new HasseiDenpyo();
+        estimate.Clear(1, 0, 0, Day, 1, Day);
+        estimate.HeaderRec.tskcod = "1001";
+        estimate.Kenmei = "事務机一式";
+        estimate.MeisaiInsert(0);
+        estimate.MeisaiRecList[0].shnnam = "机";
+        estimate.MeisaiRecList[0].kingak = 30000;
+        Assert.True(estimate.Save());
+        HasseiDenpyo loaded = new HasseiDenpyo();
+        loaded.Load(estimate.HeaderRec, false, 1, 0, 0, Day, 1, Day);
+        Assert.Equal("事務机一式", loaded.Kenmei);
+        Assert.Equal("机", loaded.MeisaiRecList[0].shnnam);
+
+        HasseiDenpyo purchase = new HasseiDenpyo();
+        purchase.Clear(0, 2, 0, Day, 1, Day);
+        purchase.HeaderRec.tskcod = "2001";
+        purchase.MeisaiInsert(0);
+        purchase.MeisaiRecList[0].shncod = "P001";
+        purchase.MeisaiRecList[0].suryo = 5m;
+        Assert.True(purchase.Save());
+        new SyohinMst().GetRecord(syohin, "P001");
+        Assert.Equal(5m, syohin.zikosu4);
+    }
+
+    // 入金伝票 (0 002 1): 保存した伝票を開き直し、出荷した様式「入金伝票(A4縦2分割)」に印刷する
+    [Fact]
+    public void ReceiptIsSavedAndPrintsOnTheReceiptLayout()
+    {
+        FineDatabase.Create("Fine_jobs9b_receipt");
+        AddMasters(1, 0);
+        KessaiDenpyo kessai = new KessaiDenpyo();
+        kessai.Clear(1, Day, 1, Day);
+        kessai.HeaderRec.tskcod = "1001";
+        kessai.MeisaiInsert(0);
+        kessai.MeisaiRecList[0].nkncod = 1;
+        kessai.MeisaiRecList[0].kingak = 1000;
+        kessai.CalcTotal();
+        Assert.True(kessai.Save());
+
+        KessaiDenpyo loaded = new KessaiDenpyo();
+        loaded.Load(kessai.HeaderRec, false, 1, Day, 1, Day);
+        loaded.CalcTotal();
+        Assert.Equal(1000, loaded.Goukei);
+        object print = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.KessaiDenpyoPrint"), true);
+        print.GetType().GetField("denpyo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(print, loaded);
+        Bitmap page;
+        Variables values = Printed(print, "入金伝票(A4縦2分割)", out page);
+        Assert.Equal(1000m, values.GetValiable("伝票合計金額").Value);
+        // 明細 1 行目 (50mm、96dpi で 189px) に金額が出る
+        Assert.True(Ink(page, new Rectangle(57, 190, 680, 24)) > 30);
+    }
+
     [Fact]
     public void SlipBeforeTheModifyLockDateIsRefused()
     {
