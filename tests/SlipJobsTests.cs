@@ -55,6 +55,20 @@ public class SlipJobsTests
         return denpyo;
     }
 
+    // 入金伝票画面と同じく、現金 (科目 1) の明細を置いて保存する
+    static KessaiDenpyo SavedReceipt(int kingak)
+    {
+        KessaiDenpyo kessai = new KessaiDenpyo();
+        kessai.Clear(1, Day, 1, Day);
+        kessai.HeaderRec.tskcod = "1001";
+        kessai.MeisaiInsert(0);
+        kessai.MeisaiRecList[0].nkncod = 1;
+        kessai.MeisaiRecList[0].kingak = kingak;
+        kessai.CalcTotal();
+        Assert.True(kessai.Save());
+        return kessai;
+    }
+
     // 001_Fine/data/Form の様式 (ビルドで Fine.exe と同じくテストの出力先にも写る)
     static string FormFile(string formName)
     {
@@ -143,14 +157,7 @@ public class SlipJobsTests
         before.HeaderRec.hizuke = bgnday.AddDays(-1);
         Assert.True(before.Save());
         Assert.True(NewSlip(1, 0, 10m, 120m, 3m, 250m).Save());
-        KessaiDenpyo kessai = new KessaiDenpyo();
-        kessai.Clear(1, Day, 1, Day);
-        kessai.HeaderRec.tskcod = "1001";
-        kessai.MeisaiInsert(0);
-        kessai.MeisaiRecList[0].nkncod = 1;
-        kessai.MeisaiRecList[0].kingak = 1000;
-        kessai.CalcTotal();
-        Assert.True(kessai.Save());
+        KessaiDenpyo kessai = SavedReceipt(1000);
 
         // 請求書 (0 022) の印刷: 様式「請求書(A4縦)」のオプションで明細を選び、期間を集計する
         SeikyusyoPrint print = new SeikyusyoPrint(1, 0);
@@ -215,14 +222,7 @@ public class SlipJobsTests
     {
         FineDatabase.Create("Fine_jobs9b_receipt");
         AddMasters(1, 0);
-        KessaiDenpyo kessai = new KessaiDenpyo();
-        kessai.Clear(1, Day, 1, Day);
-        kessai.HeaderRec.tskcod = "1001";
-        kessai.MeisaiInsert(0);
-        kessai.MeisaiRecList[0].nkncod = 1;
-        kessai.MeisaiRecList[0].kingak = 1000;
-        kessai.CalcTotal();
-        Assert.True(kessai.Save());
+        KessaiDenpyo kessai = SavedReceipt(1000);
 
         KessaiDenpyo loaded = new KessaiDenpyo();
         loaded.Load(kessai.HeaderRec, false, 1, Day, 1, Day);
