@@ -81,6 +81,7 @@ namespace Fine
 			{
 				// On failure the dialog stays open with the layout unsaved, so the user can retry
 				// or rename.
+				Directory.CreateDirectory(Path.GetDirectoryName(formFileName));
 				this.reportForm.Save(formFileName);
 			}
 			catch (Exception ex)

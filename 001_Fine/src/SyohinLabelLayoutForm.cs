@@ -143,6 +143,7 @@ namespace Fine
 
             {
 
+                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                 reportForm.Save(fileName);
 
             }

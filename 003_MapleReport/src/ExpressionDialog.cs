@@ -36,6 +36,8 @@ namespace MapleReport
             this.Text = title;
             foreach (Variables variables in reportForm.VariablesList)
             {
+                // The script slot stays null until a script sets it
+                if (variables == null) continue;
                 foreach (Variable variable in variables)
                 {
                     variableListView.Items.Add(new ListViewItem(new string[] { variable.Name, variable.Explan }));

@@ -115,6 +115,8 @@ namespace MapleReport
     public void SetForm(ReportForm reportForm)
     {
       this.reportForm = reportForm;      
+      // The host's variable values are the defaults a test setting restores first
+      reportForm.SaveVariables();
       reportFormDrawing.SetForm(reportForm);
 
       Graphics g = CreateGraphics();
