@@ -360,8 +360,8 @@ namespace FenviVan
 			{
 				// 用紙サイズ名
 				paperSizeComboBox.Items.Add(new ComboBoxItem(paperSize.PaperName, paperSize));
-				// 現在選択してある用紙サイズ
-				if (paperSize.RawKind == printDocument.DefaultPageSettings.PaperSize.RawKind)
+				// 現在選択してある用紙サイズ (Mono gives most CUPS sizes RawKind 0, so the name tells them apart)
+				if (paperSize.RawKind == printDocument.DefaultPageSettings.PaperSize.RawKind && paperSize.PaperName == printDocument.DefaultPageSettings.PaperSize.PaperName)
 				{
 					paperSizeComboBox.SelectedIndex = paperSizeComboBox.Items.Count - 1;
 				}

@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using FenviVan;
+using Fine;
+using MapleReport;
+using Xunit;
+
+// マスタ保守と設定の仕事（取引先、利用者、帳票編集）を、画面のボタンが呼ぶ処理から確かめます。
+public class MastersJobsTests
+{
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    static object Call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+    }
+
+    [Fact]
+    public void TorisakiDialogSavesANewCustomerThatTheMasterThenHolds()
+    {
+        FineDatabase.Create("Fine_jobs8_torisaki");
+        TorisakiForm form = new TorisakiForm(1, false);
+        TorisakiDialog dialog = new TorisakiDialog(1) { TorisakiForm = form, EditMode = 0 };
+        Call(dialog, "TorisakiDialog_Load", dialog, EventArgs.Empty);
+        Field<TextBox>(dialog, "tskcodTextBox").Text = "1001";
+        Field<TextBox>(dialog, "tsknamTextBox").Text = "青葉商事";
+        Field<TextBox>(dialog, "telenoTextBox").Text = "03-1111-2222";
+        Call(dialog, "saveButton_Click", null, EventArgs.Empty);
+
+        TORISAKIREC rec = new TORISAKIREC();
+        Assert.True(new TorisakiMst().GetRecord(rec, 1, "1001"));
+        Assert.Equal("青葉商事", rec.tsknam);
+        Assert.Equal("03-1111-2222", rec.teleno);
+        // 保存の後は次の新規入力のために空になる
+        Assert.Equal("", Field<TextBox>(dialog, "tskcodTextBox").Text);
+    }
+
+    [Fact]
+    public void FileImportWizardImportsAHandMadeCsvAndSkipsAnOverlongCode()
+    {
+        FineDatabase.Create("Fine_jobs8_import");
+        string file = Path.Combine(Path.GetTempPath(), "jobs8_torisaki.csv");
+        File.WriteAllText(file, "コード,得意先名,郵便番号\r\n2001,北商店,980-0021\r\n2002,南食品,812-0011\r\n123456789,長すぎる,\r\n",
+            Encoding.GetEncoding("Shift_JIS"));
+        FileImportWizard wizard = new FileImportWizard(1);
+        Field<TextBox>(wizard, "fileNameTextBox").Text = file;
+        Field<RadioButton>(wizard, "separatorRadioButton3").Checked = true;
+        Call(wizard, "nextButton_Click", null, EventArgs.Empty);
+        ListView list = Field<ListView>(wizard, "listView");
+        Assert.Equal(new[] { "コード", "得意先名", "郵便番号" }, new[] { list.Items[0].Text, list.Items[1].Text, list.Items[2].Text });
+        int[] ids = { 2, 5, 9 };
+        for (int i = 0; i < ids.Length; i++)
+            list.Items[i].Tag = DataSchema.GetColumnById(1, ids[i]);
+        Call(wizard, "nextButton_Click", null, EventArgs.Empty);
+        Call(wizard, "nextButton_Click", null, EventArgs.Empty);
+
+        Assert.Equal("インポートが完了しました", Field<Label>(wizard, "guidanceLabel").Text);
+        TorisakiMst torisakiMst = new TorisakiMst();
+        TORISAKIREC rec = new TORISAKIREC();
+        Assert.True(torisakiMst.GetRecord(rec, 1, "2001"));
+        Assert.Equal("北商店", rec.tsknam);
+        Assert.Equal(9800021, rec.zipcod);
+        Assert.True(torisakiMst.GetRecord(rec, 1, "2002"));
+        Assert.Equal("南食品", rec.tsknam);
+        // 8 桁を超えるコードの行は取り込まない
+        Assert.False(torisakiMst.GetRecord(rec, 1, "123456789"));
+    }
+
+    [Fact]
+    public void AnAccountAddedInAccoutDialogCanLogIn()
+    {
+        FineDatabase.Create("Fine_jobs8_account");
+        AccountForm form = new AccountForm(false);
+        AccoutDialog dialog = new AccoutDialog { AccountForm = form, EditMode = 0 };
+        Call(dialog, "AccountDialog_Load", dialog, EventArgs.Empty);
+        Field<NumericTextBox>(dialog, "actcodTextBox").Value = 5;
+        Field<TextBox>(dialog, "actnamTextBox").Text = "山田";
+        Field<ComboBox>(dialog, "roleComboBox").SelectedIndex = 1;
+        Field<TextBox>(dialog, "useridTextBox").Text = "yamada";
+        Field<TextBox>(dialog, "paswrdTextBox").Text = "secret5";
+        Call(dialog, "saveButton_Click", null, EventArgs.Empty);
+
+        LoginDialog login = new LoginDialog();
+        Field<TextBox>(login, "useridTextBox").Text = "yamada";
+        Field<TextBox>(login, "paswrdTextBox").Text = "secret5";
+        ACCOUNTREC account = (ACCOUNTREC)Call(login, "GetLoginAccount");
+        Assert.Equal(5, account.actcod);
+        Assert.Equal("山田", account.actnam);
+        // パスワードが違えば入れない
+        Field<TextBox>(login, "paswrdTextBox").Text = "wrong55";
+        Assert.Null(Call(login, "GetLoginAccount"));
+    }
+
+    [Fact]
+    public void SyohinLabelLayoutFormOffersTheLabelVariablesAndSavesTheLayoutIntoItsOwnFolder()
+    {
+        UserSetting.ApplicationFolder = Path.Combine(Path.GetTempPath(), "jobs8_layout_" + Guid.NewGuid().ToString("N"));
+        SyohinLabelLayoutForm form = new SyohinLabelLayoutForm("値札");
+        ReportForm reportForm = Field<ReportForm>(form, "reportForm");
+        // エディタは見本の値で描く：テスト設定を選んだ後も変数に値が残っている
+        var variablesList = (System.Collections.Generic.List<MapleExpression.Variables>)typeof(ReportForm)
+            .GetProperty("VariablesList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reportForm);
+        Assert.Equal("商品名", new MapleExpression.Expression(variablesList).Parse("商品名"));
+        // 式の入力ダイアログは帳票の変数を並べる
+        ListView variables = Field<ListView>(new ExpressionDialog("文字列式", reportForm), "variableListView");
+        Assert.Contains(variables.Items.Cast<ListViewItem>(), item => item.Text == "売価税込単価");
+
+        Call(form, "saveButton_Click", null, EventArgs.Empty);
+        string file = MyApplication.GetFormFileFullName("値札", false);
+        Assert.True(File.Exists(file));
+        new ReportForm().Load(file);
+    }
+}
