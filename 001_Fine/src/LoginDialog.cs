@@ -110,6 +110,8 @@ namespace Fine
                 accountMst.UpdateRecord(accountRecord);
             }
             MyApplication.LoginAccount = accountRecord;
+            // Closes only here: under Mono a button's own OK result closes the dialog even after the handler set None
+            DialogResult = DialogResult.OK;
         }
 
         private ACCOUNTREC GetLoginAccount()
@@ -180,7 +182,6 @@ namespace Fine
             // 
             // okButton
             // 
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(120, 197);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(72, 28);
