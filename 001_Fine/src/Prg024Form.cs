@@ -39,6 +39,7 @@ namespace Fine
 
 		private KubunMst kubunMst = new KubunMst();
 		private TorisakiMst torisakiMst = new TorisakiMst();
+		private TorisakiMst torisakiMst2 = new TorisakiMst();
 		private HanbaiDat hanbaiDat = new HanbaiDat();
 
 		public Prg024Form(string[] args) {
@@ -303,7 +304,7 @@ namespace Fine
 						continue;
 					case 1:
 						if (rec.recdid != 0) scrollWnd.DrawText(e.Graphics, "※合\u3000\u3000\u3000計※", drawFont, textClr, txtRect, StringAlignment.Center, StringAlignment.Center, true);
-						else scrollWnd.DrawText(e.Graphics, torisakiMst.GetShortName(tskkbn, rec.tskcod), drawFont, textClr, txtRect, StringAlignment.Near, StringAlignment.Center, false);
+						else scrollWnd.DrawText(e.Graphics, torisakiMst2.GetShortName(tskkbn, rec.tskcod), drawFont, textClr, txtRect, StringAlignment.Near, StringAlignment.Center, false);
 						continue;
 					case 2:
 						if (rec.recdid != 0) continue;

@@ -25,6 +25,7 @@ namespace Fine {
         private List<SYUKEIREC> syukeiRecList = new List<SYUKEIREC>();
         private KubunMst kubunMst = new KubunMst();
         private TorisakiMst torisakiMst = new TorisakiMst();
+        private TorisakiMst torisakiMst2 = new TorisakiMst();
         private HanbaiDat hanbaiDat = new HanbaiDat();
 
         /// <summary>
@@ -372,7 +373,7 @@ namespace Fine {
                         case 1:     // 取引先名
                             if (driRec.recdid == 0) {
                                 scrollWnd.DrawText(e.Graphics,
-                                    torisakiMst.GetShortName(tskkbn, driRec.tskcod), drawFont, text,
+                                    torisakiMst2.GetShortName(tskkbn, driRec.tskcod), drawFont, text,
                                     (RectangleF)textRect, StringAlignment.Near, StringAlignment.Center, false);
                             }
                             else {

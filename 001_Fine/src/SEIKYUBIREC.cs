@@ -7,7 +7,7 @@ namespace Fine
 	/// </summary>
 	public class SEIKYUBIREC : ICloneable
 	{
-		public DateTime seihzk;		// 請求日
+		public DateTime seihzk = MyApplication.NullDate;		// 請求日
 		public byte simkbn;			// 締区分
 		public byte sknmon;			// 集金月
 
