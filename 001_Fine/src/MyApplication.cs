@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
@@ -540,12 +540,17 @@ namespace Fine
 		/// <summary>
 		/// 帳票様式のフォルダ。様式ごとのフォルダに様式ファイルと画像を置きます。旧形式の様式は
 		/// プログラムと共に配布され、プログラムフォルダの Form 以下に、新形式の様式は
-		/// アプリケーションフォルダの Form 以下にあります。
+		/// アプリケーションフォルダの Form 以下にあります。新形式でもアプリケーションフォルダに
+		/// 無くプログラムフォルダにある様式は、プログラムと共に配布された様式を使います。
 		/// </summary>
 		public static string GetFormFileFolder(string formName, bool regacy)
 		{
 			string root = regacy ? Application.StartupPath : UserSetting.ApplicationFolder;
-			return Path.Combine(Path.Combine(root, "Form"), formName);
+			string folder = Path.Combine(Path.Combine(root, "Form"), formName);
+			string shipped = Path.Combine(Path.Combine(Application.StartupPath, "Form"), formName);
+			if (!regacy && !File.Exists(Path.Combine(folder, formName + ".xml")) && File.Exists(Path.Combine(shipped, formName + ".xml")))
+				return shipped;
+			return folder;
 		}
 
 		/// <summary>帳票様式ファイル(旧形式 .frm、新形式 .xml)</summary>
