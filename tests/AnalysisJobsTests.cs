@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Fine;
+using Xunit;
+
+/// <summary>
+/// セット在庫数・多次元分析・顧客管理・EOS 帳票・出荷確認の各業務を、画面の処理 (ボタンの
+/// ハンドラ) から動かします。開いたモーダルのダイアログには順に答えます。
+/// </summary>
+public class AnalysisJobsTests
+{
+    static readonly BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    public AnalysisJobsTests()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
+        MyApplication.LoadDocumentSettingStore();
+    }
+
+    static object Get(object obj, string name) { return obj.GetType().GetField(name, Any).GetValue(obj); }
+    static void Set(object obj, string name, object value) { obj.GetType().GetField(name, Any).SetValue(obj, value); }
+    static object Call(object obj, string name, params object[] args) { return obj.GetType().GetMethod(name, Any).Invoke(obj, args); }
+    static void Handler(object obj, string name) { Call(obj, name, obj, EventArgs.Empty); }
+    static T Find<T>(Control parent, string name) where T : Control { return (T)parent.Controls.Find(name, true)[0]; }
+    static void Click(Form form, string button) { Find<Button>(form, button).PerformClick(); }
+
+    /// <summary>
+    /// 処理を動かし、その間に開いたモーダルのダイアログに answers で順に答えます。答えの無い
+    /// ダイアログは閉じます。メッセージボックスの文は messages に残ります。
+    /// </summary>
+    static List<string> Run(Action action, params Action<Form>[] answers)
+    {
+        Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+        List<string> messages = new List<string>();
+        HashSet<Form> seen = new HashSet<Form>();
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                // 終わりを知らせる進捗ダイアログ (WaitClose) は文を残して閉じる
+                if (form is FenviVan.ProgressDialog && form.Visible && Find<Button>(form, "btnClose").Text == "閉じる" && seen.Add(form))
+                {
+                    messages.Add(Find<Label>(form, "lblLowerMessage").Text);
+                    Click(form, "btnClose");
+                }
+                if (!form.Modal || !form.Visible || seen.Contains(form))
+                    continue;
+                seen.Add(form);
+                if (form.GetType().Name == "MessageBoxForm")
+                    messages.Add(form.GetType().GetField("msgbox_text", Any).GetValue(form) as string);
+                if (queue.Count > 0 && form.GetType().Name != "MessageBoxForm")
+                    queue.Dequeue()(form);
+                else
+                    form.DialogResult = DialogResult.OK;
+            }
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Stop(); }
+        Assert.True(queue.Count == 0, "unanswered; messages: " + string.Join(" / ", messages));
+        return messages;
+    }
+
+    /// <summary>条件ダイアログを OK で閉じる答え</summary>
+    static readonly Action<Form> Ok = form => Click(form, "okButton");
+
+    /// <summary>印刷ダイアログでプレビューを選ぶ答え</summary>
+    static readonly Action<Form> Preview = form => Click(form, "previewButton");
+
+    /// <summary>プレビューの文書を印刷し直して頁数を数え、プレビューを閉じる答え</summary>
+    static Action<Form> CountPages(List<int> pages)
+    {
+        return form =>
+        {
+            PrintDocument document = ((PrintPreviewDialog)form).Document;
+            PreviewPrintController controller = new PreviewPrintController();
+            document.PrintController = controller;
+            document.Print();
+            pages.Add(controller.GetPreviewPageInfo().Length);
+            form.Close();
+        };
+    }
+
+    static void AddSyohin(string shncod, string shnnam, decimal zikosu4)
+    {
+        SYOHINREC rec = new SYOHINREC();
+        rec.shncod = shncod;
+        rec.shnnam = shnnam;
+        rec.zikosu4 = zikosu4;
+        Assert.True(new SyohinMst().InsertRecord(rec));
+    }
+
+    static void AddCombine(string cmbcod, byte linnum, string shncod, decimal suryo)
+    {
+        COMBINEREC rec = new COMBINEREC();
+        rec.cmbcod = cmbcod;
+        rec.linnum = linnum;
+        rec.shncod = shncod;
+        rec.suryo = suryo;
+        Assert.True(new CombineMst().InsertRecord(rec));
+    }
+
+    static TORISAKIREC AddTorisaki(byte tskkbn, string tskcod, string tsknam, int zipcod = 0, string adres1 = "")
+    {
+        TORISAKIREC rec = new TORISAKIREC();
+        rec.tskkbn = tskkbn;
+        rec.tskcod = tskcod;
+        rec.tsknam = tsknam;
+        rec.shtnam = tsknam;
+        rec.zipcod = zipcod;
+        rec.adres1 = adres1;
+        Assert.True(new TorisakiMst().InsertRecord(rec));
+        return rec;
+    }
+
+    static void AddHanbai(byte trdkbn, DateTime hizuke, int inpnum, short linnum, string tskcod, string shncod, decimal suryo, int netgak, byte keskbn = 0, Action<HANBAIREC> more = null)
+    {
+        HANBAIREC rec = new HANBAIREC();
+        rec.tskkbn = 1;
+        rec.trdkbn = trdkbn;
+        rec.inphzk = rec.hizuke = hizuke;
+        rec.inpnum = inpnum;
+        rec.linnum = linnum;
+        rec.denpno = inpnum;
+        rec.tskcod = tskcod;
+        rec.shncod = shncod;
+        rec.suryo = suryo;
+        rec.kingak = rec.netgak = netgak;
+        rec.keskbn = keskbn;
+        if (more != null) more(rec);
+        Assert.True(new HanbaiDat().InsertRecord(rec));
+    }
+
+    // ---- セット在庫数 (0 048)
+
+    [Fact]
+    public void SetStockIsTheLowestComponentStockPerSet()
+    {
+        FineDatabase.Create("Fine_jobs11_set");
+        AddSyohin("A01", "部品Ａ", 25);
+        AddSyohin("B01", "部品Ｂ", 40);
+        AddSyohin("SET", "セット", 0);
+        AddCombine("SET", 0, "A01", 10);
+        AddCombine("SET", 1, "B01", 4);
+
+        using (Prg048Form form = new Prg048Form(new string[0]))
+        {
+            Find<TextBox>(form, "shncodTextBox").Text = "SET";
+            Handler(form, "shncodTextBox_Leave");
+            Assert.Equal("セット", Find<TextBox>(form, "shnnamTextBox").Text);
+            // 25/10 = 2.5 セット、40/4 = 10 セット: 少ない方 (切り捨てない)
+            Assert.Equal(2.5m, (decimal)Get(form, "zaikosu"));
+            var list = (System.Collections.IList)Get(form, "syukeiRecList");
+            Assert.Equal(2, list.Count);
+            Assert.Equal(10m, (decimal)Get(list[1], "ssuryo"));
+
+            // 数量 0 の行はセット数を決めず、未登録のセットは「-」
+            Find<TextBox>(form, "shncodTextBox").Text = "NONE";
+            Handler(form, "shncodTextBox_Leave");
+            Assert.Equal("-", Find<TextBox>(form, "zaikosuTextBox").Text);
+
+            // ▼ は次のセットを読む
+            Find<TextBox>(form, "shncodTextBox").Text = "";
+            Handler(form, "nextButton_Click");
+            Assert.Equal("SET", Find<TextBox>(form, "shncodTextBox").Text);
+        }
+    }
+
+    // ---- 顧客管理 (0 071 1)
+
+    [Fact]
+    public void CustomerListByRangePrintsListAndLabelsAndExports()
+    {
+        FineDatabase.Create("Fine_jobs11_kokyaku");
+        AddTorisaki(1, "C001", "青木商店", 1000001, "東京都千代田区千代田1-1");
+        AddTorisaki(1, "C002", "井上商会", 5300001, "大阪府大阪市北区梅田1-1");
+        AddTorisaki(1, "C003", "上田物産");
+        AddTorisaki(0, "C001", "仕入先の青木");
+        MyApplication.Conditions.bgntsk[1] = "C001";
+        MyApplication.Conditions.endtsk[1] = "C002";
+        string file = Path.GetTempFileName();
+        UserSetting.ExportFile[1] = file;
+        // 同梱の様式 (001_Fine/data/Form) はテストの出力フォルダにもある
+        UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
+
+        using (Prg071Form form = new Prg071Form(new[] { "1" }))
+        {
+            Run(() => Handler(form, "addTorisakiRangeMenuItem_Click"), Ok);
+            var list = (List<TORISAKIREC>)Get(form, "torisakiRecList");
+            Assert.Equal(new[] { "C001", "C002" }, list.Select(r => r.tskcod));
+            Assert.Equal("青木商店", list[0].tsknam);
+
+            List<int> pages = new List<int>();
+            Assert.Empty(Run(() => Handler(form, "listPrintMenu_Click"), Preview, CountPages(pages)));
+            // 宛名ラベル: 同梱の様式 (郵便番号・住所・名前・バーコード) で 1 枚に 2 件
+            Assert.Empty(Run(() => Call(form, "kokyakuPrintMenu_Click", new ToolStripMenuItem("宛名ラベル"), EventArgs.Empty), Preview, CountPages(pages)));
+            Assert.Equal(new[] { 1, 1 }, pages);
+
+            Assert.Equal(new[] { "顧客管理を2行出力しました" }, Run(() => Handler(form, "exportMenuItem_Click"), Ok));
+            string[] lines = File.ReadAllLines(file, Encoding.GetEncoding(932));
+            File.Delete(file);
+            Assert.Equal(3, lines.Length);
+            Assert.Contains("青木商店", lines[1]);
+            Assert.Contains("井上商会", lines[2]);
+        }
+    }
+
+    // ---- 多次元分析 (0 051)
+
+    [Fact]
+    public void AnalysisByProductAndPaymentKindShowsPrintsAndExports()
+    {
+        FineDatabase.Create("Fine_jobs11_mda");
+        AddTorisaki(1, "C001", "青木商店");
+        AddSyohin("P1", "りんご", 0);
+        AddSyohin("P2", "みかん", 0);
+        AddHanbai(2, new DateTime(2024, 1, 10), 1, 1, "C001", "P1", 3, 3000);
+        AddHanbai(2, new DateTime(2024, 1, 11), 2, 1, "C001", "P1", 2, 2000, 1);
+        AddHanbai(2, new DateTime(2024, 1, 12), 3, 1, "C001", "P2", 5, 1500);
+        AddHanbai(2, new DateTime(2024, 2, 1), 4, 1, "C001", "P2", 100, 9999);
+        MyApplication.Conditions.bgnday[1, 2] = new DateTime(2024, 1, 1);
+        MyApplication.Conditions.endday[1, 2] = new DateTime(2024, 1, 31);
+        string file = Path.GetTempFileName();
+        UserSetting.ExportFile[14] = file;
+
+        // 設定ダイアログ: 行 = 商品、欄 = 決済区分、値 = 数量と税抜金額
+        Prg051Form form = null;
+        Run(() => form = new Prg051Form("多次元売上分析表", new string[0]), dialog =>
+        {
+            Find<CheckBox>(dialog, "newReportCheckBox").Checked = true;
+            Find<TextBox>(dialog, "reportNameTextBox").Text = "商品別決済別";
+            Call(dialog, "SelectComboBox", Find<ComboBox>(dialog, "lineCondComboBox1"), 9);
+            Call(dialog, "SelectComboBox", Find<ComboBox>(dialog, "columnCondComboBox"), 11);
+            Find<CheckBox>(dialog, "suryoCheckBox").Checked = true;
+            Find<CheckBox>(dialog, "zeinukiCheckBox").Checked = true;
+            Find<CheckBox>(dialog, "arariGakuCheckBox").Checked = false;
+            Find<CheckBox>(dialog, "arariRituCheckBox").Checked = false;
+            Click(dialog, "saveButton");
+        });
+        using (form)
+        {
+            Run(() => Call(form, "Prg051Form_Shown", form, EventArgs.Empty), Ok);
+            object syukeiData = Get(form, "syukeiData");
+            var rows = (List<MDASYUKEIREC>)syukeiData.GetType().GetProperty("SyukeiRecList").GetValue(syukeiData);
+            string dump = string.Join(" / ", rows.Select(r => r.recdid + ":" + r.key[0] + ":" + string.Join(",", r.suryo[0]) + ":" + string.Join(",", r.zeinuki[0])));
+            // 欄は 掛・現金・合計、最後に総合計
+            Assert.Equal("0:P1:3.000,2.000,5.000:3000,2000,5000 / 0:P2:5.000,0,5.000:1500,0,1500 / 99::8.000,2.000,10.000:4500,2000,6500", dump);
+
+            List<int> pages = new List<int>();
+            Assert.Empty(Run(() => Handler(form, "printThisMenuItem_Click"), Preview, CountPages(pages)));
+            Assert.Equal(new[] { 1 }, pages);
+
+            List<string> messages = Run(() => Handler(form, "fileButton_Click"), Ok);
+            string[] lines = File.ReadAllLines(file, Encoding.GetEncoding(932));
+            File.Delete(file);
+            Assert.Equal(new[] { "ファイルに 3 件出力しました" }, messages);
+            Assert.Equal("P1\tりんご\t3\t3000\t2\t2000\t5\t5000\t", lines[2]);
+            Assert.Equal("\t合計\t8\t4500\t2\t2000\t10\t6500\t", lines[4]);
+        }
+    }
+}
