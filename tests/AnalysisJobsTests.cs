@@ -267,4 +267,95 @@ public class AnalysisJobsTests
             Assert.Equal("\t合計\t8\t4500\t2\t2000\t10\t6500\t", lines[4]);
         }
     }
+
+    // ---- EOS 帳票 (0 081 ～ 0 086): EOS で取り込んだ受注 (発注区分 1) と売上
+
+    static void AddEosData()
+    {
+        AddTorisaki(1, "C001", "青木商店");
+        SITENREC siten = new SITENREC();
+        siten.tskkbn = 1;
+        siten.tskcod = "C001";
+        siten.stncod = 1;
+        siten.stnnam = siten.shtnam = "本店";
+        Assert.True(new SitenMst().InsertRecord(siten));
+        AddSyohin("P1", "りんご", 0);
+        AddSyohin("P2", "みかん", 0);
+        Action<HANBAIREC> eos = rec => { rec.nouhzk = new DateTime(2024, 3, 5); rec.hatkbn = 1; rec.stncod = 1; rec.jsuryo = rec.shncod == "P1" ? 10 : 5; rec.shnnam = rec.shncod == "P1" ? "りんご" : "みかん"; };
+        AddHanbai(1, new DateTime(2024, 3, 1), 1, 1, "C001", "P1", 10, 1000, 0, eos);
+        AddHanbai(1, new DateTime(2024, 3, 1), 1, 2, "C001", "P2", 3, 300, 0, eos);
+        AddHanbai(2, new DateTime(2024, 3, 5), 1, 1, "C001", "P2", 3, 300, 0, eos);
+        MyApplication.Conditions.hizuke2[0] = new DateTime(2024, 3, 1);
+        MyApplication.Conditions.hizuke[1, 4] = new DateTime(2024, 3, 5);
+        MyApplication.Conditions.hcukbn = 1;
+        MyApplication.Conditions.bgnday[1, 2] = new DateTime(2024, 3, 1);
+        MyApplication.Conditions.endday[1, 2] = new DateTime(2024, 3, 31);
+    }
+
+    [Theory]
+    [InlineData("Prg081Form", "Prg081Form_Shown", "printButton_Click", 2)]       // 受注 2 行
+    [InlineData("Prg082Form", "Prg082Form_Shown", "printButton_Click", 3)]       // 商品 2 つと合計
+    [InlineData("Prg083Form", "Prg087Form_Shown", "printThisMenuItem_Click", 3)] // 商品 2 つと合計
+    [InlineData("Prg084Form", "Prg083Form_Shown", "printButton_Click", 1)]       // 欠品は P2 だけ
+    [InlineData("Prg085Form", "Prg085Form_Shown", "printButton_Click", 2)]       // 売上の P2 と合計
+    [InlineData("Prg086Form", "Prg086Form_Shown", "printButton_Click", 3)]
+    public void EosListOfOneCustomerIsShownAndPrinted(string formName, string shown, string print, int rows)
+    {
+        FineDatabase.Create("Fine_jobs11_eos");
+        AddEosData();
+        using (Form form = (Form)Activator.CreateInstance(typeof(Prg081Form).Assembly.GetType("Fine." + formName), new object[] { new string[0] }))
+        {
+            Run(() => Call(form, shown, form, EventArgs.Empty), Ok);
+            Find<TextBox>(form, "tskcodTextBox").Text = "C001";
+            Handler(form, "tskcodTextBox_Leave");
+            var list = (System.Collections.IList)Get(form, "syukeiRecList");
+            List<int> pages = new List<int>();
+            Assert.Empty(Run(() => Handler(form, print), Preview, CountPages(pages)));
+            Assert.Equal(rows, list.Count);
+            Assert.Equal(new[] { 1 }, pages);
+        }
+    }
+
+    static T OpenEosForm<T>(string shown) where T : Form
+    {
+        T form = (T)Activator.CreateInstance(typeof(T), new object[] { new string[0] });
+        Run(() => Call(form, shown, form, EventArgs.Empty), Ok);
+        Find<TextBox>(form, "tskcodTextBox").Text = "C001";
+        Handler(form, "tskcodTextBox_Leave");
+        return form;
+    }
+
+    [Fact]
+    public void EosListsTakeShortagesOrderKindsAndTheSalesFallback()
+    {
+        FineDatabase.Create("Fine_jobs11_eos2");
+        AddEosData();
+        string file = Path.GetTempFileName();
+
+        // 欠品一覧表: 納品数が受注数に足りない行だけ、欠品数を取引先ごとのファイルに出力
+        using (Prg084Form form = OpenEosForm<Prg084Form>("Prg083Form_Shown"))
+        {
+            Assert.Equal("P2", ((List<HANBAIREC>)Get(form, "syukeiRecList")).Single().shncod);
+            Run(() => Handler(form, "fileButton_Click"), dialog => { Find<TextBox>(dialog, "exportFileTextBox").Text = file; Click(dialog, "okButton"); });
+            Assert.Equal(new[] { "24/03/05", "1,\"本店\",1,2,\"P2\",\"みかん\",2,01" }, File.ReadAllLines(file, Encoding.GetEncoding(932)));
+            File.Delete(file);
+        }
+        // 商品別受注集計表: 受注数と納品数
+        using (Prg082Form form = OpenEosForm<Prg082Form>("Prg082Form_Shown"))
+        {
+            var p2 = ((System.Collections.IList)Get(form, "syukeiRecList")).Cast<Prg082Form.SYUKEIREC>().Single(r => r.shncod == "P2");
+            Assert.Equal(new[] { 5m, 3m }, new[] { p2.jsuryo, p2.nsuryo });
+        }
+        // ピッキングリスト: 通常の発注 (発注区分 0) に絞ると EOS の受注は出ない
+        MyApplication.Conditions.hcukbn = 0;
+        using (Prg083Form form = OpenEosForm<Prg083Form>("Prg087Form_Shown"))
+            Assert.Equal(0, ((System.Collections.IList)Get(form, "syukeiRecList")).Count);
+        // ＥＯＳ受注一覧表: その入力日に受注が無ければ売上 (受注取込) を一覧にする
+        MyApplication.Conditions.hizuke2[0] = new DateTime(2024, 3, 5);
+        using (Prg081Form form = OpenEosForm<Prg081Form>("Prg081Form_Shown"))
+        {
+            Assert.Equal(2, (byte)Get(form, "trdkbn"));
+            Assert.Equal("P2", ((List<HANBAIREC>)Get(form, "syukeiRecList")).Single().shncod);
+        }
+    }
 }
