@@ -519,8 +519,8 @@ namespace Fine
 					case "221":
 						Orders orders1 = new Orders();
 						// Only the first argument is checked for /F; without it the fixed default
-						// path is used.
-						orders1.ImportRental(argument.Length > 0 && argument[0].Length > 2 && argument[0].StartsWith("/F", true, null) ? argument[0].Substring(2) : @"c:\Data.txt");
+						// path is used: Data.txt at the root of the system drive (under Mono, of the file system).
+						orders1.ImportRental(argument.Length > 0 && argument[0].Length > 2 && argument[0].StartsWith("/F", true, null) ? argument[0].Substring(2) : Environment.OSVersion.Platform == PlatformID.Unix ? "/Data.txt" : @"c:\Data.txt");
 						break;
 					case "222":
 						Orders orders2 = new Orders();
