@@ -90,9 +90,11 @@ namespace FenviVan
 						flag = false;
 						// The restored PaperSize and PaperSource only carry RawKind, so they are
 						// swapped for the printer's own matching objects.
+						// Sizes without a kind of their own (RawKind 0: Mono gives most CUPS sizes this,
+						// the first being a 0x0 "Custom") are told apart by their name.
 						foreach (PaperSize itemSize in printDocument.PrinterSettings.PaperSizes)
 						{
-							if (itemSize.RawKind == pageSettings.PaperSize.RawKind)
+							if (itemSize.RawKind == pageSettings.PaperSize.RawKind && (itemSize.RawKind != 0 || itemSize.PaperName == pageSettings.PaperSize.PaperName))
 							{
 								pageSettings.PaperSize = itemSize;
 								flag = true;
@@ -220,8 +222,9 @@ namespace FenviVan
 					writer.WriteElementString("Right", current.Margins.Right.ToString());
 					writer.WriteElementString("Bottom", current.Margins.Bottom.ToString());
 					writer.WriteEndElement();
-					// Only RawKind is saved for paper size and source; the full objects are looked
-					// up again on restore.
+					// Only the name and RawKind of the paper size and the RawKind of the source are
+					// saved; the full objects are looked up again on restore.
+					writer.WriteElementString("PaperName", current.PaperSize.PaperName);
 					writer.WriteElementString("PaperSize", current.PaperSize.RawKind.ToString());
 					writer.WriteElementString("PaperSource", current.PaperSource.RawKind.ToString());
 					writer.WriteStartElement("PrinterResolution");
@@ -309,6 +312,9 @@ namespace FenviVan
 									break;
 								case "Bottom":
 									documentSetting.Margins.Bottom = Int32.Parse(reader.ReadString());
+									break;
+								case "PaperName":
+									documentSetting.PaperSize.PaperName = reader.ReadString();
 									break;
 								case "PaperSize":
 									documentSetting.PaperSize.RawKind = Int32.Parse(reader.ReadString());
