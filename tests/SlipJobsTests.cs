@@ -237,6 +237,15 @@ public class SlipJobsTests
         Assert.True(Ink(page, new Rectangle(57, 190, 680, 24)) > 30);
     }
 
+    // 伝票一覧のテキストエクスポート (0 001 5 › ファイル): 納品区分の列は日付でなく区分の値
+    [Fact]
+    public void SlipExportWritesTheDeliveryKindAndDates()
+    {
+        HANBAIREC rec = new HANBAIREC() { noukbn = 2, hizuke = Day, nouhzk = Day };
+        Assert.Equal("2", DataSchema.GetHanbaiFieldString(rec, 12, false));
+        Assert.Equal(Day.ToString("yyyy/MM/dd"), DataSchema.GetHanbaiFieldString(rec, 13, false));
+    }
+
     [Fact]
     public void SlipBeforeTheModifyLockDateIsRefused()
     {

@@ -1040,9 +1040,7 @@ namespace Fine
 			case 11:
 				return hanbaiRec.denpno.ToString();
 			case 12:
-				// Delivery category is taken from the delivery date field and written as a raw
-				// number, not as a date.
-				return hanbaiRec.nouhzk.ToString();
+				return hanbaiRec.noukbn.ToString();
 			case 13:
 				return MyApplication.GetDateString(hanbaiRec.nouhzk, "yyyy/MM/dd");
 			case 14:
