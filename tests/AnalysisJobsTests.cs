@@ -231,6 +231,7 @@ public class AnalysisJobsTests
         MyApplication.Conditions.endday[1, 2] = new DateTime(2024, 1, 31);
         string file = Path.GetTempFileName();
         UserSetting.ExportFile[14] = file;
+        UserSetting.Separator = 0;
 
         // 設定ダイアログ: 行 = 商品、欄 = 決済区分、値 = 数量と税抜金額
         Prg051Form form = null;
