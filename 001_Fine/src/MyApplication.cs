@@ -531,10 +531,11 @@ namespace Fine
 			return Path.Combine(UserSetting.ApplicationFolder, UserSetting.CompanyName + ".ini");
 		}
 
-		/// <summary>アプリケーションフォルダのファイル</summary>
+		/// <summary>アプリケーションフォルダのファイル(なければプログラムと共に配布したプログラムフォルダのファイル)</summary>
 		public static string GetApplicationFileFullName(string fileName)
 		{
-			return Path.Combine(UserSetting.ApplicationFolder, fileName);
+			string path = Path.Combine(UserSetting.ApplicationFolder, fileName);
+			return File.Exists(path) ? path : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
 		}
 
 		/// <summary>
@@ -684,7 +685,7 @@ namespace Fine
 		/// <summary>利用者メニュー(プログラムフォルダの UserMenu.txt)を読み込みます。</summary>
 		public static bool LoadUserMenu()
 		{
-			return userMenu.LoadMenu(Path.Combine(Application.StartupPath, "UserMenu.txt"));
+			return userMenu.LoadMenu(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserMenu.txt"));
 		}
 
 		/// <summary>パスワードの MD5 ハッシュ(16 進 32 文字)</summary>
