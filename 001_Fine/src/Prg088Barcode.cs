@@ -143,14 +143,14 @@ namespace Fine
 				progressDialog.Close();
 				e.Cancel = syohinRecList.Count == 0;
 			}
-
-			beginPrintIndex = 0;
 		}
 
 		// 印刷開始
 		public override void BeginPrint(PrintEventArgs e)
 		{
 			SetPrintUnitSize(0.1, 0.1);
+			// プレビューから印刷しても先頭から
+			beginPrintIndex = 0;
 		}
 
 		// ページ印刷
@@ -298,9 +298,9 @@ namespace Fine
 				// バーコード印刷
 				barcodeControl = new BarCodeControl();
 				barcodeControl.Type = BarCodeType.CODE39;
-				// Branch codes are zero-padded to four digits and share the "!T" prefix with the
-				// customer label.
-				barcodeControl.Value = string.Format("!T {0:0000}", sitenRec.stncod);
+				// Branch codes are zero-padded to four digits after the "!S" branch command that
+				// SyukkaDialog reads.
+				barcodeControl.Value = string.Format("!S {0:0000}", sitenRec.stncod);
 				barcodeControl.CheckCharMode = false;
 				barcodeControl.ShowBearer = false;
 				barcodeControl.ShowMessage = false;
