@@ -23,6 +23,8 @@ public class AnalysisJobsTests
     {
         Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
         MyApplication.LoadDocumentSettingStore();
+        UserSetting.Separator = 0;
+        UserSetting.AddHeader = true;
     }
 
     static object Get(object obj, string name) { return obj.GetType().GetField(name, Any).GetValue(obj); }
@@ -282,9 +284,10 @@ public class AnalysisJobsTests
         AddSyohin("P1", "りんご", 0);
         AddSyohin("P2", "みかん", 0);
         Action<HANBAIREC> eos = rec => { rec.nouhzk = new DateTime(2024, 3, 5); rec.hatkbn = 1; rec.stncod = 1; rec.jsuryo = rec.shncod == "P1" ? 10 : 5; rec.shnnam = rec.shncod == "P1" ? "りんご" : "みかん"; };
-        AddHanbai(1, new DateTime(2024, 3, 1), 1, 1, "C001", "P1", 10, 1000, 0, eos);
-        AddHanbai(1, new DateTime(2024, 3, 1), 1, 2, "C001", "P2", 3, 300, 0, eos);
-        AddHanbai(2, new DateTime(2024, 3, 5), 1, 1, "C001", "P2", 3, 300, 0, eos);
+        AddHanbai(1, new DateTime(2024, 3, 1), 1, 0, "C001", "P1", 10, 1000, 0, eos);
+        AddHanbai(1, new DateTime(2024, 3, 1), 1, 1, "C001", "P2", 3, 300, 0, eos);
+        // 受注取込の売上は翌日の納品
+        AddHanbai(2, new DateTime(2024, 3, 6), 1, 0, "C001", "P2", 3, 300, 0, rec => { eos(rec); rec.nouhzk = rec.hizuke; });
         MyApplication.Conditions.hizuke2[0] = new DateTime(2024, 3, 1);
         MyApplication.Conditions.hizuke[1, 4] = new DateTime(2024, 3, 5);
         MyApplication.Conditions.hcukbn = 1;
@@ -337,7 +340,7 @@ public class AnalysisJobsTests
         {
             Assert.Equal("P2", ((List<HANBAIREC>)Get(form, "syukeiRecList")).Single().shncod);
             Run(() => Handler(form, "fileButton_Click"), dialog => { Find<TextBox>(dialog, "exportFileTextBox").Text = file; Click(dialog, "okButton"); });
-            Assert.Equal(new[] { "24/03/05", "1,\"本店\",1,2,\"P2\",\"みかん\",2,01" }, File.ReadAllLines(file, Encoding.GetEncoding(932)));
+            Assert.Equal(new[] { "24/03/05", "1,\"本店\",1,1,\"P2\",\"みかん\",2,01" }, File.ReadAllLines(file, Encoding.GetEncoding(932)));
             File.Delete(file);
         }
         // 商品別受注集計表: 受注数と納品数
@@ -351,11 +354,71 @@ public class AnalysisJobsTests
         using (Prg083Form form = OpenEosForm<Prg083Form>("Prg087Form_Shown"))
             Assert.Equal(0, ((System.Collections.IList)Get(form, "syukeiRecList")).Count);
         // ＥＯＳ受注一覧表: その入力日に受注が無ければ売上 (受注取込) を一覧にする
-        MyApplication.Conditions.hizuke2[0] = new DateTime(2024, 3, 5);
+        MyApplication.Conditions.hizuke2[0] = new DateTime(2024, 3, 6);
         using (Prg081Form form = OpenEosForm<Prg081Form>("Prg081Form_Shown"))
         {
             Assert.Equal(2, (byte)Get(form, "trdkbn"));
             Assert.Equal("P2", ((List<HANBAIREC>)Get(form, "syukeiRecList")).Single().shncod);
         }
+    }
+
+    // ---- 出荷確認処理 (0 088)
+
+    /// <summary>バーコードリーダーが打つように、コードと Enter を入力欄に送る</summary>
+    static void Scan(Form dialog, string code)
+    {
+        Find<TextBox>(dialog, "inputTextBox").Text = code;
+        Call(dialog, "inputTextBox_KeyDown", dialog, new KeyEventArgs(Keys.Return));
+    }
+
+    static void OpenBranch(Prg088Form form)
+    {
+        Find<TextBox>(form, "tskcodTextBox").Text = "C001";
+        Handler(form, "tskcodTextBox_Leave");
+        Find<FenviVan.NumericTextBox>(form, "stncodTextBox").Value = 1;
+        Handler(form, "stncodTextBox_Leave");
+    }
+
+    [Fact]
+    public void ShippingIsCountedByScansAndBarcodeSheetsPrint()
+    {
+        FineDatabase.Create("Fine_jobs11_syukka");
+        AddEosData();
+        List<int> pages = new List<int>();
+        using (Prg088Form form = new Prg088Form(new string[0]))
+        {
+            Run(() => Call(form, "Prg083Form_Shown", form, EventArgs.Empty), Ok);
+            OpenBranch(form);
+            var list = (List<HANBAIREC>)Get(form, "syukeiRecList");
+            Assert.Equal(2, list.Count);
+            // 未出荷確認表は出荷し切っていない P2 を載せる
+            Assert.Empty(Run(() => Handler(form, "printThisKakuninhyoMenuItem_Click"), Preview, CountPages(pages)));
+
+            // P2 (受注 5、出荷済 3) を 2 回読む。未登録のコードは断られ、読み過ぎは取り消せる
+            string refused = null;
+            Run(() => Handler(form, "syukkaButton_Click"), dialog =>
+            {
+                // 支店一覧のシートのとおり、得意先と支店を読んでから商品
+                Scan(dialog, "!T C001");
+                Scan(dialog, "!S 0001");
+                Scan(dialog, "P2");
+                Scan(dialog, "P2");
+                Scan(dialog, "XX");
+                refused = Find<TextBox>(dialog, "messageTextBox").Text;
+                Scan(dialog, "!F OK");
+                Scan(dialog, "P2");
+                Scan(dialog, "!F CANCEL");
+                Assert.Equal("0", Find<TextBox>(dialog, "minouTextBox").Text);
+                Scan(dialog, "!F CLOSE");
+            });
+            Assert.Equal("この商品は登録されていません。", refused);
+            Assert.Equal(5m, list.Single(r => r.shncod == "P2").suryo);
+
+            // 出荷し切ると確認表は印刷されない。読み取り用のバーコード (機能・支店・商品) は印刷する
+            Assert.Empty(Run(() => Handler(form, "printThisKakuninhyoMenuItem_Click"), Preview));
+            foreach (string sheet in new[] { "printFunctionMenuItem_Click", "printSitenMenuItem_Click", "prinSyohinMenuItem_Click" })
+                Assert.Empty(Run(() => Handler(form, sheet), Preview, CountPages(pages)));
+        }
+        Assert.Equal(new[] { 1, 1, 1, 1 }, pages);
     }
 }
