@@ -119,6 +119,19 @@ public class CustomerProgramsTests
         return record;
     }
 
+    // 一覧のフォームを開き（Shown の条件ダイアログには OK）、集計した一覧を返します
+    static System.Collections.IList Opened(Form form, string list = "syukeiRecList")
+    {
+        form.Show();
+        for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        return Get<System.Collections.IList>(form, list);
+    }
+
+    static object[] Values(object record, params string[] names)
+    {
+        return names.Select(n => Convert.ChangeType(record.GetType().GetField(n).GetValue(record), typeof(long))).ToArray();
+    }
+
     static List<HANBAIREC> Slips(string where)
     {
         List<HANBAIREC> list = new List<HANBAIREC>();
@@ -324,5 +337,53 @@ public class CustomerProgramsTests
         using (Answerer answerer = new Answerer())
             new Prg517(new string[0]).Export();
         Assert.Equal(new[] { "B1,石鹸,800,600" }, File.ReadAllLines(UserSetting.ExportFile[5], Sjis));
+    }
+
+    [Fact]
+    public void Prg507522525ReportsSumTheSlipsByStoreDateAndSpec()
+    {
+        FineDatabase.Create("Fine_jobs13_507");
+        Customer("1050", "プラント");
+        Customer("1060", "別の店");
+        Product("K1", "洗剤", 100, 0);
+        new SyohinMst().InsertRecord(new SYOHINREC { shncod = "K2", shnnam = "石鹸", kikaku = "100g" });
+        DateTime day = new DateTime(2024, 5, 10);
+        Line(1, 2, "1050", day, 1, 0, 1, "K1", 10, 100, r => r.stncod = 3);
+        Line(1, 2, "1050", day, 2, 0, 2, "K1", -2, 100, r => { r.stncod = 3; r.dnpkbn = 99; });
+        Line(1, 2, "1050", day, 3, 0, 3, "K1", -1, 50, r => { r.stncod = 3; r.dnpkbn = 80; });
+        Line(1, 4, "1050", day, 4, 0, 4, "", 0, 0, r => { r.stncod = 3; r.kingak = 75; });
+        Line(1, 2, "1050", day.AddDays(1), 5, 0, 5, "K2", 4, 30, r => r.stncod = 8);
+        Line(1, 2, "1060", day.AddDays(1), 6, 0, 6, "K1", 1, 100);
+        Line(0, 2, "S01", day, 7, 0, 7, "K1", 5, 60);
+        Conditions c = MyApplication.Conditions;
+        c.bgnday[1, 9] = c.bgnday[1, 2] = c.bgnday2[2] = day;
+        c.endday[1, 9] = c.endday[1, 2] = c.endday2[2] = day.AddDays(1);
+
+        using (Answerer answerer = new Answerer())
+        {
+            // 0 507 /T1050：店ごとの買上・返品・値引・税抜・消費税・税込と合計
+            using (Form form = new Prg507Form(new[] { "/T1050" }))
+            {
+                var rows = Opened(form).Cast<object>().ToList();
+                string[] fields = { "stncod", "kngak1", "henpin", "nebiki", "zenuki", "szegak", "zekomi" };
+                Assert.Equal(new object[] { 3L, 1000L, 200L, 50L, 750L, 75L, 825L }, Values(rows[0], fields));
+                Assert.Equal(new object[] { 8L, 120L, 0L, 0L, 120L, 0L, 120L }, Values(rows[1], fields));
+                Assert.Equal(new object[] { 0L, 1120L, 200L, 50L, 870L, 75L, 945L }, Values(rows[2], fields));
+            }
+            // 0 522：日付ごとの仕入と売上
+            using (Form form = new Prg522Form(new string[0]))
+            {
+                var rows = Opened(form).Cast<object>().ToList();
+                // 値引は値引商品コードの範囲の行だけ、他の負の行は返品
+                Assert.Equal(new object[] { 300L, 1000L, 250L, 0L, 750L }, Values(rows[0], "skingak", "ukingak", "uhenpin", "unebiki", "ugoukei"));
+                Assert.Equal(new object[] { 0L, 220L }, Values(rows[1], "skingak", "ukingak"));
+            }
+            // 0 525：規格ごと得意先ごとの数量・金額と小計
+            using (Form form = new Prg525Form(new string[0]))
+            {
+                var rows = Opened(form).Cast<object>().Select(r => string.Join(" ", new[] { "kikaku", "tskcod", "suryo", "kingak" }.Select(n => r.GetType().GetField(n).GetValue(r)))).ToList();
+                Assert.Equal(new[] { " 1050 7.000 750", " 1060 1.000 100", "  8.000 850", "100g 1050 4.000 120", "100g  4.000 120" }, rows.Take(5));
+            }
+        }
     }
 }

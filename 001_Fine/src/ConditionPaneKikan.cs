@@ -23,11 +23,11 @@ namespace Fine
             this.kind = kind;
             string[][] kikanStrings =
             {
-                new string[] {"見積期間", "発注期間", "仕入期間", "支払期間", "入荷期間", "請求期間", "管理期間", "仕入期間", "管理期間"},
-                new string[] {"見積期間", "受注期間", "売上期間", "入金期間", "納品期間", "請求期間", "管理期間", "売上期間", "管理期間"},
+                new string[] {"見積期間", "発注期間", "仕入期間", "支払期間", "入荷期間", "請求期間", "管理期間", "仕入期間", "管理期間", "請求期間"},
+                new string[] {"見積期間", "受注期間", "売上期間", "入金期間", "納品期間", "請求期間", "管理期間", "売上期間", "管理期間", "請求期間"},
                 new string[] {"入力期間", "入出庫期間", "取引期間", "手形期間", "管理期間", "累計期間"},
             };
-            // tskkbn must be 0 to 2, and kind must be below 9, or below 6 when tskkbn is 2.
+            // tskkbn must be 0 to 2, and kind must be below 10 (9 is the billing period of Prg507Form), or below 6 when tskkbn is 2.
             kikanLabel.Text = kikanStrings[tskkbn][kind] + "/の範囲";
         }
         protected override void SetValues()
