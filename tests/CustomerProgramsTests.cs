@@ -358,6 +358,7 @@ public class CustomerProgramsTests
         Conditions c = MyApplication.Conditions;
         c.bgnday[1, 9] = c.bgnday[1, 2] = c.bgnday2[2] = day;
         c.endday[1, 9] = c.endday[1, 2] = c.endday2[2] = day.AddDays(1);
+        c.bgntsk[1] = c.endtsk[1] = "";
 
         using (Answerer answerer = new Answerer())
         {
