@@ -123,7 +123,7 @@ public class CustomerProgramsTests
     static System.Collections.IList Opened(Form form, string list = "syukeiRecList")
     {
         form.Show();
-        for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        for (int i = 0; i < 250 && Get<System.Collections.IList>(form, list).Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         return Get<System.Collections.IList>(form, list);
     }
 
