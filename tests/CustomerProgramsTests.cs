@@ -329,6 +329,8 @@ public class CustomerProgramsTests
         lines = File.ReadAllLines(UserSetting.ExportFile[4], Sjis);
         Assert.Equal(2, lines.Length);
         Assert.StartsWith("0612345678,06-1234-5678,530-0001,大阪市北区,,サンプル商事,", lines[1]);
+        UserSetting.Separator = 0;
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "";
 
         // 0 517：商品別の売上額・仕入額
         MyApplication.Conditions.bgnday2[1] = new DateTime(2024, 3, 1);
@@ -385,6 +387,55 @@ public class CustomerProgramsTests
                 var rows = Opened(form).Cast<object>().Select(r => string.Join(" ", new[] { "kikaku", "tskcod", "suryo", "kingak" }.Select(n => r.GetType().GetField(n).GetValue(r)))).ToList();
                 Assert.Equal(new[] { " 1050 7.000 750", " 1060 1.000 100", "  8.000 850", "100g 1050 4.000 120", "100g  4.000 120" }, rows.Take(5));
             }
+        }
+    }
+
+    [Fact]
+    public void Prg505And518ReadBillingAndCollectionFilesAgainstTheSlips()
+    {
+        FineDatabase.Create("Fine_jobs13_505");
+        MyApplication.LoginAccount = new ACCOUNTREC { role = 2 };
+        Product("K1", "洗剤", 100, 0);
+        DateTime day = new DateTime(2024, 6, 3);
+        Line(1, 2, "1000", day, 1, 0, 101, "K1", 10, 100, r => r.stncod = 3);
+        Line(1, 2, "1000", day, 2, 0, 102, "K1", 5, 100, r => r.stncod = 3);
+        // 0 505：64 バイトの請求ファイル（H 見出し：期間 28・34、B 明細：日付 7・店 19・区分 24・伝票番号 26・金額 48、T 終わり）
+        string bill = Path.Combine(Path.GetTempPath(), "請求505.dat");
+        File.WriteAllText(bill, Fixed(64, 0, "H", 28, "240601", 34, "240630", 47, "0000001250") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000101", 48, "0000001000")
+            + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000102", 48, "0000000450") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "12", 26, "0000000103", 48, "0000000200")
+            + Fixed(64, 0, "T"), Sjis);
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1000", tsknam = "ミドリ薬局", optstr = new TorisakiOption { importFile1 = bill }.ToString() });
+        using (Answerer answerer = new Answerer())
+        using (Form form = new Prg505Form(new[] { "0" }))
+        {
+            // 合う伝票は消え、差のある伝票と請求だけの伝票（区分 12 は負）と合計が残る
+            var rows = Opened(form).Cast<object>().Select(r => Values(r, "denpno", "kingak1", "kingak2", "sagaku")).ToList();
+            Assert.Equal(new[] { new object[] { 102L, 500L, 450L, 50L }, new object[] { 103L, 0L, -200L, 200L }, new object[] { 0L, 1500L, 1250L, 250L } }, rows);
+        }
+
+        // 0 518：収納データ（種別・収納日・…・伝票の入力日 yyMMdd・グループと入力番号・金額・…・コンビニ名・コード・振込日）
+        UserSetting.ExportFile[16] = HandFile("収納518.csv", "種別,収納日,,,伝票日,伝票キー,,金額,,コンビニ,コード,振込日,",
+            "2,20240610,,,240603,00000100020,,500,,コンビニＡ,7,20240612,", "1,20240611,,,240603,00000100010,,1000,,コンビニＢ,8,0,");
+        using (Answerer answerer = new Answerer())
+        using (Prg518Form form = new Prg518Form(new string[0]))
+        {
+            Call(form, "ImportDataFile");
+            var rows = Get<System.Collections.IList>(form, "syukeiRecList").Cast<object>().Select(r => Values(r, "recdid", "denpno", "kingak")).ToList();
+            Assert.Equal(new[] { new object[] { 0L, 102L, 500L }, new object[] { 0L, 101L, 1000L }, new object[] { 99L, 0L, 1500L } }, rows);
+            // 入金にするのは種別 2・12・22 の行だけ、振込日の入金で
+            Call(form, "kessaiButton_Click", null, EventArgs.Empty);
+        }
+        HANBAIREC payment = Slips("trdkbn = 3").Single();
+        Assert.Equal(("1000", 500, new DateTime(2024, 6, 12), (byte)5), (payment.tskcod, payment.kingak, payment.hizuke, payment.nkncod));
+
+        // 項目の足りない行があればファイル全体を断る
+        UserSetting.ExportFile[16] = HandFile("収納518b.csv", "2,20240610,,,240603");
+        using (Answerer answerer = new Answerer())
+        using (Prg518Form form = new Prg518Form(new string[0]))
+        {
+            Call(form, "ImportDataFile");
+            Assert.Contains("収納データファイルに誤りがあります", answerer.Messages);
+            Assert.Empty(Get<System.Collections.IList>(form, "syukeiRecList"));
         }
     }
 }

@@ -427,6 +427,8 @@ namespace Fine
 					syukeiRecList.Add(rec);
 					summaryRecord.kingak += rec.kingak;
 				}
+				// 一覧と印刷の最後の行は「※合計※」（recdid 99）
+				syukeiRecList.Add(summaryRecord);
 			}
 			dlg.Close();
 		}
