@@ -438,4 +438,48 @@ public class CustomerProgramsTests
             Assert.Empty(Get<System.Collections.IList>(form, "syukeiRecList"));
         }
     }
+
+    [Fact]
+    public void Prg529ReadsAnOrderFileWritesTheShippingFileAndPostsTheSales()
+    {
+        FineDatabase.Create("Fine_jobs13_529");
+        // ミドリヤ発注ファイル：見出し「バージョン番号」のあと 36 列（店納品日 7・店 8・伝票番号 10・商品 13・名前 14・区分 18・発注数 19・出荷数 20・単位 22・入数 23・単価 27）
+        Func<string, string, string, string> row = (denpno, shncod, suryo) =>
+        {
+            string[] cols = Enumerable.Repeat("", 36).ToArray();
+            cols[7] = "20240701"; cols[8] = "12"; cols[10] = denpno; cols[13] = shncod; cols[14] = shncod + "の名前"; cols[18] = "1";
+            cols[19] = suryo; cols[20] = suryo; cols[22] = "1"; cols[23] = "6"; cols[27] = "150";
+            return string.Join(",", cols);
+        };
+        string order = HandFile("ミドリヤ529.csv", "バージョン番号" + new string(',', 35), row("7001", "M1", "4"), row("7001", "M2", "2"), row("7002", "M1", "1"));
+        string folder = Path.Combine(UserSetting.UserSettingFolder, "quarinor");
+        File.Delete(Path.Combine(folder, "ミドリヤ529.quarinor"));
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1550", tsknam = "ミドリヤ", optstr = new TorisakiOption { importFile1 = order, exportFile1 = order }.ToString() });
+        using (Answerer answerer = new Answerer())
+        using (Prg529Form form = new Prg529Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(3, Get<System.Collections.IList>(form, "syukkaRecList").Count);
+            Assert.False(File.Exists(order));
+            Call(form, "createSyukkaFileMenuItem_Click", null, EventArgs.Empty);
+            form.Close();
+        }
+        string[] sent = File.ReadAllLines(Path.Combine(Path.GetTempPath(), "ミドリヤ529_send.csv"), Sjis);
+        Assert.Equal(4, sent.Length);
+        List<HANBAIREC> slips = Slips("tskcod = '1550'");
+        Assert.Equal(new[] { (1, 7001, "M1", 600), (1, 7001, "M2", 300), (2, 7002, "M1", 150) }, slips.Select(r => (r.inpnum, r.denpno, r.shncod, r.kingak)));
+        Assert.Equal((short)12, slips[0].stncod);
+
+        // 同じ発注ファイルは二度読まない
+        File.WriteAllLines(order, new[] { "バージョン番号" + new string(',', 35) }, Sjis);
+        using (Answerer answerer = new Answerer())
+        using (Prg529Form form = new Prg529Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains("この発注ファイルは既に読み込まれています", answerer.Messages);
+            form.Close();
+        }
+    }
 }
