@@ -117,4 +117,33 @@ public class MastersJobsTests
         Assert.True(File.Exists(file));
         new ReportForm().Load(file);
     }
+    [Fact]
+    public void SystemSettingDialogSavesTheCompanyAndTaxRulesThatAreReadBackAfterOk()
+    {
+        FineDatabase.Create("Fine_jobs8b_setting");
+        string file = Path.Combine(Path.GetTempPath(), "jobs8b_setting.ini");
+        SystemSettingDialog dialog = new SystemSettingDialog();
+        Call(dialog, "SystemSettingDialog_Load", dialog, EventArgs.Empty);
+        // 税率は百分率で見せ、区分の見出しは仕入先区分から並ぶ
+        Assert.Equal(8m, Field<NumericTextBox>(dialog, "taxRateTextBox2").Value);
+        Assert.Equal("仕入先区分１", Field<TextBox>(dialog, "kidnamTextBox1").Text);
+        Field<TextBox>(dialog, "syameiTextBox").Text = "Aoba Trading";
+        Field<NumericTextBox>(dialog, "taxRateTextBox2").Value = 10;
+        Field<ComboBox>(dialog, "taxFractionsComboBox2").SelectedIndex = 2;
+        Call(dialog, "okButton_Click", null, EventArgs.Empty);
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        // MainForm が OK の後にする保存
+        CompanySetting.Save(file);
+        MyApplication.SaveSystemRecord();
+
+        CompanySetting.SetDefault();
+        MyApplication.SystemRec.syamei = "";
+        CompanySetting.Load(file);
+        MyApplication.LoadSystemRecord();
+        Assert.Equal("Aoba Trading", MyApplication.SystemRec.syamei);
+        Assert.Equal(0.10m, CompanySetting.szerit[1]);
+        // 得意先（添字 1）の端数処理が四捨五入、仕入先は既定のまま
+        Assert.Equal(2, CompanySetting.szehas[1]);
+        Assert.Equal(0, CompanySetting.szehas[0]);
+    }
 }

@@ -121,6 +121,8 @@ namespace Fine
 
             UserSetting.Modified = true;
             CompanySetting.Modified = true;
+            // Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here
+            this.DialogResult = DialogResult.OK;
         }
 
         private void formKindComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -268,7 +270,7 @@ namespace Fine
 
         /// <summary>
         /// 種別ごとでない設定とコントロールの間で値を受け渡す（save が true なら設定へ書き戻す）。
-        /// 末尾の番号 1 は仕入先（添字 1）、2 は得意先（添字 0）の欄。
+        /// 末尾の番号 1 は仕入先（添字 0）、2 は得意先（添字 1）の欄。
         /// </summary>
         private void ExchangeValues(bool save)
         {
@@ -291,28 +293,28 @@ namespace Fine
             BindNumber(save, ref CompanySetting.invnum, invnumTextBox);
             BindCheck(save, ref UserSetting.NoCertify, noCertifyCheckBox);
             BindCheck(save, ref UserSetting.NoSelectCompany, noSelectCompanyCheckBox);
-            BindRadio(save, ref CompanySetting.nenmod, 1, yarModeRadioButton1, yarModeRadioButton2);
+            BindRadio(save, ref CompanySetting.nenmod, 0, yarModeRadioButton1, yarModeRadioButton2);
 
             // 用途
-            BindTexts(save, CompanySetting.kidnam, kidnamTextBox3, kidnamTextBox4, kidnamTextBox1, kidnamTextBox2, kidnamTextBox5, kidnamTextBox6,
-                kidnamTextBox9, kidnamTextBox10, kidnamTextBox7, kidnamTextBox8, kidnamTextBox11, kidnamTextBox12, kidnamTextBox13);
-            BindTexts(save, CompanySetting.tssnam, tssnamTextBox2, tssnamTextBox1);
+            BindTexts(save, CompanySetting.kidnam, kidnamTextBox1, kidnamTextBox2, kidnamTextBox3, kidnamTextBox4, kidnamTextBox5, kidnamTextBox6,
+                kidnamTextBox7, kidnamTextBox8, kidnamTextBox9, kidnamTextBox10, kidnamTextBox11, kidnamTextBox12, kidnamTextBox13);
+            BindTexts(save, CompanySetting.tssnam, tssnamTextBox1, tssnamTextBox2);
             BindText(save, ref CompanySetting.shsnam, shsnamTextBox);
             BindText(save, ref CompanySetting.shanam, shanamTextBox);
-            BindTexts(save, CompanySetting.hsknam, hsknamTextBox2, hsknamTextBox1);
+            BindTexts(save, CompanySetting.hsknam, hsknamTextBox1, hsknamTextBox2);
             BindText(save, ref CompanySetting.irsnam, irsnamTextBox);
             BindText(save, ref CompanySetting.hksnam, hksnamTextBox);
 
             // 取引先
-            CheckBox[] tskoptCheckBox = { tskoptCheckBox2, tskoptCheckBox1 };
-            ComboBox[] tcdimeComboBox = { tcdimeComboBox2, tcdimeComboBox1 };
-            ComboBox[] tssimeComboBox = { tssimeComboBox2, tssimeComboBox1 };
-            ComboBox[] tnmimeComboBox = { tnmimeComboBox2, tnmimeComboBox1 };
-            NumericTextBox[] simkbnTextBox = { simkbnTextBox2, simkbnTextBox1 };
-            ComboBox[] sknmonComboBox = { sknmonComboBox2, sknmonComboBox1 };
-            NumericTextBox[] sknkbnTextBox = { sknkbnTextBox2, sknkbnTextBox1 };
-            CheckBox[] tnmselCheckBox = { tnmselCheckBox2, tnmselCheckBox1 };
-            ComboBox[] tskselComboBox = { tskselComboBox2, tskselComboBox1 };
+            CheckBox[] tskoptCheckBox = { tskoptCheckBox1, tskoptCheckBox2 };
+            ComboBox[] tcdimeComboBox = { tcdimeComboBox1, tcdimeComboBox2 };
+            ComboBox[] tssimeComboBox = { tssimeComboBox1, tssimeComboBox2 };
+            ComboBox[] tnmimeComboBox = { tnmimeComboBox1, tnmimeComboBox2 };
+            NumericTextBox[] simkbnTextBox = { simkbnTextBox1, simkbnTextBox2 };
+            ComboBox[] sknmonComboBox = { sknmonComboBox1, sknmonComboBox2 };
+            NumericTextBox[] sknkbnTextBox = { sknkbnTextBox1, sknkbnTextBox2 };
+            CheckBox[] tnmselCheckBox = { tnmselCheckBox1, tnmselCheckBox2 };
+            ComboBox[] tskselComboBox = { tskselComboBox1, tskselComboBox2 };
             for (int i = 0; i < 2; i++)
             {
                 BindCheck(save, ref CompanySetting.tskopt[i], tskoptCheckBox[i]);
@@ -376,19 +378,19 @@ namespace Fine
             BindCheck(save, ref CompanySetting.keiprt, keiprtCheckBox);
             BindCheck(save, ref CompanySetting.amiprt, amiprtCheckBox);
             BindBits(save, ref CompanySetting.seicnd, seicndCheckBox1, seicndCheckBox2, seicndCheckBox3, seicndCheckBox4);
-            BindBits(save, ref CompanySetting.motcnd[0], tmotcndCheckBox1, tmotcndCheckBox2, tmotcndCheckBox3, tmotcndCheckBox4);
-            BindBits(save, ref CompanySetting.motcnd[1], smotcndCheckBox1, smotcndCheckBox2, smotcndCheckBox3, smotcndCheckBox4);
+            BindBits(save, ref CompanySetting.motcnd[1], tmotcndCheckBox1, tmotcndCheckBox2, tmotcndCheckBox3, tmotcndCheckBox4);
+            BindBits(save, ref CompanySetting.motcnd[0], smotcndCheckBox1, smotcndCheckBox2, smotcndCheckBox3, smotcndCheckBox4);
             BindTexts(save, CompanySetting.hyodai, hyodaiTextBox1, hyodaiTextBox2, hyodaiTextBox3, hyodaiTextBox4, hyodaiTextBox5, hyodaiTextBox6, hyodaiTextBox7, hyodaiTextBox8);
 
             // 計算規則
             BindDate(save, ref CompanySetting.szeday, taxDateTimePicker);
-            BindNumber(save, ref CompanySetting.szerit[0], taxRateTextBox1);
-            BindNumber(save, ref CompanySetting.szerit[1], taxRateTextBox2);
-            BindNumber(save, ref CompanySetting.szerit2[0], taxRateTextBox3);
-            BindNumber(save, ref CompanySetting.szerit2[1], taxRateTextBox4);
+            BindPercent(save, ref CompanySetting.szerit[0], taxRateTextBox1);
+            BindPercent(save, ref CompanySetting.szerit[1], taxRateTextBox2);
+            BindPercent(save, ref CompanySetting.szerit2[0], taxRateTextBox3);
+            BindPercent(save, ref CompanySetting.szerit2[1], taxRateTextBox4);
             ComboBox[][] rules = {
-                new ComboBox[] { taxCalcComboBox2, taxFractionsComboBox2, knghasComboBox2, tnkuntComboBox2, tnkhasComboBox2 },
-                new ComboBox[] { taxCalcComboBox1, taxFractionsComboBox1, knghasComboBox1, tnkuntComboBox1, tnkhasComboBox1 } };
+                new ComboBox[] { taxCalcComboBox1, taxFractionsComboBox1, knghasComboBox1, tnkuntComboBox1, tnkhasComboBox1 },
+                new ComboBox[] { taxCalcComboBox2, taxFractionsComboBox2, knghasComboBox2, tnkuntComboBox2, tnkhasComboBox2 } };
             for (int i = 0; i < 2; i++)
             {
                 BindIndex(save, ref CompanySetting.szecal[i], rules[i][0]);
@@ -424,7 +426,7 @@ namespace Fine
             BindIndex(save, ref CompanySetting.kozkbn, kozkbnComboBox);
             BindNumber(save, ref CompanySetting.kozano, kozanoTextBox);
             BindIndex(save, ref CompanySetting.frikmk, frikmkComboBox);
-            BindIndex(save, ref CompanySetting.frisho[0], frishoComboBox);
+            BindIndex(save, ref CompanySetting.frisho[1], frishoComboBox);   // 振替請求は得意先
 
             // メール（パスワードは暗号化して持つ）
             BindText(save, ref CompanySetting.MailUserName, userNameTextBox);
@@ -627,6 +629,16 @@ namespace Fine
                 ((NumericUpDown)control).Value = Math.Max(((NumericUpDown)control).Minimum, Math.Min(((NumericUpDown)control).Maximum, value));
             else
                 ((NumericTextBox)control).Value = value;
+        }
+
+        /// <summary>
+        /// 税率は小数（0.08）で持ち、百分率（8.0 %）で入力する
+        /// </summary>
+        private static void BindPercent(bool save, ref decimal value, Control control)
+        {
+            decimal percent = value * 100;
+            BindNumber(save, ref percent, control);
+            value = percent / 100;
         }
 
         private static void BindNumber(bool save, ref byte value, Control control)
