@@ -209,9 +209,14 @@ namespace Fine
 
 		private void closeButton_Click(object sender, System.EventArgs e)
 		{
+			// Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here
 			if (!UpdateRecord(true))
 			{
 				DialogResult = DialogResult.None;
+			}
+			else
+			{
+				DialogResult = DialogResult.Cancel;
 			}
 		}
 
@@ -502,7 +507,6 @@ namespace Fine
 			// 
 			// closeButton
 			// 
-			this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.closeButton.Location = new System.Drawing.Point(192, 210);
 			this.closeButton.Margin = new System.Windows.Forms.Padding(4);
 			this.closeButton.Name = "closeButton";

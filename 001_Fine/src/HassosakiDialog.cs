@@ -273,11 +273,15 @@ namespace Fine
         /// </summary>
         private void closeButton_Click(object sender, System.EventArgs e)
         {
-            // closeButton carries DialogResult.Cancel, so clicking it would close the dialog.
-            // Resetting it to None keeps the dialog open when saving fails or is cancelled.
+            // The dialog stays open when saving fails or is cancelled.
+            // Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here.
             if (!UpdateRecord(true))
             {
                 DialogResult = DialogResult.None;
+            }
+            else
+            {
+                DialogResult = DialogResult.Cancel;
             }
         }
         /// <summary>
@@ -631,7 +635,6 @@ namespace Fine
             // 
             // closeButton
             // 
-            this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.closeButton.Location = new System.Drawing.Point(225, 344);
             this.closeButton.Margin = new System.Windows.Forms.Padding(4);
             this.closeButton.Name = "closeButton";

@@ -176,9 +176,13 @@ namespace Fine
 		{
 			if (!UpdateRecord(true))
 			{
-				// closeButton has DialogResult Cancel, so a click would close the form; resetting
-				// it to None keeps the dialog open after an input error or a Cancel answer.
+				// The dialog stays open after an input error or a Cancel answer.
+				// Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here.
 				this.DialogResult = DialogResult.None;
+			}
+			else
+			{
+				this.DialogResult = DialogResult.Cancel;
 			}
 		}
 
@@ -416,7 +420,6 @@ namespace Fine
 			// 
 			// closeButton
 			// 
-			this.closeButton.DialogResult = DialogResult.Cancel;
 			this.closeButton.Location = new System.Drawing.Point(167, 118);
 			this.closeButton.Margin = new Padding(4);
 			this.closeButton.Name = "closeButton";

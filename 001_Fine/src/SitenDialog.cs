@@ -144,10 +144,12 @@ namespace Fine
 
         private void closeButton_Click(object sender, System.EventArgs e)
         {
-            // The designer sets this button to Cancel. Resetting the result to None keeps the
-            // dialog open when saving failed or was cancelled.
+            // The dialog stays open when saving failed or was cancelled.
+            // Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here.
             if (!this.UpdateRecord(true))
                 this.DialogResult = System.Windows.Forms.DialogResult.None;
+            else
+                this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
 
         /// <summary>
@@ -427,7 +429,6 @@ namespace Fine
             // 
             // closeButton
             // 
-            this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.closeButton.Location = new System.Drawing.Point(225, 342);
             this.closeButton.Margin = new System.Windows.Forms.Padding(4);
             this.closeButton.Name = "closeButton";

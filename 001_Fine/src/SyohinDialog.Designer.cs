@@ -214,7 +214,6 @@ namespace Fine
       // closeButton
       // 
       this.closeButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-      this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this.closeButton.Location = new System.Drawing.Point(232, 515);
       this.closeButton.Margin = new System.Windows.Forms.Padding(4);
       this.closeButton.Name = "closeButton";

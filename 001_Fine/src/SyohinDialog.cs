@@ -582,7 +582,9 @@ namespace Fine
     private void closeButton_Click(object sender, EventArgs e)
     {
       // 画面更新データをセット
+      // Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here
       if (!this.UpdateRecord(true)) this.DialogResult = DialogResult.None;
+      else this.DialogResult = DialogResult.Cancel;
     }
 
     /// <summary>

@@ -169,7 +169,6 @@ namespace Fine
             // 
             // okButton
             // 
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(192, 600);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(72, 28);

@@ -308,10 +308,12 @@ public class TokusyoDialog : System.Windows.Forms.Form {
     /// </summary>
     private void closeButton_Click(object sender, System.EventArgs e)
     {
-        // The Cancel result on closeButton would close the form, so None keeps it open when the
-        // user cancels or a check fails.
+        // The form stays open when the user cancels or a check fails.
+        // Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here.
         if (!UpdateRecord(true))
             DialogResult = DialogResult.None;
+        else
+            DialogResult = DialogResult.Cancel;
     }
 
     /// <summary>
@@ -588,7 +590,6 @@ public class TokusyoDialog : System.Windows.Forms.Form {
         // 
         // closeButton
         // 
-        this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         this.closeButton.Location = new System.Drawing.Point(239, 282);
         this.closeButton.Margin = new System.Windows.Forms.Padding(4);
         this.closeButton.Name = "closeButton";

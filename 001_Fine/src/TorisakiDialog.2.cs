@@ -403,10 +403,12 @@ public partial class TorisakiDialog : Form {
 	}
 
 	private void closeButton_Click(object sender, EventArgs e) {
-		// Setting DialogResult to None keeps the dialog open when saving fails, so the user can
-		// correct the entry.
+		// The dialog stays open when saving fails, so the user can correct the entry.
+		// Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here.
 		if (!UpdateRecord(forceClose: true)) {
 			DialogResult = DialogResult.None;
+		} else {
+			DialogResult = DialogResult.Cancel;
 		}
 	}
 
