@@ -13,6 +13,8 @@ using Xunit;
 public class CustomerProgramsTests
 {
     static readonly Encoding Sjis = Encoding.GetEncoding("Shift_JIS");
+    // 手で作るファイルの置き場（画像の無いフォルダ：ファイル選択が画像の縮小版を作りに行かない）
+    static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CustomerProgramsTests")).FullName;
 
     /// <summary>
     /// 開いたファイル選択は既定の名前のまま開き、メッセージは Reply（確認）か OK で閉じて文面を残し、
@@ -64,7 +66,7 @@ public class CustomerProgramsTests
 
     static string HandFile(string name, params string[] lines)
     {
-        string path = Path.Combine(Path.GetTempPath(), name);
+        string path = Path.Combine(Folder, name);
         File.WriteAllLines(path, lines, Sjis);
         return path;
     }
@@ -288,7 +290,7 @@ public class CustomerProgramsTests
     public void Prg506510514517ExportTheSlipsOfThePeriodAsFileRows()
     {
         FineDatabase.Create("Fine_jobs13_506");
-        string genky = Path.Combine(Path.GetTempPath(), "ゲンキー506.txt"), sample = Path.Combine(Path.GetTempPath(), "サンプル510.csv");
+        string genky = Path.Combine(Folder, "ゲンキー506.txt"), sample = Path.Combine(Folder, "サンプル510.csv");
         new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "2000", tsknam = "ゲンキー", jcucod = 4321, eosinf = "\t\t\t\tｹﾞﾝｷｰ\tゲンキー", optstr = new TorisakiOption { exportFile1 = genky }.ToString() });
         new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "3000", tsknam = "サンプル商事", jcucod = 77, optstr = new TorisakiOption { exportFile1 = sample }.ToString(), teleno = "06-1234-5678", zipcod = 5300001, adres1 = "大阪市北区" });
         Product("B1", "石鹸", 100, 0);
@@ -322,7 +324,7 @@ public class CustomerProgramsTests
         // 0 514：佐川の出荷データ（見出しと伝票ごとに 1 行、お届先は得意先）
         MyApplication.Conditions.hizuke[1, 2] = day;
         MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "3000";
-        UserSetting.ExportFile[4] = Path.Combine(Path.GetTempPath(), "佐川514.csv");
+        UserSetting.ExportFile[4] = Path.Combine(Folder, "佐川514.csv");
         UserSetting.Separator = 2;
         using (Answerer answerer = new Answerer())
             new Prg514(new[] { "1" }).Export();
@@ -335,7 +337,7 @@ public class CustomerProgramsTests
         // 0 517：商品別の売上額・仕入額
         MyApplication.Conditions.bgnday2[1] = new DateTime(2024, 3, 1);
         MyApplication.Conditions.endday2[1] = new DateTime(2024, 3, 31);
-        UserSetting.ExportFile[5] = Path.Combine(Path.GetTempPath(), "入出庫517.csv");
+        UserSetting.ExportFile[5] = Path.Combine(Folder, "入出庫517.csv");
         using (Answerer answerer = new Answerer())
             new Prg517(new string[0]).Export();
         Assert.Equal(new[] { "B1,石鹸,800,600" }, File.ReadAllLines(UserSetting.ExportFile[5], Sjis));
@@ -400,7 +402,7 @@ public class CustomerProgramsTests
         Line(1, 2, "1000", day, 1, 0, 101, "K1", 10, 100, r => r.stncod = 3);
         Line(1, 2, "1000", day, 2, 0, 102, "K1", 5, 100, r => r.stncod = 3);
         // 0 505：64 バイトの請求ファイル（H 見出し：期間 28・34、B 明細：日付 7・店 19・区分 24・伝票番号 26・金額 48、T 終わり）
-        string bill = Path.Combine(Path.GetTempPath(), "請求505.dat");
+        string bill = Path.Combine(Folder, "請求505.dat");
         File.WriteAllText(bill, Fixed(64, 0, "H", 28, "240601", 34, "240630", 47, "0000001250") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000101", 48, "0000001000")
             + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000102", 48, "0000000450") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "12", 26, "0000000103", 48, "0000000200")
             + Fixed(64, 0, "T"), Sjis);
@@ -465,7 +467,7 @@ public class CustomerProgramsTests
             Call(form, "createSyukkaFileMenuItem_Click", null, EventArgs.Empty);
             form.Close();
         }
-        string[] sent = File.ReadAllLines(Path.Combine(Path.GetTempPath(), "ミドリヤ529_send.csv"), Sjis);
+        string[] sent = File.ReadAllLines(Path.Combine(Folder, "ミドリヤ529_send.csv"), Sjis);
         Assert.Equal(4, sent.Length);
         List<HANBAIREC> slips = Slips("tskcod = '1550'");
         Assert.Equal(new[] { (1, 7001, "M1", 600), (1, 7001, "M2", 300), (2, 7002, "M1", 150) }, slips.Select(r => (r.inpnum, r.denpno, r.shncod, r.kingak)));
