@@ -1,7 +1,8 @@
 #!/bin/bash
 # Installs from Debian's packages what the build, the tests and the program need, where missing.
 set -e
-pkgs="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil libgdiplus xvfb xauth fonts-ipafont-gothic postgresql"
+pkgs="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil libgdiplus xvfb xauth fonts-ipafont-gothic postgresql
+  xdg-utils netsurf-gtk"   # xdg-open and a small browser: Help › マニュアルの表示 opens Manual/index.html
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then

@@ -844,17 +844,17 @@ namespace Fine
 
 		private void companySettingMenu_Click(object sender, EventArgs e)
 		{
-			Process.Start(UserSetting.ApplicationFolder);
+			MyApplication.OpenFile(UserSetting.ApplicationFolder);
 		}
 
 		private void userSettingMenu_Click(object sender, EventArgs e)
 		{
-			Process.Start(UserSetting.UserSettingFolder);
+			MyApplication.OpenFile(UserSetting.UserSettingFolder);
 		}
 
 		private void manualMenuItem_Click(object sender, EventArgs e)
 		{
-			Process.Start(Path.Combine(Application.StartupPath, "Manual", "index.html"));
+			MyApplication.OpenFile(Path.Combine(Application.StartupPath, "Manual", "index.html"));
 		}
 
 		private void licenceInfoMenuItem_Click(object sender, EventArgs e)

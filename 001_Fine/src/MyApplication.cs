@@ -688,6 +688,18 @@ namespace Fine
 			return userMenu.LoadMenu(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserMenu.txt"));
 		}
 
+		/// <summary>
+		/// ファイルやフォルダを関連付けられたプログラムで開きます。Mono の Process.Start は Unix で
+		/// 実行できない文書を開けない(Access denied)ので、そこでは xdg-open に渡します。
+		/// </summary>
+		public static void OpenFile(string path)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+			else
+				System.Diagnostics.Process.Start(path);
+		}
+
 		/// <summary>パスワードの MD5 ハッシュ(16 進 32 文字)</summary>
 		public static string GetMD5Hash(string text)
 		{
