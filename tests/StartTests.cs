@@ -58,6 +58,21 @@ public class StartTests
         }
     }
 
+    /// <summary>The exit backup chosen in ExitDialog is saved in User.xml for the next start.</summary>
+    [Fact]
+    public void TheExitBackupChoiceIsSavedForTheNextStart()
+    {
+        UserSetting.Clear();
+        UserSetting.Modified = false;
+        using (ExitDialog dialog = new ExitDialog())
+        {
+            ((System.Windows.Forms.CheckBox)dialog.Controls.Find("backupCheckBox", true)[0]).Checked = true;
+            typeof(ExitDialog).GetMethod("okButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { null, System.EventArgs.Empty });
+        }
+        Assert.True(UserSetting.ExitBackup);
+        Assert.True(UserSetting.Modified);
+    }
+
     /// <summary>What the OK button checks (LoginDialog.GetLoginAccount) with the ID and password typed in.</summary>
     static ACCOUNTREC Login(LoginDialog dialog, string userid, string password)
     {

@@ -29,6 +29,7 @@ namespace Fine
 
 		private void okButton_Click(object sender, EventArgs e)
 		{
+			UserSetting.Modified |= UserSetting.ExitBackup != this.backupCheckBox.Checked;	// 次回の起動にも残す
 			UserSetting.ExitBackup = this.backupCheckBox.Checked;
 		}
 

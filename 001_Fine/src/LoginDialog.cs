@@ -110,6 +110,8 @@ namespace Fine
                 accountMst.UpdateRecord(accountRecord);
             }
             MyApplication.LoginAccount = accountRecord;
+            // 認証できた時だけ閉じる(Mono はボタンの DialogResult で閉じ始めると None に戻しても閉じるため)
+            DialogResult = DialogResult.OK;
         }
 
         private ACCOUNTREC GetLoginAccount()
@@ -180,7 +182,6 @@ namespace Fine
             // 
             // okButton
             // 
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(120, 197);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(72, 28);
