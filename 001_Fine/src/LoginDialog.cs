@@ -110,7 +110,7 @@ namespace Fine
                 accountMst.UpdateRecord(accountRecord);
             }
             MyApplication.LoginAccount = accountRecord;
-            // 認証できた時だけ閉じる(Mono はボタンの DialogResult で閉じ始めると None に戻しても閉じるため)
+            // Closes only here: under Mono a button's own OK result closes the dialog even after the handler set None
             DialogResult = DialogResult.OK;
         }
 

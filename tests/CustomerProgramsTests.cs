@@ -1,0 +1,485 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Fine;
+using Xunit;
+
+// 顧客別プログラム 0 501〜0 530（MainForm.ShowChildForm）を、利用者が手で作ったファイルと
+// プログラムのクラスで通します。モーダルなダイアログには Answerer が利用者の代わりに答えます。
+public class CustomerProgramsTests
+{
+    static readonly Encoding Sjis = Encoding.GetEncoding("Shift_JIS");
+
+    /// <summary>
+    /// 開いたファイル選択は既定の名前のまま開き、メッセージは Reply（確認）か OK で閉じて文面を残し、
+    /// 終わった進行状況ダイアログは閉じます。
+    /// </summary>
+    internal sealed class Answerer : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        public DialogResult Reply = DialogResult.Yes;
+        readonly Timer timer = new Timer { Interval = 50 };
+
+        public Answerer()
+        {
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    Button[] buttons = Controls(form).OfType<Button>().ToArray();
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(form));
+                        object kind = form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        form.DialogResult = (MessageBoxButtons)kind == MessageBoxButtons.OK ? DialogResult.OK : Reply;
+                    }
+                    else if (form is FenviVan.ProgressDialog)
+                        buttons.Where(b => b.Text == "閉じる").ToList().ForEach(b => b.PerformClick());
+                    else if (form.Modal && form.AcceptButton is Button accept)
+                        accept.PerformClick();
+                    else if (form.Modal)
+                        buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK)?.PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in Controls(control))
+                    yield return child;
+            }
+        }
+
+        public void Dispose() { timer.Stop(); timer.Dispose(); }
+    }
+
+    static string HandFile(string name, params string[] lines)
+    {
+        string path = Path.Combine(Path.GetTempPath(), name);
+        File.WriteAllLines(path, lines, Sjis);
+        return path;
+    }
+
+    // 固定長の 1 行：空白の行に（バイト位置, 値）を Shift_JIS で置きます
+    static string Fixed(int length, params object[] fields)
+    {
+        byte[] bytes = Enumerable.Repeat((byte)' ', length).ToArray();
+        for (int i = 0; i < fields.Length; i += 2)
+        {
+            byte[] value = Sjis.GetBytes((string)fields[i + 1]);
+            Array.Copy(value, 0, bytes, (int)fields[i], value.Length);
+        }
+        return Sjis.GetString(bytes);
+    }
+
+    static void Customer(string tskcod, string name)
+    {
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = tskcod, tsknam = name });
+    }
+
+    static void Product(string shncod, string name, decimal utanka, decimal zikosu)
+    {
+        new SyohinMst().InsertRecord(new SYOHINREC { shncod = shncod, shnnam = name, utanka1 = utanka, zkokbn = 1, zikosu4 = zikosu });
+    }
+
+    static decimal Stock(string shncod)
+    {
+        SYOHINREC record = new SYOHINREC();
+        new SyohinMst().GetRecord(record, shncod);
+        return record.zikosu4;
+    }
+
+    // フォームの非公開のハンドラ・フィールド（ボタンやメニューが呼ぶもの）
+    static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+    }
+
+    static T Get<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+    }
+
+    // 伝票の 1 行（HasseiDialog が保存する形：入力日・グループ・入力番号・行番号で 1 伝票）
+    static HANBAIREC Line(byte tskkbn, byte trdkbn, string tskcod, DateTime hizuke, int inpnum, short linnum, int denpno, string shncod, decimal suryo, decimal tanka, Action<HANBAIREC> set = null)
+    {
+        HANBAIREC record = new HANBAIREC { tskkbn = tskkbn, trdkbn = trdkbn, inphzk = hizuke, grpnum = 1, inpnum = inpnum, linnum = linnum, tskcod = tskcod,
+            hizuke = hizuke, nouhzk = hizuke, denpno = denpno, shncod = shncod, shnnam = shncod + "の名前", suryo = suryo, tanka = tanka, kingak = (int)(suryo * tanka) };
+        set?.Invoke(record);
+        new HanbaiDat().InsertRecord(record);
+        return record;
+    }
+
+    // 一覧のフォームを開き（Shown の条件ダイアログには OK）、集計した一覧を返します
+    static System.Collections.IList Opened(Form form, string list = "syukeiRecList")
+    {
+        form.Show();
+        for (int i = 0; i < 250 && Get<System.Collections.IList>(form, list).Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        return Get<System.Collections.IList>(form, list);
+    }
+
+    static object[] Values(object record, params string[] names)
+    {
+        return names.Select(n => Convert.ChangeType(record.GetType().GetField(n).GetValue(record), typeof(long))).ToArray();
+    }
+
+    static List<HANBAIREC> Slips(string where)
+    {
+        List<HANBAIREC> list = new List<HANBAIREC>();
+        HanbaiDat hanbaiDat = new HanbaiDat();
+        hanbaiDat.OpenSqlDataReader("select * from hanbai where " + where + " order by inpnum, linnum");
+        while (hanbaiDat.SqlDataReaderHasRows)
+        {
+            HANBAIREC record = new HANBAIREC();
+            if (!hanbaiDat.ReadSqlDataReader(record))
+                break;
+            list.Add(record);
+        }
+        hanbaiDat.CloseSqlDataReader();
+        return list;
+    }
+
+    [Fact]
+    public void Prg527ImportsPaymentRowsGroupedIntoSlipsAndRefusesABadDate()
+    {
+        FineDatabase.Create("Fine_jobs13_527");
+        string file = HandFile("入金527.csv", "101,2024/03/15,T001,1,5000", "101,2024/03/15,T001,3,200", "102,20240316,T002,1,7000", "短い行,x");
+        using (Answerer answerer = new Answerer())
+            new Prg527(new[] { "/F" + file }).Import();
+        List<HANBAIREC> slips = Slips("trdkbn = 3");
+        Assert.Equal(new[] { 1, 1, 2 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new short[] { 0, 1, 0 }, slips.Select(r => r.linnum));
+        Assert.Equal(new[] { 5000, 200, 7000 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(new DateTime(2024, 3, 16), slips[2].hizuke);
+
+        string bad = HandFile("入金527b.csv", "103,2024/13/45,T001,1,100");
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg527(new[] { "/F" + bad }).Import();
+            Assert.Contains("日付の形式が違います", answerer.Messages);
+        }
+        Assert.Equal(3, Slips("trdkbn = 3").Count);
+    }
+
+    [Fact]
+    public void Prg512And513ImportFixedLengthSalesFilesIntoSlipsAndTakeStock()
+    {
+        FineDatabase.Create("Fine_jobs13_512");
+        Customer("T001", "ミドリ薬局");
+        Customer("9999", "イズミヤ");
+        Product("A100", "目薬", 300, 50);
+        new SitenMst().InsertRecord(new SITENREC { tskkbn = 1, tskcod = "T001", stncod = 7, stnnam = "駅前店", msecod = 1234 });
+        // 0 512：130 バイト（日付・得意先・伝票番号・店・商品・名前・入数・箱数・数量は 1/10・単位・単価・金額・原単価・摘要）
+        Func<string, string, string, string> line512 = (denpno, suryo, kingak) => Fixed(130, 0, "20240315", 8, "T001", 16, denpno, 22, "00001234",
+            34, "A100", 50, "目薬", 78, "0001", 82, "0000", 86, suryo, 94, "本", 96, "00000300", 104, kingak, 112, "00000200", 120, "POS");
+        UserSetting.ImportFile[0] = HandFile("売上512.txt", line512("000011", "00000025", "00000600"), line512("000011", "00000010", "00000300"), line512("000012", "00000050", "00001500"));
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg512().Import("POS", new string[0]);
+            Assert.Contains("2024/03/15のPOS売上データをインポートします", answerer.Messages);
+        }
+        List<HANBAIREC> slips = Slips("trdkbn = 2");
+        Assert.Equal(new[] { 1, 1, 2 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new decimal[] { 2, 1, 5 }, slips.Select(r => r.suryo));
+        Assert.Equal(new[] { 600, 300, 1500 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(new short[] { 7, 7, 7 }, slips.Select(r => r.stncod));
+        Assert.Equal("目薬", slips[0].shnnam);
+        Assert.Equal(50 - 8, Stock("A100"));
+
+        // 長さの違う行は何も入れずに断る
+        UserSetting.ImportFile[0] = HandFile("売上512b.txt", line512("000013", "00000010", "00000300").Substring(1));
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg512().Import("POS", new string[0]);
+            Assert.Contains("レコード長が異なります", answerer.Messages);
+        }
+        Assert.Equal(3, Slips("trdkbn = 2").Count);
+
+        // 0 513 /T9999：795 バイト（伝票番号 222・店 241・発注日 261・納品日 517・商品 547+551・単価 602・名前 673・数量 771・金額 783）
+        Func<string, string, string> line513 = (denpno, suryo) => Fixed(795, 222, denpno, 241, "00003", 261, "240310", 517, "20240316",
+            547, "A100", 551, "    ", 602, "0000280", 673, "目薬", 771, suryo, 783, "0000000840");
+        Product("A100-", "目薬", 300, 10);
+        TORISAKIREC izumiya = new TORISAKIREC();
+        new TorisakiMst().GetRecord(izumiya, 1, "9999");
+        izumiya.optstr = new TorisakiOption { importFile1 = HandFile("イズミヤ513.csv", line513("000000021", "0000003"), line513("000000021", "-000001")) }.ToString();
+        new TorisakiMst().UpdateRecord(izumiya);
+        using (Answerer answerer = new Answerer())
+            new Prg513().Import("イズミヤ", new[] { "0", "/T9999" });
+        slips = Slips("tskcod = '9999'");
+        Assert.Equal(new[] { 3, 3 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new[] { "A100-", "A100-" }, slips.Select(r => r.shncod));
+        Assert.Equal(new[] { 840, -840 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(new DateTime(2024, 3, 10), slips[0].jchhzk);
+        Assert.Equal(10 - 2, Stock("A100-"));
+    }
+
+    [Fact]
+    public void Prg523ImportsAPlantOrderFileConvertingStoreAndProductCodes()
+    {
+        FineDatabase.Create("Fine_jobs13_523");
+        Customer("P01", "プラント");
+        Product("A200", "洗剤", 150, 100);
+        new SitenMst().InsertRecord(new SITENREC { tskkbn = 1, tskcod = "P01", stncod = 3, stnnam = "本店", msecod = 12 });
+        new TokusyoMst().InsertRecord(new TOKUSYOREC { tskkbn = 1, tskcod = "P01", shncod = "A200", ashcod = "X-01" });
+        // プラント受注：見出し行のあとに 124 列（伝票番号 10・店 27・分類 28・日付 37・名前 87・商品 92・受注数 101・入数 111・箱数 113・数量 118・単価 121・金額 122）
+        Func<string, string, string> row = (denpno, suryo) =>
+        {
+            string[] cols = Enumerable.Repeat("", 124).ToArray();
+            cols[10] = denpno; cols[27] = "12"; cols[28] = "4"; cols[37] = "2024/03/18"; cols[87] = "洗剤"; cols[92] = "X-01";
+            cols[101] = suryo; cols[111] = "12"; cols[113] = "2"; cols[118] = suryo; cols[121] = "150"; cols[122] = (int.Parse(suryo) * 150).ToString();
+            return string.Join(",", cols);
+        };
+        string file = HandFile("プラント523.csv", "見出し", row("501", "24"), row("501", "6"), row("502", "10"), "短い,行");
+        using (Answerer answerer = new Answerer())
+            new Prg523("プラント受注データのインポート", new[] { "/TP01", "/F" + file, "/SC3", "/STC" }).Import();
+        List<HANBAIREC> slips = Slips("tskcod = 'P01'");
+        Assert.Equal(new[] { 1, 1, 2 }, slips.Select(r => r.inpnum));
+        Assert.Equal(new[] { "A200", "A200", "A200" }, slips.Select(r => r.shncod));
+        Assert.Equal(new short[] { 3, 3, 3 }, slips.Select(r => r.stncod));
+        Assert.Equal(new[] { 3600, 900, 1500 }, slips.Select(r => (int)r.kingak));
+        Assert.Equal(100 - 40, Stock("A200"));
+
+        // 得意先の無い引数は断る
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg523("プラント受注データのインポート", new[] { "/F" + file }).Import();
+            Assert.Equal(new[] { "得意先コードが間違っています" }, answerer.Messages);
+        }
+    }
+
+    [Fact]
+    public void Prg528ReadsABankFileMatchesPayersAndPostsConfirmedPayments()
+    {
+        FineDatabase.Create("Fine_jobs13_528");
+        MyApplication.LoginAccount = new ACCOUNTREC { role = 2 };
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "C01", tsknam = "山田商店", meigui = "ﾔﾏﾀﾞ ﾀﾛｳ", simkbn = 31 });
+        // 銀行の取引明細：見出し「照会口座」のあと 13 列（日付 2・入金額 5・種類 8・摘要 12）、振込だけを取り込む
+        UserSetting.ExportFile[16] = HandFile("銀行528.csv", "照会口座,,,,,,,,,,,,",
+            ",,2024年3月15日,,,\"10,000\",,,振込,,,,ﾔﾏﾀﾞ ﾀﾛｳ(ﾌﾘｺﾐ)", ",,2024年3月16日,,,500,,,利息,,,,ﾘｿｸ");
+        using (Prg528Form form = new Prg528Form(new[] { "テスト銀行", "5", "2", "9" }))
+        using (Answerer answerer = new Answerer())
+        {
+            Call(form, "ImportBankFile");
+            Call(form, "setAutoAllMenuItem_Click", null, EventArgs.Empty);
+            var rows = Get<System.Collections.IList>(form, "syukeiRecList");
+            Assert.Equal(1, rows.Count);
+            Assert.Equal("C01", (string)rows[0].GetType().GetField("tskcod").GetValue(rows[0]));
+            Get<FenviVan.ScrollWnd>(form, "scrollWnd").SelectedRowIndex = 0;
+            Call(form, "setStatusMenuItem_Click", Get<object>(form, "setStatus1MenuItem"), EventArgs.Empty);
+            Call(form, "kessaiButton_Click", null, EventArgs.Empty);
+        }
+        HANBAIREC payment = Slips("trdkbn = 3").Single();
+        Assert.Equal(("C01", 10000, (byte)5, new DateTime(2024, 3, 15)), (payment.tskcod, (int)payment.kingak, payment.nkncod, payment.hizuke));
+        TORISAKIREC customer = new TORISAKIREC();
+        new TorisakiMst().GetRecord(customer, 1, "C01");
+        Assert.Equal("ﾔﾏﾀﾞ ﾀﾛｳ", customer.meigui);
+    }
+
+    [Fact]
+    public void Prg506510514517ExportTheSlipsOfThePeriodAsFileRows()
+    {
+        FineDatabase.Create("Fine_jobs13_506");
+        string genky = Path.Combine(Path.GetTempPath(), "ゲンキー506.txt"), sample = Path.Combine(Path.GetTempPath(), "サンプル510.csv");
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "2000", tsknam = "ゲンキー", jcucod = 4321, eosinf = "\t\t\t\tｹﾞﾝｷｰ\tゲンキー", optstr = new TorisakiOption { exportFile1 = genky }.ToString() });
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "3000", tsknam = "サンプル商事", jcucod = 77, optstr = new TorisakiOption { exportFile1 = sample }.ToString(), teleno = "06-1234-5678", zipcod = 5300001, adres1 = "大阪市北区" });
+        Product("B1", "石鹸", 100, 0);
+        DateTime day = new DateTime(2024, 3, 15);
+        Line(1, 1, "2000", day.AddDays(-3), 1, 0, 800, "B1", 3, 100, r => r.nouhzk = day.AddDays(1));
+        Line(1, 2, "2000", day, 1, 0, 800, "B1", 3, 100, r => r.dnpkbn = 10);
+        Line(1, 2, "2000", day, 1, 1, 800, "B1", 2, 100);
+        Line(1, 2, "2000", day, 2, 0, 801, "B1", -1, 100, r => r.dnpkbn = 20);
+        Line(1, 2, "3000", day, 3, 0, 1234567, "B1", 4, 100);
+        Line(0, 2, "S01", day, 4, 0, 9, "B1", 10, 60);
+        MyApplication.Conditions.bgnday[1, 2] = new DateTime(2024, 3, 1);
+        MyApplication.Conditions.endday[1, 2] = new DateTime(2024, 3, 31);
+
+        // 0 506：ゲンキー請求データ（HD 見出し・伝票ごとの DT・TR）
+        using (Answerer answerer = new Answerer())
+            new Prg506(new string[0]).Export();
+        string[] lines = File.ReadAllLines(genky, Sjis);
+        Assert.Equal(4, lines.Length);
+        Assert.StartsWith("HDREMADV", lines[0]);
+        Assert.Contains("00002" + "400".PadLeft(13, '0'), lines[0]);
+        Assert.StartsWith("DT000000000000800000000000500", lines[1]);
+        Assert.Contains("2024031520240316", lines[1]);
+        Assert.StartsWith("DT000000000000801000000000100", lines[2]);
+        Assert.Equal("TR", lines[3].TrimEnd());
+
+        // 0 510 /T3000：伝票ごとに 1 行（受領コード・区分・伝票番号の頭 6 桁・金額）
+        using (Answerer answerer = new Answerer())
+            new Prg510(new[] { "/T3000" }).Export();
+        Assert.Equal(new[] { "000077,00,123456,00000400,0110" }, File.ReadAllLines(sample, Sjis));
+
+        // 0 514：佐川の出荷データ（見出しと伝票ごとに 1 行、お届先は得意先）
+        MyApplication.Conditions.hizuke[1, 2] = day;
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "3000";
+        UserSetting.ExportFile[4] = Path.Combine(Path.GetTempPath(), "佐川514.csv");
+        UserSetting.Separator = 2;
+        using (Answerer answerer = new Answerer())
+            new Prg514(new[] { "1" }).Export();
+        lines = File.ReadAllLines(UserSetting.ExportFile[4], Sjis);
+        Assert.Equal(2, lines.Length);
+        Assert.StartsWith("0612345678,06-1234-5678,530-0001,大阪市北区,,サンプル商事,", lines[1]);
+        UserSetting.Separator = 0;
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "";
+
+        // 0 517：商品別の売上額・仕入額
+        MyApplication.Conditions.bgnday2[1] = new DateTime(2024, 3, 1);
+        MyApplication.Conditions.endday2[1] = new DateTime(2024, 3, 31);
+        UserSetting.ExportFile[5] = Path.Combine(Path.GetTempPath(), "入出庫517.csv");
+        using (Answerer answerer = new Answerer())
+            new Prg517(new string[0]).Export();
+        Assert.Equal(new[] { "B1,石鹸,800,600" }, File.ReadAllLines(UserSetting.ExportFile[5], Sjis));
+    }
+
+    [Fact]
+    public void Prg507522525ReportsSumTheSlipsByStoreDateAndSpec()
+    {
+        FineDatabase.Create("Fine_jobs13_507");
+        Customer("1050", "プラント");
+        Customer("1060", "別の店");
+        Product("K1", "洗剤", 100, 0);
+        new SyohinMst().InsertRecord(new SYOHINREC { shncod = "K2", shnnam = "石鹸", kikaku = "100g" });
+        DateTime day = new DateTime(2024, 5, 10);
+        Line(1, 2, "1050", day, 1, 0, 1, "K1", 10, 100, r => r.stncod = 3);
+        Line(1, 2, "1050", day, 2, 0, 2, "K1", -2, 100, r => { r.stncod = 3; r.dnpkbn = 99; });
+        Line(1, 2, "1050", day, 3, 0, 3, "K1", -1, 50, r => { r.stncod = 3; r.dnpkbn = 80; });
+        Line(1, 4, "1050", day, 4, 0, 4, "", 0, 0, r => { r.stncod = 3; r.kingak = 75; });
+        Line(1, 2, "1050", day.AddDays(1), 5, 0, 5, "K2", 4, 30, r => r.stncod = 8);
+        Line(1, 2, "1060", day.AddDays(1), 6, 0, 6, "K1", 1, 100);
+        Line(0, 2, "S01", day, 7, 0, 7, "K1", 5, 60);
+        Conditions c = MyApplication.Conditions;
+        c.bgnday[1, 9] = c.bgnday[1, 2] = c.bgnday2[2] = day;
+        c.endday[1, 9] = c.endday[1, 2] = c.endday2[2] = day.AddDays(1);
+        c.bgntsk[1] = c.endtsk[1] = "";
+
+        using (Answerer answerer = new Answerer())
+        {
+            // 0 507 /T1050：店ごとの買上・返品・値引・税抜・消費税・税込と合計
+            using (Form form = new Prg507Form(new[] { "/T1050" }))
+            {
+                var rows = Opened(form).Cast<object>().ToList();
+                string[] fields = { "stncod", "kngak1", "henpin", "nebiki", "zenuki", "szegak", "zekomi" };
+                Assert.Equal(new object[] { 3L, 1000L, 200L, 50L, 750L, 75L, 825L }, Values(rows[0], fields));
+                Assert.Equal(new object[] { 8L, 120L, 0L, 0L, 120L, 0L, 120L }, Values(rows[1], fields));
+                Assert.Equal(new object[] { 0L, 1120L, 200L, 50L, 870L, 75L, 945L }, Values(rows[2], fields));
+            }
+            // 0 522：日付ごとの仕入と売上
+            using (Form form = new Prg522Form(new string[0]))
+            {
+                var rows = Opened(form).Cast<object>().ToList();
+                // 値引は値引商品コードの範囲の行だけ、他の負の行は返品
+                Assert.Equal(new object[] { 300L, 1000L, 250L, 0L, 750L }, Values(rows[0], "skingak", "ukingak", "uhenpin", "unebiki", "ugoukei"));
+                Assert.Equal(new object[] { 0L, 220L }, Values(rows[1], "skingak", "ukingak"));
+            }
+            // 0 525：規格ごと得意先ごとの数量・金額と小計
+            using (Form form = new Prg525Form(new string[0]))
+            {
+                var rows = Opened(form).Cast<object>().Select(r => string.Join(" ", new[] { "kikaku", "tskcod", "suryo", "kingak" }.Select(n => r.GetType().GetField(n).GetValue(r)))).ToList();
+                Assert.Equal(new[] { " 1050 7.000 750", " 1060 1.000 100", "  8.000 850", "100g 1050 4.000 120", "100g  4.000 120" }, rows.Take(5));
+            }
+        }
+    }
+
+    [Fact]
+    public void Prg505And518ReadBillingAndCollectionFilesAgainstTheSlips()
+    {
+        FineDatabase.Create("Fine_jobs13_505");
+        MyApplication.LoginAccount = new ACCOUNTREC { role = 2 };
+        Product("K1", "洗剤", 100, 0);
+        DateTime day = new DateTime(2024, 6, 3);
+        Line(1, 2, "1000", day, 1, 0, 101, "K1", 10, 100, r => r.stncod = 3);
+        Line(1, 2, "1000", day, 2, 0, 102, "K1", 5, 100, r => r.stncod = 3);
+        // 0 505：64 バイトの請求ファイル（H 見出し：期間 28・34、B 明細：日付 7・店 19・区分 24・伝票番号 26・金額 48、T 終わり）
+        string bill = Path.Combine(Path.GetTempPath(), "請求505.dat");
+        File.WriteAllText(bill, Fixed(64, 0, "H", 28, "240601", 34, "240630", 47, "0000001250") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000101", 48, "0000001000")
+            + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000102", 48, "0000000450") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "12", 26, "0000000103", 48, "0000000200")
+            + Fixed(64, 0, "T"), Sjis);
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1000", tsknam = "ミドリ薬局", optstr = new TorisakiOption { importFile1 = bill }.ToString() });
+        using (Answerer answerer = new Answerer())
+        using (Form form = new Prg505Form(new[] { "0" }))
+        {
+            // 合う伝票は消え、差のある伝票と請求だけの伝票（区分 12 は負）と合計が残る
+            var rows = Opened(form).Cast<object>().Select(r => Values(r, "denpno", "kingak1", "kingak2", "sagaku")).ToList();
+            Assert.Equal(new[] { new object[] { 102L, 500L, 450L, 50L }, new object[] { 103L, 0L, -200L, 200L }, new object[] { 0L, 1500L, 1250L, 250L } }, rows);
+        }
+
+        // 0 518：収納データ（種別・収納日・…・伝票の入力日 yyMMdd・グループと入力番号・金額・…・コンビニ名・コード・振込日）
+        UserSetting.ExportFile[16] = HandFile("収納518.csv", "種別,収納日,,,伝票日,伝票キー,,金額,,コンビニ,コード,振込日,",
+            "2,20240610,,,240603,00000100020,,500,,コンビニＡ,7,20240612,", "1,20240611,,,240603,00000100010,,1000,,コンビニＢ,8,0,");
+        using (Answerer answerer = new Answerer())
+        using (Prg518Form form = new Prg518Form(new string[0]))
+        {
+            Call(form, "ImportDataFile");
+            var rows = Get<System.Collections.IList>(form, "syukeiRecList").Cast<object>().Select(r => Values(r, "recdid", "denpno", "kingak")).ToList();
+            Assert.Equal(new[] { new object[] { 0L, 102L, 500L }, new object[] { 0L, 101L, 1000L }, new object[] { 99L, 0L, 1500L } }, rows);
+            // 入金にするのは種別 2・12・22 の行だけ、振込日の入金で
+            Call(form, "kessaiButton_Click", null, EventArgs.Empty);
+        }
+        HANBAIREC payment = Slips("trdkbn = 3").Single();
+        Assert.Equal(("1000", 500, new DateTime(2024, 6, 12), (byte)5), (payment.tskcod, payment.kingak, payment.hizuke, payment.nkncod));
+
+        // 項目の足りない行があればファイル全体を断る
+        UserSetting.ExportFile[16] = HandFile("収納518b.csv", "2,20240610,,,240603");
+        using (Answerer answerer = new Answerer())
+        using (Prg518Form form = new Prg518Form(new string[0]))
+        {
+            Call(form, "ImportDataFile");
+            Assert.Contains("収納データファイルに誤りがあります", answerer.Messages);
+            Assert.Empty(Get<System.Collections.IList>(form, "syukeiRecList"));
+        }
+    }
+
+    [Fact]
+    public void Prg529ReadsAnOrderFileWritesTheShippingFileAndPostsTheSales()
+    {
+        FineDatabase.Create("Fine_jobs13_529");
+        // ミドリヤ発注ファイル：見出し「バージョン番号」のあと 36 列（店納品日 7・店 8・伝票番号 10・商品 13・名前 14・区分 18・発注数 19・出荷数 20・単位 22・入数 23・単価 27）
+        Func<string, string, string, string> row = (denpno, shncod, suryo) =>
+        {
+            string[] cols = Enumerable.Repeat("", 36).ToArray();
+            cols[7] = "20240701"; cols[8] = "12"; cols[10] = denpno; cols[13] = shncod; cols[14] = shncod + "の名前"; cols[18] = "1";
+            cols[19] = suryo; cols[20] = suryo; cols[22] = "1"; cols[23] = "6"; cols[27] = "150";
+            return string.Join(",", cols);
+        };
+        string order = HandFile("ミドリヤ529.csv", "バージョン番号" + new string(',', 35), row("7001", "M1", "4"), row("7001", "M2", "2"), row("7002", "M1", "1"));
+        string folder = Path.Combine(UserSetting.UserSettingFolder, "quarinor");
+        File.Delete(Path.Combine(folder, "ミドリヤ529.quarinor"));
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1550", tsknam = "ミドリヤ", optstr = new TorisakiOption { importFile1 = order, exportFile1 = order }.ToString() });
+        using (Answerer answerer = new Answerer())
+        using (Prg529Form form = new Prg529Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(3, Get<System.Collections.IList>(form, "syukkaRecList").Count);
+            Assert.False(File.Exists(order));
+            Call(form, "createSyukkaFileMenuItem_Click", null, EventArgs.Empty);
+            form.Close();
+        }
+        string[] sent = File.ReadAllLines(Path.Combine(Path.GetTempPath(), "ミドリヤ529_send.csv"), Sjis);
+        Assert.Equal(4, sent.Length);
+        List<HANBAIREC> slips = Slips("tskcod = '1550'");
+        Assert.Equal(new[] { (1, 7001, "M1", 600), (1, 7001, "M2", 300), (2, 7002, "M1", 150) }, slips.Select(r => (r.inpnum, r.denpno, r.shncod, r.kingak)));
+        Assert.Equal((short)12, slips[0].stncod);
+
+        // 同じ発注ファイルは二度読まない
+        File.WriteAllLines(order, new[] { "バージョン番号" + new string(',', 35) }, Sjis);
+        using (Answerer answerer = new Answerer())
+        using (Prg529Form form = new Prg529Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains("この発注ファイルは既に読み込まれています", answerer.Messages);
+            form.Close();
+        }
+    }
+}
