@@ -69,10 +69,10 @@ public class SlipJobsTests
         return kessai;
     }
 
-    // 001_Fine/data/Form の様式 (ビルドで Fine.exe と同じくテストの出力先にも写る)
+    // 001_Fine/data の様式 (ビルドで Fine.exe と同じくテストの出力先にも写る)
     static string FormFile(string formName)
     {
-        return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Form", formName, formName + ".frm");
+        return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, formName + ".rrp");
     }
 
     static Variables Printed(object print, string formName, out Bitmap page)
@@ -244,6 +244,18 @@ public class SlipJobsTests
         HANBAIREC rec = new HANBAIREC() { noukbn = 2, hizuke = Day, nouhzk = Day };
         Assert.Equal("2", DataSchema.GetHanbaiFieldString(rec, 12, false));
         Assert.Equal(Day.ToString("yyyy/MM/dd"), DataSchema.GetHanbaiFieldString(rec, 13, false));
+    }
+
+    // システム設定 › 帳票 の様式ボタン: 選択ダイアログが並べる様式は、印刷が読み込む配布様式
+    [Fact]
+    public void FormChooserListsTheShippedLayoutsThePrintLoads()
+    {
+        UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
+        FormSelectDialog dialog = new FormSelectDialog(0);
+        System.Windows.Forms.ListBox list = (System.Windows.Forms.ListBox)Get(dialog, "listBox");
+        list.SelectedItem = "入金伝票(A4縦2分割)";
+        Assert.Equal("入金伝票(A4縦2分割)", dialog.SelectedFileName);
+        Assert.True(System.IO.File.Exists(MyApplication.GetFormFileFullName(dialog.SelectedFileName, true)));
     }
 
     [Fact]

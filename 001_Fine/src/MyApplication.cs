@@ -538,25 +538,22 @@ namespace Fine
 		}
 
 		/// <summary>
-		/// 帳票様式のフォルダ。様式ごとのフォルダに様式ファイルと画像を置きます。旧形式の様式は
-		/// プログラムと共に配布され、プログラムフォルダの Form 以下に、新形式の様式は
-		/// アプリケーションフォルダの Form 以下にあります。新形式でもアプリケーションフォルダに
-		/// 無くプログラムフォルダにある様式は、プログラムと共に配布された様式を使います。
+		/// 帳票様式のフォルダ。様式ファイル(旧形式 .rrp、新形式 .mrp)と画像はアプリケーションフォルダに
+		/// 置き、そこに無くプログラムフォルダにある様式はプログラムと共に配布された様式を使います
+		/// (FormSelectDialog が並べる順)。
 		/// </summary>
 		public static string GetFormFileFolder(string formName, bool regacy)
 		{
-			string root = regacy ? Application.StartupPath : UserSetting.ApplicationFolder;
-			string folder = Path.Combine(Path.Combine(root, "Form"), formName);
-			string shipped = Path.Combine(Path.Combine(Application.StartupPath, "Form"), formName);
-			if (!regacy && !File.Exists(Path.Combine(folder, formName + ".xml")) && File.Exists(Path.Combine(shipped, formName + ".xml")))
-				return shipped;
-			return folder;
+			string fileName = formName + (regacy ? ".rrp" : ".mrp");
+			if (!File.Exists(Path.Combine(UserSetting.ApplicationFolder, fileName)) && File.Exists(Path.Combine(Application.StartupPath, fileName)))
+				return Application.StartupPath;
+			return UserSetting.ApplicationFolder;
 		}
 
-		/// <summary>帳票様式ファイル(旧形式 .frm、新形式 .xml)</summary>
+		/// <summary>帳票様式ファイル(旧形式 .rrp、新形式 .mrp)</summary>
 		public static string GetFormFileFullName(string formName, bool regacy)
 		{
-			return Path.Combine(GetFormFileFolder(formName, regacy), formName + (regacy ? ".frm" : ".xml"));
+			return Path.Combine(GetFormFileFolder(formName, regacy), formName + (regacy ? ".rrp" : ".mrp"));
 		}
 
 		/// <summary>
