@@ -246,6 +246,28 @@ public class SlipJobsTests
         Assert.Equal(Day.ToString("yyyy/MM/dd"), DataSchema.GetHanbaiFieldString(rec, 13, false));
     }
 
+    // 売上伝票一覧の印刷 › 明細日報: 期間の伝票の明細に伝票計・日計・期間計が続く
+    [Fact]
+    public void DailyReportListsTheSlipLinesWithSlipDayAndPeriodTotals()
+    {
+        FineDatabase.Create("Fine_jobs9c_nippo");
+        AddMasters(1, 0);
+        Assert.True(NewSlip(1, 0, 10m, 120m, 3m, 250m).Save());
+        Conditions cnd = MyApplication.Conditions;
+        cnd.nipodr[1, 2] = 2;
+        cnd.bgnday2[0] = cnd.endday2[0] = Day;
+        cnd.bgntsk[1] = cnd.endtsk[1] = "";
+        object report = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.Prg001Report"), true);
+        foreach (var f in new[] { "tskkbn", "trdkbn", "denpyoTotalPrint" })
+            report.GetType().GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(report, f == "tskkbn" ? (object)(byte)1 : f == "trdkbn" ? (object)(byte)2 : true);
+        var e = new System.Drawing.Printing.PrintEventArgs();
+        report.GetType().GetMethod("PreparePrint").Invoke(report, new object[] { e });
+        Assert.False(e.Cancel);
+        var list = (System.Collections.Generic.List<HANBAIREC>)Get(report, "hanbaiRecList");
+        Assert.Equal(new[] { 97, 98, 99 }, list.ConvertAll(r => (int)r.meikbn).FindAll(k => k >= 97));
+        Assert.Equal(2106, list[list.Count - 1].kingak);
+    }
+
     // システム設定 › 帳票 の様式ボタン: 選択ダイアログが並べる様式は、印刷が読み込む配布様式
     [Fact]
     public void FormChooserListsTheShippedLayoutsThePrintLoads()
