@@ -18,7 +18,7 @@ public class CustomerProgramsTests
     /// 開いたファイル選択は既定の名前のまま開き、メッセージは Reply（確認）か OK で閉じて文面を残し、
     /// 終わった進行状況ダイアログは閉じます。
     /// </summary>
-    sealed class Answerer : IDisposable
+    internal sealed class Answerer : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
         public DialogResult Reply = DialogResult.Yes;
