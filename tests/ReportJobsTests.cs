@@ -294,6 +294,24 @@ public class ReportJobsTests
         ((TextBox)Get(daicho, "shncodTextBox")).Text = "P001";
         Run(daicho, M2, M2End);
         Assert.Single(Rows(daicho, "hanbaiRecList").Cast<HANBAIREC>(), r => r.trdkbn == 2 && r.suryo == 1);
+        // 0 041 2 今回棚卸在庫数: 棚卸日を前月末にし、数えた数をファイルから取り込む (りんご 4)
+        MyApplication.SystemRec.tndate2 = M1End;
+        string file = Path.Combine(Path.GetTempPath(), "jobs10-tana.csv");
+        File.WriteAllText(file, "商品コード,在庫数\r\nP001,4\r\n", Encoding.GetEncoding(932));
+        FileImportWizard wizard = new FileImportWizard(FileImportWizard.FileImportKINDS.Zaiko) { ZaikoKind = 2 };
+        ((TextBox)Get(wizard, "fileNameTextBox")).Text = file;
+        ((RadioButton)Get(wizard, "separatorRadioButton3")).Checked = true;
+        ((CheckBox)Get(wizard, "headerCheckBox")).Checked = true;
+        Call(wizard, "nextButton_Click");
+        ListView columns = (ListView)Get(wizard, "listView");
+        columns.Items[0].Tag = DataSchema.GetColumnById(5, 1);
+        columns.Items[1].Tag = DataSchema.GetColumnById(5, 2);
+        Call(wizard, "nextButton_Click");
+        Call(wizard, "nextButton_Click");
+        // 0 042: 帳簿は前回棚卸から 10 入り 5 出て 5 (3,000)、実棚は 4 (2,400)
+        Prg042Form tana = Run(new Prg042Form(new string[0]), M1, M1End);
+        object apple = Rows(tana).Cast<object>().Single(r => (string)Get(r, "shncod") == "P001");
+        Assert.Equal(new[] { 3000, 2400 }, new[] { "kngak1", "kngak2" }.Select(f => I(apple, f)));
         // 0 046: 個体 1001 は前月 S001 から入り今月 C001 へ出た
         Prg046Form kotai = new Prg046Form(new string[0]);
         Set(kotai, "bgnday", M1);
