@@ -13,6 +13,8 @@ using Xunit;
 public class CustomerProgramsTests
 {
     static readonly Encoding Sjis = Encoding.GetEncoding("Shift_JIS");
+    // 手で作るファイルの置き場（画像の無いフォルダ：ファイル選択が画像の縮小版を作りに行かない）
+    static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CustomerProgramsTests")).FullName;
 
     /// <summary>
     /// 開いたファイル選択は既定の名前のまま開き、メッセージは Reply（確認）か OK で閉じて文面を残し、
@@ -64,7 +66,7 @@ public class CustomerProgramsTests
 
     static string HandFile(string name, params string[] lines)
     {
-        string path = Path.Combine(Path.GetTempPath(), name);
+        string path = Path.Combine(Folder, name);
         File.WriteAllLines(path, lines, Sjis);
         return path;
     }
@@ -117,6 +119,19 @@ public class CustomerProgramsTests
         set?.Invoke(record);
         new HanbaiDat().InsertRecord(record);
         return record;
+    }
+
+    // 一覧のフォームを開き（Shown の条件ダイアログには OK）、集計した一覧を返します
+    static System.Collections.IList Opened(Form form, string list = "syukeiRecList")
+    {
+        form.Show();
+        for (int i = 0; i < 250 && Get<System.Collections.IList>(form, list).Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        return Get<System.Collections.IList>(form, list);
+    }
+
+    static object[] Values(object record, params string[] names)
+    {
+        return names.Select(n => Convert.ChangeType(record.GetType().GetField(n).GetValue(record), typeof(long))).ToArray();
     }
 
     static List<HANBAIREC> Slips(string where)
@@ -275,7 +290,7 @@ public class CustomerProgramsTests
     public void Prg506510514517ExportTheSlipsOfThePeriodAsFileRows()
     {
         FineDatabase.Create("Fine_jobs13_506");
-        string genky = Path.Combine(Path.GetTempPath(), "ゲンキー506.txt"), sample = Path.Combine(Path.GetTempPath(), "サンプル510.csv");
+        string genky = Path.Combine(Folder, "ゲンキー506.txt"), sample = Path.Combine(Folder, "サンプル510.csv");
         new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "2000", tsknam = "ゲンキー", jcucod = 4321, eosinf = "\t\t\t\tｹﾞﾝｷｰ\tゲンキー", optstr = new TorisakiOption { exportFile1 = genky }.ToString() });
         new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "3000", tsknam = "サンプル商事", jcucod = 77, optstr = new TorisakiOption { exportFile1 = sample }.ToString(), teleno = "06-1234-5678", zipcod = 5300001, adres1 = "大阪市北区" });
         Product("B1", "石鹸", 100, 0);
@@ -309,20 +324,164 @@ public class CustomerProgramsTests
         // 0 514：佐川の出荷データ（見出しと伝票ごとに 1 行、お届先は得意先）
         MyApplication.Conditions.hizuke[1, 2] = day;
         MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "3000";
-        UserSetting.ExportFile[4] = Path.Combine(Path.GetTempPath(), "佐川514.csv");
+        UserSetting.ExportFile[4] = Path.Combine(Folder, "佐川514.csv");
         UserSetting.Separator = 2;
         using (Answerer answerer = new Answerer())
             new Prg514(new[] { "1" }).Export();
         lines = File.ReadAllLines(UserSetting.ExportFile[4], Sjis);
         Assert.Equal(2, lines.Length);
         Assert.StartsWith("0612345678,06-1234-5678,530-0001,大阪市北区,,サンプル商事,", lines[1]);
+        UserSetting.Separator = 0;
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "";
 
         // 0 517：商品別の売上額・仕入額
         MyApplication.Conditions.bgnday2[1] = new DateTime(2024, 3, 1);
         MyApplication.Conditions.endday2[1] = new DateTime(2024, 3, 31);
-        UserSetting.ExportFile[5] = Path.Combine(Path.GetTempPath(), "入出庫517.csv");
+        UserSetting.ExportFile[5] = Path.Combine(Folder, "入出庫517.csv");
         using (Answerer answerer = new Answerer())
             new Prg517(new string[0]).Export();
         Assert.Equal(new[] { "B1,石鹸,800,600" }, File.ReadAllLines(UserSetting.ExportFile[5], Sjis));
+    }
+
+    [Fact]
+    public void Prg507522525ReportsSumTheSlipsByStoreDateAndSpec()
+    {
+        FineDatabase.Create("Fine_jobs13_507");
+        Customer("1050", "プラント");
+        Customer("1060", "別の店");
+        Product("K1", "洗剤", 100, 0);
+        new SyohinMst().InsertRecord(new SYOHINREC { shncod = "K2", shnnam = "石鹸", kikaku = "100g" });
+        DateTime day = new DateTime(2024, 5, 10);
+        Line(1, 2, "1050", day, 1, 0, 1, "K1", 10, 100, r => r.stncod = 3);
+        Line(1, 2, "1050", day, 2, 0, 2, "K1", -2, 100, r => { r.stncod = 3; r.dnpkbn = 99; });
+        Line(1, 2, "1050", day, 3, 0, 3, "K1", -1, 50, r => { r.stncod = 3; r.dnpkbn = 80; });
+        Line(1, 4, "1050", day, 4, 0, 4, "", 0, 0, r => { r.stncod = 3; r.kingak = 75; });
+        Line(1, 2, "1050", day.AddDays(1), 5, 0, 5, "K2", 4, 30, r => r.stncod = 8);
+        Line(1, 2, "1060", day.AddDays(1), 6, 0, 6, "K1", 1, 100);
+        Line(0, 2, "S01", day, 7, 0, 7, "K1", 5, 60);
+        Conditions c = MyApplication.Conditions;
+        c.bgnday[1, 9] = c.bgnday[1, 2] = c.bgnday2[2] = day;
+        c.endday[1, 9] = c.endday[1, 2] = c.endday2[2] = day.AddDays(1);
+        c.bgntsk[1] = c.endtsk[1] = "";
+
+        using (Answerer answerer = new Answerer())
+        {
+            // 0 507 /T1050：店ごとの買上・返品・値引・税抜・消費税・税込と合計
+            using (Form form = new Prg507Form(new[] { "/T1050" }))
+            {
+                var rows = Opened(form).Cast<object>().ToList();
+                string[] fields = { "stncod", "kngak1", "henpin", "nebiki", "zenuki", "szegak", "zekomi" };
+                Assert.Equal(new object[] { 3L, 1000L, 200L, 50L, 750L, 75L, 825L }, Values(rows[0], fields));
+                Assert.Equal(new object[] { 8L, 120L, 0L, 0L, 120L, 0L, 120L }, Values(rows[1], fields));
+                Assert.Equal(new object[] { 0L, 1120L, 200L, 50L, 870L, 75L, 945L }, Values(rows[2], fields));
+            }
+            // 0 522：日付ごとの仕入と売上
+            using (Form form = new Prg522Form(new string[0]))
+            {
+                var rows = Opened(form).Cast<object>().ToList();
+                // 値引は値引商品コードの範囲の行だけ、他の負の行は返品
+                Assert.Equal(new object[] { 300L, 1000L, 250L, 0L, 750L }, Values(rows[0], "skingak", "ukingak", "uhenpin", "unebiki", "ugoukei"));
+                Assert.Equal(new object[] { 0L, 220L }, Values(rows[1], "skingak", "ukingak"));
+            }
+            // 0 525：規格ごと得意先ごとの数量・金額と小計
+            using (Form form = new Prg525Form(new string[0]))
+            {
+                var rows = Opened(form).Cast<object>().Select(r => string.Join(" ", new[] { "kikaku", "tskcod", "suryo", "kingak" }.Select(n => r.GetType().GetField(n).GetValue(r)))).ToList();
+                Assert.Equal(new[] { " 1050 7.000 750", " 1060 1.000 100", "  8.000 850", "100g 1050 4.000 120", "100g  4.000 120" }, rows.Take(5));
+            }
+        }
+    }
+
+    [Fact]
+    public void Prg505And518ReadBillingAndCollectionFilesAgainstTheSlips()
+    {
+        FineDatabase.Create("Fine_jobs13_505");
+        MyApplication.LoginAccount = new ACCOUNTREC { role = 2 };
+        Product("K1", "洗剤", 100, 0);
+        DateTime day = new DateTime(2024, 6, 3);
+        Line(1, 2, "1000", day, 1, 0, 101, "K1", 10, 100, r => r.stncod = 3);
+        Line(1, 2, "1000", day, 2, 0, 102, "K1", 5, 100, r => r.stncod = 3);
+        // 0 505：64 バイトの請求ファイル（H 見出し：期間 28・34、B 明細：日付 7・店 19・区分 24・伝票番号 26・金額 48、T 終わり）
+        string bill = Path.Combine(Folder, "請求505.dat");
+        File.WriteAllText(bill, Fixed(64, 0, "H", 28, "240601", 34, "240630", 47, "0000001250") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000101", 48, "0000001000")
+            + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "10", 26, "0000000102", 48, "0000000450") + Fixed(64, 0, "B", 7, "240603", 19, "00003", 24, "12", 26, "0000000103", 48, "0000000200")
+            + Fixed(64, 0, "T"), Sjis);
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1000", tsknam = "ミドリ薬局", optstr = new TorisakiOption { importFile1 = bill }.ToString() });
+        using (Answerer answerer = new Answerer())
+        using (Form form = new Prg505Form(new[] { "0" }))
+        {
+            // 合う伝票は消え、差のある伝票と請求だけの伝票（区分 12 は負）と合計が残る
+            var rows = Opened(form).Cast<object>().Select(r => Values(r, "denpno", "kingak1", "kingak2", "sagaku")).ToList();
+            Assert.Equal(new[] { new object[] { 102L, 500L, 450L, 50L }, new object[] { 103L, 0L, -200L, 200L }, new object[] { 0L, 1500L, 1250L, 250L } }, rows);
+        }
+
+        // 0 518：収納データ（種別・収納日・…・伝票の入力日 yyMMdd・グループと入力番号・金額・…・コンビニ名・コード・振込日）
+        UserSetting.ExportFile[16] = HandFile("収納518.csv", "種別,収納日,,,伝票日,伝票キー,,金額,,コンビニ,コード,振込日,",
+            "2,20240610,,,240603,00000100020,,500,,コンビニＡ,7,20240612,", "1,20240611,,,240603,00000100010,,1000,,コンビニＢ,8,0,");
+        using (Answerer answerer = new Answerer())
+        using (Prg518Form form = new Prg518Form(new string[0]))
+        {
+            Call(form, "ImportDataFile");
+            var rows = Get<System.Collections.IList>(form, "syukeiRecList").Cast<object>().Select(r => Values(r, "recdid", "denpno", "kingak")).ToList();
+            Assert.Equal(new[] { new object[] { 0L, 102L, 500L }, new object[] { 0L, 101L, 1000L }, new object[] { 99L, 0L, 1500L } }, rows);
+            // 入金にするのは種別 2・12・22 の行だけ、振込日の入金で
+            Call(form, "kessaiButton_Click", null, EventArgs.Empty);
+        }
+        HANBAIREC payment = Slips("trdkbn = 3").Single();
+        Assert.Equal(("1000", 500, new DateTime(2024, 6, 12), (byte)5), (payment.tskcod, payment.kingak, payment.hizuke, payment.nkncod));
+
+        // 項目の足りない行があればファイル全体を断る
+        UserSetting.ExportFile[16] = HandFile("収納518b.csv", "2,20240610,,,240603");
+        using (Answerer answerer = new Answerer())
+        using (Prg518Form form = new Prg518Form(new string[0]))
+        {
+            Call(form, "ImportDataFile");
+            Assert.Contains("収納データファイルに誤りがあります", answerer.Messages);
+            Assert.Empty(Get<System.Collections.IList>(form, "syukeiRecList"));
+        }
+    }
+
+    [Fact]
+    public void Prg529ReadsAnOrderFileWritesTheShippingFileAndPostsTheSales()
+    {
+        FineDatabase.Create("Fine_jobs13_529");
+        // ミドリヤ発注ファイル：見出し「バージョン番号」のあと 36 列（店納品日 7・店 8・伝票番号 10・商品 13・名前 14・区分 18・発注数 19・出荷数 20・単位 22・入数 23・単価 27）
+        Func<string, string, string, string> row = (denpno, shncod, suryo) =>
+        {
+            string[] cols = Enumerable.Repeat("", 36).ToArray();
+            cols[7] = "20240701"; cols[8] = "12"; cols[10] = denpno; cols[13] = shncod; cols[14] = shncod + "の名前"; cols[18] = "1";
+            cols[19] = suryo; cols[20] = suryo; cols[22] = "1"; cols[23] = "6"; cols[27] = "150";
+            return string.Join(",", cols);
+        };
+        string order = HandFile("ミドリヤ529.csv", "バージョン番号" + new string(',', 35), row("7001", "M1", "4"), row("7001", "M2", "2"), row("7002", "M1", "1"));
+        string folder = Path.Combine(UserSetting.UserSettingFolder, "quarinor");
+        File.Delete(Path.Combine(folder, "ミドリヤ529.quarinor"));
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1550", tsknam = "ミドリヤ", optstr = new TorisakiOption { importFile1 = order, exportFile1 = order }.ToString() });
+        using (Answerer answerer = new Answerer())
+        using (Prg529Form form = new Prg529Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(3, Get<System.Collections.IList>(form, "syukkaRecList").Count);
+            Assert.False(File.Exists(order));
+            Call(form, "createSyukkaFileMenuItem_Click", null, EventArgs.Empty);
+            form.Close();
+        }
+        string[] sent = File.ReadAllLines(Path.Combine(Folder, "ミドリヤ529_send.csv"), Sjis);
+        Assert.Equal(4, sent.Length);
+        List<HANBAIREC> slips = Slips("tskcod = '1550'");
+        Assert.Equal(new[] { (1, 7001, "M1", 600), (1, 7001, "M2", 300), (2, 7002, "M1", 150) }, slips.Select(r => (r.inpnum, r.denpno, r.shncod, r.kingak)));
+        Assert.Equal((short)12, slips[0].stncod);
+
+        // 同じ発注ファイルは二度読まない
+        File.WriteAllLines(order, new[] { "バージョン番号" + new string(',', 35) }, Sjis);
+        using (Answerer answerer = new Answerer())
+        using (Prg529Form form = new Prg529Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains("この発注ファイルは既に読み込まれています", answerer.Messages);
+            form.Close();
+        }
     }
 }

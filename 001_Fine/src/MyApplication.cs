@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
@@ -531,21 +531,27 @@ namespace Fine
 			return Path.Combine(UserSetting.ApplicationFolder, UserSetting.CompanyName + ".ini");
 		}
 
-		/// <summary>アプリケーションフォルダのファイル</summary>
+		/// <summary>アプリケーションフォルダのファイル(なければプログラムと共に配布したプログラムフォルダのファイル)</summary>
 		public static string GetApplicationFileFullName(string fileName)
 		{
-			return Path.Combine(UserSetting.ApplicationFolder, fileName);
+			string path = Path.Combine(UserSetting.ApplicationFolder, fileName);
+			return File.Exists(path) ? path : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
 		}
 
 		/// <summary>
 		/// 帳票様式のフォルダ。様式ごとのフォルダに様式ファイルと画像を置きます。旧形式の様式は
 		/// プログラムと共に配布され、プログラムフォルダの Form 以下に、新形式の様式は
-		/// アプリケーションフォルダの Form 以下にあります。
+		/// アプリケーションフォルダの Form 以下にあります。新形式でもアプリケーションフォルダに
+		/// 無くプログラムフォルダにある様式は、プログラムと共に配布された様式を使います。
 		/// </summary>
 		public static string GetFormFileFolder(string formName, bool regacy)
 		{
 			string root = regacy ? Application.StartupPath : UserSetting.ApplicationFolder;
-			return Path.Combine(Path.Combine(root, "Form"), formName);
+			string folder = Path.Combine(Path.Combine(root, "Form"), formName);
+			string shipped = Path.Combine(Path.Combine(Application.StartupPath, "Form"), formName);
+			if (!regacy && !File.Exists(Path.Combine(folder, formName + ".xml")) && File.Exists(Path.Combine(shipped, formName + ".xml")))
+				return shipped;
+			return folder;
 		}
 
 		/// <summary>帳票様式ファイル(旧形式 .frm、新形式 .xml)</summary>
@@ -684,7 +690,7 @@ namespace Fine
 		/// <summary>利用者メニュー(プログラムフォルダの UserMenu.txt)を読み込みます。</summary>
 		public static bool LoadUserMenu()
 		{
-			return userMenu.LoadMenu(Path.Combine(Application.StartupPath, "UserMenu.txt"));
+			return userMenu.LoadMenu(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserMenu.txt"));
 		}
 
 		/// <summary>パスワードの MD5 ハッシュ(16 進 32 文字)</summary>
