@@ -456,6 +456,7 @@ public class CustomerProgramsTests
         string order = HandFile("ミドリヤ529.csv", "バージョン番号" + new string(',', 35), row("7001", "M1", "4"), row("7001", "M2", "2"), row("7002", "M1", "1"));
         string folder = Path.Combine(UserSetting.UserSettingFolder, "quarinor");
         File.Delete(Path.Combine(folder, "ミドリヤ529.quarinor"));
+        File.Delete(Path.Combine(Folder, "ミドリヤ529_send.csv"));
         new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1550", tsknam = "ミドリヤ", optstr = new TorisakiOption { importFile1 = order, exportFile1 = order }.ToString() });
         using (Answerer answerer = new Answerer())
         using (Prg529Form form = new Prg529Form(new string[0]))
@@ -482,6 +483,14 @@ public class CustomerProgramsTests
             Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
             Assert.Contains("この発注ファイルは既に読み込まれています", answerer.Messages);
             form.Close();
+        }
+        // 登録の無い得意先では開かずに閉じる
+        using (Answerer answerer = new Answerer())
+        using (Prg529Form form = new Prg529Form(new[] { "/T9" }))
+        {
+            form.Show();
+            Assert.Equal(new[] { "得意先コード[9]は登録されていません" }, answerer.Messages);
+            Assert.True(form.IsDisposed || !form.Visible);
         }
     }
 }

@@ -219,6 +219,10 @@ namespace Fine
 		private void Prg529Form_Load(object sender, System.EventArgs e)
 		{
 
+			// ユーザデータフォルダ
+			dataFolder = Path.Combine(UserSetting.UserSettingFolder, "quarinor");
+			Directory.CreateDirectory(dataFolder);
+
 			// Without a registered customer the form closes at once.
 			if (!torisakiMst.GetRecord(torisakiRec, tskkbn, tskcod)) {
 				ApplicationMessage.ShowErrorMessage(string.Format("得意先コード[{0}]は登録されていません", tskcod));
@@ -226,10 +230,6 @@ namespace Fine
 				return;
 			}
 			torisakiOption = new TorisakiOption(torisakiRec.optstr);
-
-			// ユーザデータフォルダ
-			dataFolder = Path.Combine(UserSetting.UserSettingFolder, "quarinor");
-			Directory.CreateDirectory(dataFolder);
 
 			// ダイアログを開く
 			dataName = Path.GetFileNameWithoutExtension(torisakiOption.importFile1);

@@ -174,6 +174,10 @@ namespace Fine
 
     private void Prg530Form_Load(object sender, EventArgs e)
     {
+      // 納品データを格納するフォルダを作成
+      dataFolder = Path.Combine(UserSetting.UserSettingFolder, "midaren");
+      Directory.CreateDirectory(dataFolder);
+
       // Without a registered customer there are no options or file names, so the form closes
       // before anything is loaded.
       if (!torisakiMst.GetRecord(torisakiRec, tskkbn, tskcod))
@@ -184,10 +188,6 @@ namespace Fine
         return;
       }
       torisakiOption = new TorisakiOption(torisakiRec.optstr);
-
-      // 納品データを格納するフォルダを作成
-      dataFolder = Path.Combine(UserSetting.UserSettingFolder, "midaren");
-      Directory.CreateDirectory(dataFolder);
 
       // コーナン発注ファイルをもとにデータ名を決める
       dataName = Path.GetFileNameWithoutExtension(torisakiOption.importFile2);
