@@ -531,10 +531,11 @@ namespace Fine
 			return Path.Combine(UserSetting.ApplicationFolder, UserSetting.CompanyName + ".ini");
 		}
 
-		/// <summary>アプリケーションフォルダのファイル</summary>
+		/// <summary>アプリケーションフォルダのファイル（無ければプログラムと共に配布されたもの）</summary>
 		public static string GetApplicationFileFullName(string fileName)
 		{
-			return Path.Combine(UserSetting.ApplicationFolder, fileName);
+			string file = Path.Combine(UserSetting.ApplicationFolder, fileName);
+			return File.Exists(file) ? file : Path.Combine(Application.StartupPath, fileName);
 		}
 
 		/// <summary>
