@@ -40,8 +40,8 @@ namespace Fine
 		{
 			if (this.listBox.SelectedIndex == -1)
 			{
-				// The designer gives this button DialogResult OK, so resetting to None keeps the
-				// dialog open when nothing is selected. Double-click uses this handler too.
+				// None keeps the dialog open when nothing is selected (the button has no result of its own:
+				// under Mono that closed the dialog even after None). Double-click uses this handler too.
 				this.DialogResult = DialogResult.None;
 			}
 			else
@@ -96,7 +96,6 @@ namespace Fine
 			this.cancelButton.TabIndex = 7;
 			this.cancelButton.Text = "中止";
 			this.cancelButton.UseVisualStyleBackColor = true;
-			this.selectButton.DialogResult = DialogResult.OK;
 			this.selectButton.Location = new System.Drawing.Point(97, 187);
 			this.selectButton.Margin = new Padding(4);
 			this.selectButton.Name = "selectButton";

@@ -119,7 +119,6 @@ namespace Fine
             // 
             // selectButton
             // 
-            this.selectButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.selectButton.Location = new System.Drawing.Point(97, 187);
             this.selectButton.Margin = new System.Windows.Forms.Padding(4);
             this.selectButton.Name = "selectButton";

@@ -132,8 +132,11 @@ namespace Fine
 		private void closeButton_Click(object sender, EventArgs e)
 		{
 			// 保存できなかったときやキャンセルしたときは閉じない
+			// Under Mono a button's own result closes the dialog even after the handler sets None, so it closes only here
 			if (!this.UpdateRecord(true))
 				this.DialogResult = DialogResult.None;
+			else
+				this.DialogResult = DialogResult.Cancel;
 		}
 
 		/// <summary>
@@ -260,7 +263,6 @@ namespace Fine
 			// 
 			// closeButton
 			// 
-			this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.closeButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			this.closeButton.Location = new System.Drawing.Point(246, 100);
 			this.closeButton.Name = "closeButton";
@@ -272,8 +274,8 @@ namespace Fine
 			// 
 			// RecordEditDialog
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			// The derived dialog sets the autoscale once its own fields are added: scaled here, they
+			// stayed unscaled and its client size undid the scaling (the buttons fell off the bottom)
 			this.ClientSize = new System.Drawing.Size(330, 140);
 			this.Controls.Add(this.closeButton);
 			this.Controls.Add(this.saveButton);
