@@ -152,6 +152,8 @@ namespace Fine
 			// 
 			// BankDialog
 			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(330, 140);
 			this.Controls.Add(this.bnknamTextBox);
 			this.Controls.Add(this.bnknamLabel);

@@ -158,6 +158,8 @@ namespace Fine
 			// 
 			// BranchDialog
 			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(330, 140);
 			this.Controls.Add(this.bbrnamTextBox);
 			this.Controls.Add(this.bbrnamLabel);

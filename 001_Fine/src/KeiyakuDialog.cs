@@ -278,6 +278,8 @@ namespace Fine
 			// 
 			// KeiyakuDialog
 			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(450, 196);
 			this.Controls.Add(this.tnkmodCheckBox);
 			this.Controls.Add(this.tankaTextBox);
