@@ -60,3 +60,9 @@ if ! accepts "$SQLSERVER_PORT"; then
   accepts "$SQLSERVER_PORT" || { echo "The SQL Server stand-in did not start; see $state/sqlserver.log" >&2; exit 1; }
 fi
 echo "SQL Server stand-in: 127.0.0.1,$SQLSERVER_PORT (user $user), PostgreSQL on 127.0.0.1:$SQLSERVER_PGPORT, log $state/sqlserver.log"
+
+# 3. A printer: Mono prints (and previews) through CUPS; the cups-pdf queue "PDF" is the default printer
+pgrep -x cupsd >/dev/null || cupsd
+for _ in $(seq 1 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
+lpstat -d 2>/dev/null | grep -q ': PDF$' || lpadmin -d PDF
