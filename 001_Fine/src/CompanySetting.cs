@@ -2372,6 +2372,8 @@ namespace Fine
 
             hyodai[0] = UserSetting.CompanyName;
             mitfrm[0] = "見積書(A4縦)";
+            hchfrm[0] = "発注書(A4縦2分割)";
+            jchfrm[0] = "受注書(A4縦2分割)";
             noufrm[0] = "納品書(A4縦2分割)";
             seifrm[0] = "請求書(A4縦)";
             okrfrm[0] = "送り状(ゆうパック)";
