@@ -2345,6 +2345,7 @@ namespace Fine
             mit[3].tokmds = "有効期限";
             mit[3].tokki = "平成  年  月  日まで,見積日より１５日以内,在庫品限り,御打ち合せの上".Split(',');
 
+            hden[0].linmax = 100;
             hden[1].linmax = 100;
             hden[2].linmax = 6;
             hden[2].dkbinp[0] = 1;
