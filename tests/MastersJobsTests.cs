@@ -146,4 +146,71 @@ public class MastersJobsTests
         Assert.Equal(2, CompanySetting.szehas[1]);
         Assert.Equal(0, CompanySetting.szehas[0]);
     }
+    static void EnterCell(CombineEdit edit, int row, int field, object value)
+    {
+        Call(edit, "meisaiGrid_CellValueChanged", null, new HyperGridEventArgs(3, row, field, Keys.None, value));
+    }
+
+    [Fact]
+    public void CombineEditDialogSavesTheSetPerOneSetIntoTheMasterThatItReadsBack()
+    {
+        FineDatabase.Create("Fine_jobs8b_combine");
+        foreach (string code in new[] { "SET1", "P1", "P2" })
+            Assert.True(new SyohinMst().InsertRecord(new SYOHINREC { shncod = code, shnnam = code }));
+        // 伝票で 3 セット分の内訳を入力し、組合せ商品マスタにも登録する
+        CombineEdit edit = new CombineEditDialog(false).CombineEdit;
+        edit.SetData("SET1", new System.Collections.Generic.List<HANBAIREC>());
+        EnterCell(edit, 0, 0, "P1");
+        EnterCell(edit, 0, 5, 6m);
+        Call(edit, "meisaiGrid_NewRowNeeded", null, null);
+        EnterCell(edit, 1, 0, "P2");
+        EnterCell(edit, 1, 5, 3m);
+        Field<CheckBox>(edit, "saveMasterCheckBox").Checked = true;
+        var lines = new System.Collections.Generic.List<HANBAIREC>();
+        edit.SaveData("SET1", 3, lines);
+
+        Assert.Equal(new[] { "P1:6", "P2:3" }, lines.Select(l => l.shncod + ":" + l.suryo.ToString("0")));
+        CombineEdit reopened = new CombineEdit(0, false);
+        reopened.SetData("SET1");
+        var stored = Field<System.Collections.Generic.List<CombineEdit.EDITREC>>(reopened, "editRecList");
+        Assert.Equal(new[] { "P1:2", "P2:1" }, stored.Select(l => l.shncod + ":" + l.suryo.ToString("0")));
+    }
+
+    [Fact]
+    public void BankDialogSavesABankRefusesItsCodeAgainAndClosesOnlyWhenNothingIsLeft()
+    {
+        FineDatabase.Create("Fine_jobs8b_bank");
+        BankDialog dialog = new BankDialog { BankForm = new BankForm(false), EditMode = EDITMODE.NEW };
+        Action<string> click = name => typeof(RecordEditDialog).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+        click("RecordEditDialog_Load");
+        Field<NumericTextBox>(dialog, "bnkcodTextBox").Value = 1;
+        Field<MultiByteTextBox>(dialog, "bnknamTextBox").Text = "Aoba Bank";
+        click("saveButton_Click");
+        BANKREC rec = new BANKREC();
+        Assert.True(new BankMst().GetRecord(rec, 1));
+        Assert.Equal("Aoba Bank", rec.bnknam);
+
+        // 同じコードで閉じようとすると断られ、ダイアログは開いたまま
+        Field<NumericTextBox>(dialog, "bnkcodTextBox").Value = 1;
+        Field<MultiByteTextBox>(dialog, "bnknamTextBox").Text = "Dup Bank";
+        string message = null;
+        Timer timer = new Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                message = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                form.DialogResult = DialogResult.OK;
+            }
+        };
+        timer.Start();
+        click("closeButton_Click");
+        timer.Stop();
+        Assert.Equal("この銀行コードは既に登録されています", message);
+        Assert.Equal(DialogResult.None, dialog.DialogResult);
+        Field<NumericTextBox>(dialog, "bnkcodTextBox").Value = 0;
+        Field<MultiByteTextBox>(dialog, "bnknamTextBox").Text = "";
+        click("closeButton_Click");
+        Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+    }
 }
