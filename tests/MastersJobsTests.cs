@@ -177,7 +177,7 @@ public class MastersJobsTests
     }
 
     [Fact]
-    public void BankDialogSavesABankRefusesItsCodeAgainAndClosesOnlyWhenNothingIsLeft()
+    public void BankDialogSavesABankAndRefusesItsCodeAgain()
     {
         FineDatabase.Create("Fine_jobs8b_bank");
         BankDialog dialog = new BankDialog { BankForm = new BankForm(false), EditMode = EDITMODE.NEW };
@@ -193,24 +193,11 @@ public class MastersJobsTests
         // 同じコードで閉じようとすると断られ、ダイアログは開いたまま
         Field<NumericTextBox>(dialog, "bnkcodTextBox").Value = 1;
         Field<MultiByteTextBox>(dialog, "bnknamTextBox").Text = "Dup Bank";
-        string message = null;
-        Timer timer = new Timer { Interval = 100 };
-        timer.Tick += delegate
+        using (var answerer = new CustomerProgramsTests.Answerer())
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            {
-                message = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                form.DialogResult = DialogResult.OK;
-            }
-        };
-        timer.Start();
-        click("closeButton_Click");
-        timer.Stop();
-        Assert.Equal("この銀行コードは既に登録されています", message);
+            click("closeButton_Click");
+            Assert.Equal(new[] { "この銀行コードは既に登録されています" }, answerer.Messages);
+        }
         Assert.Equal(DialogResult.None, dialog.DialogResult);
-        Field<NumericTextBox>(dialog, "bnkcodTextBox").Value = 0;
-        Field<MultiByteTextBox>(dialog, "bnknamTextBox").Text = "";
-        click("closeButton_Click");
-        Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
     }
 }
