@@ -2,8 +2,9 @@
 # Installs from Debian's packages what the build, the tests and the program need, where missing.
 set -e
 pkgs="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil libgdiplus xvfb xauth fonts-ipafont-gothic postgresql
-  xdg-utils netsurf-gtk
-  cups printer-driver-cups-pdf"   # xdg-open and a small browser: Help › マニュアルの表示 opens Manual/index.html;
+  xdg-utils netsurf-gtk pcmanfm
+  cups printer-driver-cups-pdf"   # xdg-open, a small browser and a file manager: Help › マニュアルの表示 opens Manual/index.html,
+                                  # 設定 › 会社設定フォルダ / 利用者設定フォルダ open their folders;
                                   # a printer (cups-pdf) for the print previews and printing
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
