@@ -5,9 +5,11 @@ pkgs="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil 
   xdg-utils netsurf-gtk
   cups printer-driver-cups-pdf"   # xdg-open and a small browser: Help › マニュアルの表示 opens Manual/index.html;
                                   # a printer (cups-pdf) for the print previews and printing
+pkgs="$pkgs postfix"              # a local mail server (SMTP on 127.0.0.1:25) for the PDF mails
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then
   apt-get update -qq
+  echo "postfix postfix/main_mailer_type select Local only" | debconf-set-selections
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends $missing
 fi
