@@ -69,9 +69,9 @@ namespace Fine
             // Margins are copied after the dialog so the form uses whatever page settings the user
             // chose.
             this.reportForm.Margins = this.printDocument.DefaultPageSettings.Margins;
-            // Output always goes to the "Microsoft Print to PDF" printer and into a file,
-            // whichever printer the dialog selected.
-            this.printDocument.PrinterSettings.PrinterName = "Microsoft Print to PDF";
+            // Output always goes into a file, through the "Microsoft Print to PDF" printer where it
+            // is installed, else through the printer the dialog selected (the host's PDF printer).
+            foreach (string printer in PrinterSettings.InstalledPrinters) if (printer == "Microsoft Print to PDF") this.printDocument.PrinterSettings.PrinterName = printer;
             this.printDocument.PrinterSettings.PrintToFile = true;
             Directory.CreateDirectory(folderName);
             string denpyoName = MyApplication.GetDenpyoName(hanbaiRec.tskkbn, hanbaiRec.trdkbn);
@@ -125,7 +125,7 @@ namespace Fine
             }
             condWnd.SaveConditions();
             this.reportForm.Margins = this.printDocument.DefaultPageSettings.Margins;
-            this.printDocument.PrinterSettings.PrinterName = "Microsoft Print to PDF";
+            foreach (string printer in PrinterSettings.InstalledPrinters) if (printer == "Microsoft Print to PDF") this.printDocument.PrinterSettings.PrinterName = printer;
             this.printDocument.PrinterSettings.PrintToFile = true;
             // StandardPrintController prints without a per-document status window; the batch shows
             // its own progress dialog instead.

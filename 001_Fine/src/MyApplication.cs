@@ -587,6 +587,7 @@ namespace Fine
 				documentSettingStore.Load(DocumentSettingFileName);
 			}
 			PrintDialogEx.DocumentSettingStore = documentSettingStore;
+			CreatePDFDialog.DocumentSettingStore = documentSettingStore;
 		}
 
 		/// <summary>文書ごとの印刷設定を保存します。</summary>

@@ -91,7 +91,7 @@ namespace Fine
             reportForm.Margins = printDocument.DefaultPageSettings.Margins;
 
             // 印刷先
-            printDocument.PrinterSettings.PrinterName = "Microsoft Print to PDF";
+            foreach (string printer in PrinterSettings.InstalledPrinters) if (printer == "Microsoft Print to PDF") printDocument.PrinterSettings.PrinterName = printer;
             printDocument.PrinterSettings.PrintToFile = true;
 
             // 保存先フォルダを生成
@@ -144,7 +144,7 @@ namespace Fine
             reportForm.Margins = printDocument.DefaultPageSettings.Margins;
 
             // 印刷先
-            printDocument.PrinterSettings.PrinterName = "Microsoft Print to PDF";
+            foreach (string printer in PrinterSettings.InstalledPrinters) if (printer == "Microsoft Print to PDF") printDocument.PrinterSettings.PrinterName = printer;
             printDocument.PrinterSettings.PrintToFile = true;
             // StandardPrintController stops each PDF from showing its own printing status window;
             // the progress dialog reports progress instead.
