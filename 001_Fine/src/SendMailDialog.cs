@@ -122,7 +122,7 @@ namespace Fine
 		/// </summary>
 		public void AddMail(string tskcod, string fileName)
 		{
-			this.AddItem(0, tskcod, null, fileName);
+			this.AddItem(1, tskcod, null, fileName);
 		}
 
 		private void AddItem(byte tskkbn, string tskcod, HANBAIREC hanbaiRec, string fileName)
