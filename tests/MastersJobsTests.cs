@@ -200,4 +200,34 @@ public class MastersJobsTests
         }
         Assert.Equal(DialogResult.None, dialog.DialogResult);
     }
+
+    [Fact]
+    public void TokusyoDialogSavesASupplierPriceAndRefusesTheSameProductAgain()
+    {
+        FineDatabase.Create("Fine_jobs8_tokusyo");
+        Assert.True(new SyohinMst().InsertRecord(new SYOHINREC { shncod = "P001", shnnam = "Widget" }));
+        // 仕入先 2001 の商品情報タブから新規仕入先商品を登録する
+        TokusyoList list = new TokusyoList { TorisakiKubun = 0, TorisakiCode = "2001", TorisakiOption = new TorisakiOption() };
+        TokusyoDialog dialog = new TokusyoDialog(0, "2001", 0, 0, new TorisakiOption()) { TokusyoList = list, EditMode = EDITMODE.NEW };
+        Call(dialog, "TokusyoDialog_Load", null, EventArgs.Empty);
+        Field<MultiByteTextBox>(dialog, "shncodTextBox").Text = "P001";
+        Field<MultiByteTextBox>(dialog, "ashcodTextBox").Text = "AB-77";
+        Field<NumericTextBox>(dialog, "tankaTextBox").Value = 750;
+        Call(dialog, "saveButton_Click", null, EventArgs.Empty);
+        TOKUSYOREC rec = new TOKUSYOREC();
+        Assert.True(new TokusyoMst().GetRecord(rec, 0, "2001", "P001"));
+        Assert.Equal("AB-77", rec.ashcod);
+        Assert.Equal(750m, rec.tanka);
+
+        // 同じ商品をもう一度登録しようとすると断られ、単価は元のまま
+        Field<MultiByteTextBox>(dialog, "shncodTextBox").Text = "P001";
+        Field<NumericTextBox>(dialog, "tankaTextBox").Value = 700;
+        using (var answerer = new CustomerProgramsTests.Answerer())
+        {
+            Call(dialog, "saveButton_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "この商品コードは既に登録されています" }, answerer.Messages);
+        }
+        Assert.True(new TokusyoMst().GetRecord(rec, 0, "2001", "P001"));
+        Assert.Equal(750m, rec.tanka);
+    }
 }
