@@ -280,6 +280,20 @@ public class SlipJobsTests
         Assert.True(System.IO.File.Exists(MyApplication.GetFormFileFullName(dialog.SelectedFileName, true)));
     }
 
+    // 発注伝票・受注伝票の印刷 (0 001 2/3 › 印刷): 新しい会社の様式選択に出荷した様式が並び、見積依頼書には入力行がある
+    [Theory]
+    [InlineData(2, "発注書(A4縦2分割)")]
+    [InlineData(3, "受注書(A4縦2分割)")]
+    public void NewCompanyPrintsOrdersOnTheShippedLayouts(int formKind, string formName)
+    {
+        UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
+        CompanySetting.SetDefault();
+        Assert.True(CompanySetting.hden[0].linmax > 0);
+        System.Windows.Forms.ComboBox list = (System.Windows.Forms.ComboBox)Get(new PrintFormSelectDialog(formKind), "formComboBox");
+        Assert.Equal(formName, (string)((IDValue)list.SelectedItem).Value);
+        Assert.True(System.IO.File.Exists(MyApplication.GetFormFileFullName(formName, true)));
+    }
+
     [Fact]
     public void SlipBeforeTheModifyLockDateIsRefused()
     {
