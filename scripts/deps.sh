@@ -3,8 +3,8 @@
 set -e
 pkgs="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil libgdiplus xvfb xauth fonts-ipafont-gothic postgresql
   xdg-utils netsurf-gtk
-  cups printer-driver-cups-pdf"   # xdg-open and a small browser: Help › マニュアルの表示 opens Manual/index.html;
-                                  # a printer (cups-pdf) for the print previews and printing
+  cups printer-driver-cups-pdf ghostscript"   # xdg-open and a small browser: Help › マニュアルの表示 opens Manual/index.html;
+                                  # a printer (cups-pdf) for the print previews and printing; ps2pdf for the PDF files
 pkgs="$pkgs postfix"              # a local mail server (SMTP on 127.0.0.1:25) for the PDF mails
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done

@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -80,6 +82,14 @@ namespace FenviVan
 				else
 				{
 					base.Print();
+					// Mono は PrintToFile で PostScript を書くので、*.pdf はホストの ps2pdf で PDF にします
+					string file = PrinterSettings.PrintFileName;
+					if (PrinterSettings.PrintToFile && file.EndsWith(".pdf") && File.ReadAllText(file).StartsWith("%!"))
+					{
+						File.Move(file, file + ".ps");
+						Process.Start("ps2pdf", "\"" + file + ".ps\" \"" + file + "\"").WaitForExit();
+						File.Delete(file + ".ps");
+					}
 				}
 			}
 			catch (System.Exception ex)
