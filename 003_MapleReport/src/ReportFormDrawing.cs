@@ -659,6 +659,15 @@ namespace MapleReport
 
         internal void PrintText(Graphics g, string text, Font font, Brush brush, Rectangle rectangle, MapleReport.ReportFormDrawing.TextAlignment horizontalAlignment, MapleReport.ReportFormDrawing.TextAlignment verticalAlignment, StringFormatFlags stringFormatFlags)
         {
+            // Mono (libgdiplus) の PostScript 印刷の Graphics（表示範囲が空）は文字の位置と大きさだけを PageUnit によらず
+            // 1/72 インチ単位・96dpi で扱い、矩形での切り抜きは PageUnit で行うので、位置と大きさを換算し、切り抜きません
+            if (g.VisibleClipBounds.IsEmpty)
+            {
+                float k = 72f / g.DpiX;
+                rectangle = Rectangle.Round(new RectangleF(rectangle.X * k, rectangle.Y * k, rectangle.Width * k, rectangle.Height * k));
+                font = new Font(font.FontFamily, font.SizeInPoints * 72f / 96f, font.Style, GraphicsUnit.Point, font.GdiCharSet, font.GdiVerticalFont);
+                stringFormatFlags |= StringFormatFlags.NoClip;
+            }
             if (this.magnification != 1f)
             {
                 // Fonts are scaled with the magnification so text keeps its size relative to the
