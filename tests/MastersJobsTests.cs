@@ -146,4 +146,88 @@ public class MastersJobsTests
         Assert.Equal(2, CompanySetting.szehas[1]);
         Assert.Equal(0, CompanySetting.szehas[0]);
     }
+    static void EnterCell(CombineEdit edit, int row, int field, object value)
+    {
+        Call(edit, "meisaiGrid_CellValueChanged", null, new HyperGridEventArgs(3, row, field, Keys.None, value));
+    }
+
+    [Fact]
+    public void CombineEditDialogSavesTheSetPerOneSetIntoTheMasterThatItReadsBack()
+    {
+        FineDatabase.Create("Fine_jobs8b_combine");
+        foreach (string code in new[] { "SET1", "P1", "P2" })
+            Assert.True(new SyohinMst().InsertRecord(new SYOHINREC { shncod = code, shnnam = code }));
+        // 伝票で 3 セット分の内訳を入力し、組合せ商品マスタにも登録する
+        CombineEdit edit = new CombineEditDialog(false).CombineEdit;
+        edit.SetData("SET1", new System.Collections.Generic.List<HANBAIREC>());
+        EnterCell(edit, 0, 0, "P1");
+        EnterCell(edit, 0, 5, 6m);
+        Call(edit, "meisaiGrid_NewRowNeeded", null, null);
+        EnterCell(edit, 1, 0, "P2");
+        EnterCell(edit, 1, 5, 3m);
+        Field<CheckBox>(edit, "saveMasterCheckBox").Checked = true;
+        var lines = new System.Collections.Generic.List<HANBAIREC>();
+        edit.SaveData("SET1", 3, lines);
+
+        Assert.Equal(new[] { "P1:6", "P2:3" }, lines.Select(l => l.shncod + ":" + l.suryo.ToString("0")));
+        CombineEdit reopened = new CombineEdit(0, false);
+        reopened.SetData("SET1");
+        var stored = Field<System.Collections.Generic.List<CombineEdit.EDITREC>>(reopened, "editRecList");
+        Assert.Equal(new[] { "P1:2", "P2:1" }, stored.Select(l => l.shncod + ":" + l.suryo.ToString("0")));
+    }
+
+    [Fact]
+    public void BankDialogSavesABankAndRefusesItsCodeAgain()
+    {
+        FineDatabase.Create("Fine_jobs8b_bank");
+        BankDialog dialog = new BankDialog { BankForm = new BankForm(false), EditMode = EDITMODE.NEW };
+        Action<string> click = name => typeof(RecordEditDialog).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+        click("RecordEditDialog_Load");
+        Field<NumericTextBox>(dialog, "bnkcodTextBox").Value = 1;
+        Field<MultiByteTextBox>(dialog, "bnknamTextBox").Text = "Aoba Bank";
+        click("saveButton_Click");
+        BANKREC rec = new BANKREC();
+        Assert.True(new BankMst().GetRecord(rec, 1));
+        Assert.Equal("Aoba Bank", rec.bnknam);
+
+        // 同じコードで閉じようとすると断られ、ダイアログは開いたまま
+        Field<NumericTextBox>(dialog, "bnkcodTextBox").Value = 1;
+        Field<MultiByteTextBox>(dialog, "bnknamTextBox").Text = "Dup Bank";
+        using (var answerer = new CustomerProgramsTests.Answerer())
+        {
+            click("closeButton_Click");
+            Assert.Equal(new[] { "この銀行コードは既に登録されています" }, answerer.Messages);
+        }
+        Assert.Equal(DialogResult.None, dialog.DialogResult);
+    }
+
+    [Fact]
+    public void TokusyoDialogSavesASupplierPriceAndRefusesTheSameProductAgain()
+    {
+        FineDatabase.Create("Fine_jobs8_tokusyo");
+        Assert.True(new SyohinMst().InsertRecord(new SYOHINREC { shncod = "P001", shnnam = "Widget" }));
+        // 仕入先 2001 の商品情報タブから新規仕入先商品を登録する
+        TokusyoList list = new TokusyoList { TorisakiKubun = 0, TorisakiCode = "2001", TorisakiOption = new TorisakiOption() };
+        TokusyoDialog dialog = new TokusyoDialog(0, "2001", 0, 0, new TorisakiOption()) { TokusyoList = list, EditMode = EDITMODE.NEW };
+        Call(dialog, "TokusyoDialog_Load", null, EventArgs.Empty);
+        Field<MultiByteTextBox>(dialog, "shncodTextBox").Text = "P001";
+        Field<MultiByteTextBox>(dialog, "ashcodTextBox").Text = "AB-77";
+        Field<NumericTextBox>(dialog, "tankaTextBox").Value = 750;
+        Call(dialog, "saveButton_Click", null, EventArgs.Empty);
+        TOKUSYOREC rec = new TOKUSYOREC();
+        Assert.True(new TokusyoMst().GetRecord(rec, 0, "2001", "P001"));
+        Assert.Equal("AB-77", rec.ashcod);
+        Assert.Equal(750m, rec.tanka);
+
+        // 同じ商品をもう一度登録しようとすると断られ、単価は元のまま
+        Field<MultiByteTextBox>(dialog, "shncodTextBox").Text = "P001";
+        Field<NumericTextBox>(dialog, "tankaTextBox").Value = 700;
+        using (var answerer = new CustomerProgramsTests.Answerer())
+        {
+            Call(dialog, "saveButton_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "この商品コードは既に登録されています" }, answerer.Messages);
+        }
+        Assert.True(new TokusyoMst().GetRecord(rec, 0, "2001", "P001"));
+        Assert.Equal(750m, rec.tanka);
+    }
 }
