@@ -41,7 +41,9 @@ public class PdfMailJobsTests
 
         object pdfCreate = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.HasseiDenpyoPDFCreate"));
         pdfCreate.GetType().GetMethod("Print").Invoke(pdfCreate, new object[] { denpyo.HeaderRec, folder, false });
-        Assert.True(File.Exists(Path.Combine(folder, string.Format("売上伝票[1001-{0:yyMMdd}0010001].pdf", DateTime.Today))));
+        string pdf = Path.Combine(folder, string.Format("売上伝票[1001-{0:yyMMdd}0010001].pdf", DateTime.Today));
+        // Mono は印刷をファイルへ PostScript で書くので、PrintDocumentEx がホストの ps2pdf で PDF にしている
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf));
         HANBAIREC saved = new HANBAIREC();
         Assert.True(new HanbaiDat().GetRecord(saved, denpyo.HeaderRec));
         Assert.Equal(1, saved.prtflg);
