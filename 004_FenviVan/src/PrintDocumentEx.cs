@@ -100,6 +100,18 @@ namespace FenviVan
 			}
 		}
 
+		protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
+		{
+			base.OnQueryPageSettings(e);
+			// Mono は Landscape を見ずに縦の用紙でページを作るので、横向きは幅と高さを入れ替えた用紙にします
+			if (e.PageSettings.Landscape && System.Type.GetType("Mono.Runtime") != null)
+			{
+				PaperSize paperSize = e.PageSettings.PaperSize;
+				e.PageSettings.PaperSize = new PaperSize(paperSize.PaperName, paperSize.Height, paperSize.Width);
+				e.PageSettings.Landscape = false;
+			}
+		}
+
 		protected override void OnBeginPrint(PrintEventArgs e)
 		{
 			// The page counter restarts for every print run, so a preview followed by printing
