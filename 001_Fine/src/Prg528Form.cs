@@ -975,7 +975,7 @@ namespace Fine
                 return;
             var openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = Path.GetFileName(UserSetting.ExportFile[16]);
-            openFileDialog.InitialDirectory = Path.GetDirectoryName(UserSetting.ExportFile[16]);
+            openFileDialog.InitialDirectory = String.IsNullOrEmpty(UserSetting.ExportFile[16]) ? "" : Path.GetDirectoryName(UserSetting.ExportFile[16]);
             openFileDialog.Filter = bnknam + "取引ファイル(*.csv)|*.csv|すべてのファイル(*.*)|*.*";
             openFileDialog.FilterIndex = 2;
             openFileDialog.Title = bnknam + "取引ファイルを選択してください";

@@ -814,7 +814,7 @@ namespace Fine
 			//--------------------------------------
 			SaveFileDialog fdlg = new SaveFileDialog();
 			fdlg.FileName = dataName + "_send.csv";
-			fdlg.InitialDirectory = Path.GetDirectoryName(torisakiOption.exportFile1);
+			fdlg.InitialDirectory = String.IsNullOrEmpty(torisakiOption.exportFile1) ? "" : Path.GetDirectoryName(torisakiOption.exportFile1);
 			fdlg.Filter = "ミドリヤ出荷ファイル(*.csv)|*.csv|すべてのファイル(*.*)|*.*";
 			fdlg.FilterIndex = 1;
 			fdlg.Title = "ミドリヤ出荷ファイルを選択してください";
@@ -1084,7 +1084,7 @@ namespace Fine
 		{
 			OpenFileDialog fdlg = new OpenFileDialog();
 			fdlg.FileName = Path.GetFileName(torisakiOption.importFile1);
-			fdlg.InitialDirectory = Path.GetDirectoryName(torisakiOption.importFile1);
+			fdlg.InitialDirectory = String.IsNullOrEmpty(torisakiOption.importFile1) ? "" : Path.GetDirectoryName(torisakiOption.importFile1);
 			fdlg.Filter = "ミドリヤ発注ファイル(*.csv)|*.csv|すべてのファイル(*.*)|*.*";
 			fdlg.FilterIndex = 1;
 			fdlg.Title = "ミドリヤ発注ファイルを選択してください";

@@ -587,9 +587,7 @@ namespace Fine
 
       SaveFileDialog saveFileDialog = new SaveFileDialog();
       saveFileDialog.FileName = dataName + "_send.txt";
-      // Only the file name is taken, so the dialog does not open in the folder of the previous
-      // export.
-      saveFileDialog.InitialDirectory = Path.GetDirectoryName(torisakiOption.exportFile1);
+      saveFileDialog.InitialDirectory = String.IsNullOrEmpty(torisakiOption.exportFile1) ? "" : Path.GetDirectoryName(torisakiOption.exportFile1);
       saveFileDialog.Filter = "コーナン出荷ファイル(*.txt)|*.txt|すべてのファイル(*.*)|*.*";
       saveFileDialog.FilterIndex = 1;
       saveFileDialog.Title = "コーナン出荷ファイルを選択してください";
@@ -902,7 +900,7 @@ namespace Fine
     {
       OpenFileDialog openFileDialog = new OpenFileDialog();
       openFileDialog.FileName = Path.GetFileName(torisakiOption.importFile2);
-      openFileDialog.InitialDirectory = Path.GetDirectoryName(torisakiOption.importFile2);
+      openFileDialog.InitialDirectory = String.IsNullOrEmpty(torisakiOption.importFile2) ? "" : Path.GetDirectoryName(torisakiOption.importFile2);
       openFileDialog.Filter = "コーナン発注ファイル(*.txt)|*.txt|すべてのファイル(*.*)|*.*";
       openFileDialog.FilterIndex = 1;
       openFileDialog.Title = "コーナン発注ファイルを選択してください";
