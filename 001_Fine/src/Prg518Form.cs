@@ -372,6 +372,7 @@ namespace Fine
 			using (StreamReader sr = new StreamReader(fileDlg.FileName, Encoding.GetEncoding("Shift_JIS"))) {
 				SYUKEIREC summaryRecord = new SYUKEIREC();
 				summaryRecord.recdid = 99;
+				summaryRecord.frihzk = MyApplication.NullDate;
 				string str;
 				while ((str = sr.ReadLine()) != null) {
 					dlg.Value++;
