@@ -493,4 +493,73 @@ public class CustomerProgramsTests
             Assert.True(form.IsDisposed || !form.Visible);
         }
     }
+
+    [Fact]
+    public void Prg530ReadsAKohnanOrderFileWritesTheShippingAndLabelFilesAndPostsTheSales()
+    {
+        FineDatabase.Create("Fine_jobs13_530");
+        // コーナン発注ファイル：128 バイトの固定長（DH 見出し：店 2・部門 6・発注日 8・納品日 14・伝票番号 20・ルート 28・便 34・店名 46、
+        // DD 明細：名前 2・規格 22・商品 50・入数 63・箱数 66・数量 69・単価 73・売価 82）
+        Func<string, string, string, string> dd = (shncod, suryo, tanka) => "DD" + shncod.PadRight(20) + "500ML".PadRight(20) + "00000000" + shncod.PadRight(13)
+            + "012002" + suryo + tanka + "  0000398" + new string(' ', 16) + new string('0', 23);
+        string order = Path.Combine(Folder, "コーナン530.txt");
+        File.WriteAllText(order, "DH0123052612122612140000123400010101000000  00" + "KOHNAN NISHI".PadRight(52) + "01     " + new string('0', 23)
+            + dd("4901", "0024", "0000250") + dd("4902", "0006", "0000300"), Sjis);
+        File.Delete(Path.Combine(UserSetting.UserSettingFolder, "midaren", "コーナン530.koh"));
+        File.Delete(Path.Combine(Folder, "コーナン530_send.txt"));
+        string label = Path.Combine(Folder, "コーナン530ラベル.csv");
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "99998", tsknam = "コーナン", optstr = new TorisakiOption { importFile2 = order, exportFile1 = order, exportFile2 = label }.ToString() });
+        using (Answerer answerer = new Answerer())
+        using (Prg530Form form = new Prg530Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            var rows = Get<System.Collections.IList>(form, "showRecList");
+            Assert.Equal(2, rows.Count);
+            Assert.False(File.Exists(order));
+            rows[1].GetType().GetField("suryo").SetValue(rows[1], 5);     // 6 の注文に 5 を出荷
+            Call(form, "createSyukkaFileMenuItem_Click", null, EventArgs.Empty);
+            Call(form, "ExportLabelDataMenuItem_Click", null, EventArgs.Empty);
+            form.Close();
+        }
+        // 出荷ファイルは数の違う行（訂正）とケースの行、ラベルは店とケースごとに 1 行（ケース番号にチェックデジット）
+        Assert.Contains("000012344902", File.ReadAllText(Path.Combine(Folder, "コーナン530_send.txt"), Sjis));
+        Assert.Equal(new[] { "001,DH,3,30101011212123000015,12,12,123,05,00010101,00001,4901" }, File.ReadAllLines(label, Sjis).Select(l => l.TrimEnd()));
+        List<HANBAIREC> slips = Slips("tskcod = '99998' and suryo <> 0");
+        Assert.Equal(new[] { ("4901", 24, 6000), ("4902", 5, 1500) }, slips.Select(r => (r.shncod, (int)r.suryo, r.kingak)));
+        Assert.Equal((1234, (short)123, new DateTime(2026, 12, 14)), (slips[0].denpno, slips[0].stncod, slips[0].hizuke));
+
+        // 同じ名前の発注ファイルは二度読まない
+        File.WriteAllText(order, "", Sjis);
+        using (Answerer answerer = new Answerer())
+        using (Prg530Form form = new Prg530Form(new string[0]))
+        {
+            form.Show();
+            Call(form, "loadNewDataMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains("この発注ファイルは既に読み込まれています", answerer.Messages);
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void Prg516ReportsPurchasesAffiliatedPurchasesStockAndSupplyPerCategory()
+    {
+        FineDatabase.Create("Fine_jobs13_516");
+        new KubunMst().InsertRecord(new KUBUNREC { kbnid = 5, kbncod = 101, kbnnam = "ガソリン" });
+        new SyohinMst().InsertRecord(new SYOHINREC { shncod = "G1", shnnam = "レギュラー", kbncod2 = 101, zkokbn = 1, stanka = 100 });
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 0, tskcod = "S1", tsknam = "系統", kbncod1 = 1 });
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 0, tskcod = "S2", tsknam = "他社" });
+        DateTime day = new DateTime(2024, 5, 10);
+        Line(0, 2, "S1", day, 1, 0, 1, "G1", 50, 100);
+        Line(0, 2, "S2", day, 2, 0, 2, "G1", 10, 110);
+        Line(1, 2, "C1", day, 3, 0, 3, "G1", 20, 150);
+        MyApplication.Conditions.bgnday2[1] = MyApplication.Conditions.endday2[1] = day;
+        using (Answerer answerer = new Answerer())
+        using (Form form = new Prg516Form(new string[0]))
+        {
+            // 品目・石油類計・合計：期首 0、受入 6,100（内系統 5,000）、期末 40 個 × 仕入単価 100、供給 3,000
+            var rows = Opened(form).Cast<object>().Select(r => string.Join(" ", Values(r, "kbncod", "kzaiko", "skngak", "keitou", "mzaiko", "ukngak")));
+            Assert.Equal(new[] { "101 0 6100 5000 4000 3000", "0 0 6100 5000 4000 3000", "0 0 6100 5000 4000 3000" }, rows);
+        }
+    }
 }
