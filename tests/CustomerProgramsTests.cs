@@ -562,4 +562,41 @@ public class CustomerProgramsTests
             Assert.Equal(new[] { "101 0 6100 5000 4000 3000", "0 0 6100 5000 4000 3000", "0 0 6100 5000 4000 3000" }, rows);
         }
     }
+
+    [Fact]
+    public void Prg519520521ListTheSalesByCustomerAndVehicleTypeWithTheirPayments()
+    {
+        FineDatabase.Create("Fine_jobs13_519");
+        Customer("C1", "山田商店");
+        new KubunMst().InsertRecord(new KUBUNREC { kbnid = 5, kbncod = 101, kbnnam = "ガソリン" });
+        new SyohinMst().InsertRecord(new SYOHINREC { shncod = "G1", shnnam = "レギュラー", kbncod2 = 101 });
+        DateTime day = new DateTime(2024, 5, 10);
+        Line(1, 2, "C1", day, 1, 0, 1, "G1", 20, 150, r => r.gtanka = 100);
+        Line(1, 2, "C1", day, 2, 0, 2, "X1", 1, 500);
+        // 入金は売上伝票の入力日・グループ・入力番号を持つ（0 518 の振替が作る形）
+        Line(1, 3, "C1", day.AddDays(5), 3, 0, 9, "", 0, 0, r => { r.kingak = 3000; r.nkncod = 5; r.jchhzk = day; r.hatkbn = 1; r.jchuno = 1; });
+        Conditions c = MyApplication.Conditions;
+        c.bgnday[1, 2] = c.endday[1, 2] = day;
+        c.bgntsk[1] = c.endtsk[1] = "";
+        using (Answerer answerer = new Answerer())
+        {
+            // 0 519：伝票ごとの売上と結び付いた入金、入金の無い伝票は未入金のまま
+            using (Form form = new Prg519Form(new string[0]))
+            {
+                var rows = Opened(form).Cast<object>().Select(r => string.Join(" ", Values(r, "denpno", "kingak", "kesdno", "kesgak"))).ToList();
+                Assert.Equal(new[] { "1 3000 9 3000", "2 500 0 0" }, rows.Take(2));
+            }
+            // 0 520：得意先ごとの当日売上と粗利益（原価は伝票の原単価）
+            using (Form form = new Prg520Form(new[] { "1" }))
+                Assert.Equal(new object[] { 3500L, 1500L }, Values(Opened(form)[0], "duriage", "daraeki"));
+            // 0 521：車種（商品区分２）ごとの台数と金額、区分の無い商品はその他
+            using (Form form = new Prg521Form(new string[0]))
+            {
+                object row = Opened(form)[0];
+                Func<string, Array> field = n => (Array)row.GetType().GetField(n).GetValue(row);
+                Assert.Equal(new object[] { 20m, 20m, 3000, 500, 3500 },
+                    new[] { field("suryo").GetValue(0, 0), field("ssuryo").GetValue(0), field("skngak").GetValue(0), field("sonota").GetValue(0), field("tkngak").GetValue(0) });
+            }
+        }
+    }
 }
