@@ -564,7 +564,7 @@ public class CustomerProgramsTests
     }
 
     [Fact]
-    public void Prg519520521ListTheSalesByCustomerAndVehicleTypeWithTheirPayments()
+    public void Prg519520521526ListTheSalesByCustomerAndVehicleTypeWithTheirPayments()
     {
         FineDatabase.Create("Fine_jobs13_519");
         Customer("C1", "山田商店");
@@ -597,6 +597,36 @@ public class CustomerProgramsTests
                 Assert.Equal(new object[] { 20m, 20m, 3000, 500, 3500 },
                     new[] { field("suryo").GetValue(0, 0), field("ssuryo").GetValue(0), field("skngak").GetValue(0), field("sonota").GetValue(0), field("tkngak").GetValue(0) });
             }
+            // 0 526：得意先ごとの掛売上（通常税率・外税）
+            using (Form form = new Prg526Form(new[] { "1" }))
+            {
+                object row = Opened(form)[0];
+                Assert.Equal(("C1", 3500L), ((string)row.GetType().GetField("tskcod").GetValue(row), ((long[,,])row.GetType().GetField("kingak").GetValue(row))[0, 0, 0]));
+            }
         }
+    }
+
+    [Fact]
+    public void Prg524ListsTomorrowsDeliveriesAndExportsTheAdvanceShippingData()
+    {
+        FineDatabase.Create("Fine_jobs13_524");
+        string asn = Path.Combine(Folder, "事前出荷524.txt");
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1550", tsknam = "サンプルドラッグ", optstr = new TorisakiOption { exportFile2 = asn }.ToString() });
+        // 今日入力した、明日（日曜なら月曜）納品の売上
+        DateTime nouhzk = DateTime.Today.AddDays(DateTime.Today.DayOfWeek == DayOfWeek.Saturday ? 2 : 1);
+        Line(1, 2, "1550", DateTime.Today, 1, 0, 1236, "G1", 12, 150, r => { r.nouhzk = nouhzk; r.stncod = 12; });
+        Line(1, 2, "1550", DateTime.Today, 1, 1, 1236, "F1", 3, 1300, r => { r.nouhzk = nouhzk; r.stncod = 12; });
+        using (Answerer answerer = new Answerer())
+        using (Prg524Form form = new Prg524Form(new string[0]))
+        {
+            var rows = Opened(form, "hanbaiRecList").Cast<HANBAIREC>().ToList();
+            Assert.Equal(new[] { ("G1", 12m), ("F1", 3m), ("", 15m) }, rows.Select(r => (r.shncod, r.suryo)));
+            Call(form, "exportAsnMenuItem_Click", null, EventArgs.Empty);
+        }
+        // 見出し A・店 B・ケース C・明細 D（商品・伝票番号・数量・単価）
+        string[] lines = File.ReadAllLines(asn, Sjis);
+        Assert.Equal(new[] { 'A', 'B', 'C', 'D', 'D' }, lines.Select(l => l.TrimStart()[l.TrimStart().StartsWith("77") ? 2 : 0]));
+        Assert.Contains("G1           G1           0000001236", lines[3]);
+        Assert.Contains("120000150", lines[3]);
     }
 }
