@@ -104,6 +104,7 @@ namespace FenviVan
                 if (value == nullDate)
                 {
                     isNull = true;
+                    nullBaseValue = base.Value;
                     // A quoted literal makes the control show only that text. An empty string
                     // becomes a single space.
                     base.CustomFormat = (nullValueString == String.Empty) ? " " : "'" + nullValueString + "'";
@@ -145,6 +146,22 @@ namespace FenviVan
                 base.OnValueChanged(new EventArgs());
             }
             base.OnCloseUp(e);
+        }
+
+        /// <summary>
+        /// Mono's drop-down calendar sets the date without raising CloseUp, so a date chosen there
+        /// (the base value moving off the one held when the null state began) leaves the null state.
+        /// </summary>
+        private DateTime nullBaseValue;
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            if (isNull && base.Value != nullBaseValue)
+            {
+                SetFormat();
+                isNull = false;
+            }
+            base.OnValueChanged(e);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
