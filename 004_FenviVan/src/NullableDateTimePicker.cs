@@ -108,6 +108,8 @@ namespace FenviVan
                     // A quoted literal makes the control show only that text. An empty string
                     // becomes a single space.
                     base.CustomFormat = (nullValueString == String.Empty) ? " " : "'" + nullValueString + "'";
+                    // Mono does not redraw on a new CustomFormat, and would go on showing the last date.
+                    Invalidate();
                 }
                 else
                 {
