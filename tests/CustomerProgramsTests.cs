@@ -493,4 +493,57 @@ public class CustomerProgramsTests
             Assert.True(form.IsDisposed || !form.Visible);
         }
     }
+    [Fact]
+    public void Prg508509515ListBalancesChecksOrdersAgainstSalesAndPaysDividends()
+    {
+        FineDatabase.Create("Fine_jobs13_508");
+        MyApplication.LoginAccount = new ACCOUNTREC { role = 2 };
+        new KubunMst().InsertRecord(new KUBUNREC { kbnid = 3, kbncod = 1, kbnnam = "2.5 特約店" });
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1000", tsknam = "ミドリ薬局", kbncod2 = 1, simkbn = 31 });
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1050", tsknam = "プラント", simkbn = 31 });
+        // 締日 31 の請求期間（0 508・0 509 の条件欄が今日から出す前月）の 15 日
+        DateTime day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 15).AddMonths(-1);
+        Line(1, 1, "1000", day, 1, 0, 1, "P", 12, 480, r => r.stncod = 11);
+        Line(1, 1, "1000", day, 2, 0, 2, "P", 15, 200, r => r.stncod = 12);
+        Line(1, 2, "1000", day, 3, 0, 1, "P", 12, 450, r => r.stncod = 11);
+        Line(1, 2, "1050", day, 4, 0, 3, "P", 12, 480);
+        Conditions c = MyApplication.Conditions;
+        c.simkbn[1] = 31; c.bgntsk[1] = c.endtsk[1] = "";
+        c.bgnday[1, 8] = day.AddDays(-1); c.endday[1, 8] = day;
+        using (Answerer answerer = new Answerer())
+        {
+            // 0 508 1：得意先ごとの売上（1000 は 5,400、1050 は 5,760）と合計
+            using (Form form = new Prg508Form(new[] { "1" }))
+                Assert.Equal(new[] { new object[] { 0L, 5400L }, new object[] { 0L, 5760L }, new object[] { 0L, 11160L } },
+                    Opened(form).Cast<object>().Select(r => Values(r, "krikos", "syohin")).ToList());
+            // 0 509 1：伝票ごとの受注（納品）と売上（請求）の差、合計
+            using (Form form = new Prg509Form(new[] { "1" }))
+            {
+                form.Show();
+                Application.DoEvents();
+                Get<TextBox>(form, "tskcodTextBox").Text = "1000";
+                Call(form, "recalcButton_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { new object[] { 1L, 5760L, 5400L, 360L }, new object[] { 2L, 3000L, 0L, 3000L }, new object[] { 0L, 8760L, 5400L, 3360L } },
+                    Get<System.Collections.IList>(form, "syukeiRecList").Cast<object>().Select(r => Values(r, "denpno", "kingak1", "kingak2", "sagaku")).ToList());
+            }
+            // 0 515：得意先区分２の名の頭の率（2.5%）で配当、率の無い得意先は載らない
+            using (Form form = new Prg515Form(new string[0]))
+                Assert.Equal(new[] { new object[] { 5400L, 135L }, new object[] { 5400L, 135L } },
+                    Opened(form).Cast<object>().Select(r => Values(r, "uriage", "haitou")).ToList());
+        }
+    }
+    [Fact]
+    public void DeliveryDatePickedInTheCalendarLeavesTheBlankStateAndBlankingStays()
+    {
+        // 納品日（0 501〜0 504・0 509 が読む）：Mono のカレンダーは CloseUp なしに日付だけ入れる
+        using (FenviVan.NullableDateTimePicker picker = new FenviVan.NullableDateTimePicker())
+        {
+            picker.Value = MyApplication.NullDate;
+            Assert.Equal(MyApplication.NullDate, picker.Value);
+            ((DateTimePicker)picker).Value = picker.MinDate.AddYears(200);
+            Assert.Equal(picker.MinDate.AddYears(200), picker.Value);
+            picker.Value = MyApplication.NullDate;
+            Assert.Equal(MyApplication.NullDate, picker.Value);
+        }
+    }
 }
