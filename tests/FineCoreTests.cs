@@ -34,6 +34,7 @@ public class FineCoreTests
         HANBAIREC rec = new HANBAIREC { kingak = kingak, szekbn = szekbn, tnkmod = tnkmod };
         MyApplication.SetSyohizei(rec, Day, szehas);
         Assert.Equal(tax, rec.szegak);
+        Assert.Equal(tnkmod == 1 ? kingak - tax : kingak, rec.netgak);
     }
 
     // 伝票の税計算(TaxCompute)：税率は日付で決まり、軽減税率は適用日より前なら通常税率

@@ -320,10 +320,11 @@ namespace Fine
 			return Round(tax, szehas);
 		}
 
-		/// <summary>明細の消費税額(szegak)を金額・税区分・単価区分から設定します。</summary>
+		/// <summary>明細の消費税額(szegak)と税抜金額(netgak)を金額・税区分・単価区分から設定します。</summary>
 		public static void SetSyohizei(HANBAIREC hanbaiRec, DateTime hizuke, int szehas)
 		{
 			hanbaiRec.szegak = GetSyohizei(hanbaiRec.kingak, hanbaiRec.szekbn, hizuke, hanbaiRec.tnkmod == 1 ? 1 : 0, szehas);
+			hanbaiRec.netgak = hanbaiRec.tnkmod == 1 ? hanbaiRec.kingak - hanbaiRec.szegak : hanbaiRec.kingak;
 		}
 
 		/// <summary>
