@@ -80,7 +80,9 @@ namespace Fine
         // 登録済設定選択時
         private void registeredComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ShowRegisterdSetting();
+            // Mono は選択中の設定を Items.Remove すると SelectedIndex -1 でここへ来る (saveButton_Click の入れ替え中)
+            if (registeredComboBox.SelectedIndex >= 0)
+                ShowRegisterdSetting();
         }
 
         // 新規設定チェック時
