@@ -129,18 +129,6 @@ namespace FenviVan
 				base.OnBeginPrint(e);
 		}
 
-		protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
-		{
-			// Mono (Unix) の印刷は横向き(Landscape)を無視して用紙を縦のまま描くので、縦横を入れ替えた用紙に縦で描きます
-			if (System.Environment.OSVersion.Platform == System.PlatformID.Unix && e.PageSettings.Landscape)
-			{
-				PaperSize paperSize = e.PageSettings.PaperSize;
-				e.PageSettings.PaperSize = new PaperSize(paperSize.PaperName, paperSize.Height, paperSize.Width);
-				e.PageSettings.Landscape = false;
-			}
-			base.OnQueryPageSettings(e);
-		}
-
 		protected override void OnEndPrint(PrintEventArgs e)
 		{
 			if (report != null)
