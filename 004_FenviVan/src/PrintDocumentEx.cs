@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -95,6 +97,14 @@ namespace FenviVan
 				else
 				{
 					base.Print();
+					// Mono は PrintToFile で PostScript を書くので、*.pdf はホストの ps2pdf で PDF にします
+					string file = PrinterSettings.PrintFileName;
+					if (PrinterSettings.PrintToFile && file.EndsWith(".pdf") && File.ReadAllText(file).StartsWith("%!"))
+					{
+						File.Move(file, file + ".ps");
+						Process.Start("ps2pdf", "\"" + file + ".ps\" \"" + file + "\"").WaitForExit();
+						File.Delete(file + ".ps");
+					}
 				}
 			}
 			catch (System.Exception ex)
@@ -102,6 +112,18 @@ namespace FenviVan
 				// Any failure while preparing, previewing or printing is shown as an error box and
 				// not rethrown to the caller.
 				ApplicationMessage.ShowErrorMessage(ex.Message);
+			}
+		}
+
+		protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
+		{
+			base.OnQueryPageSettings(e);
+			// Mono は Landscape を見ずに縦の用紙でページを作るので、横向きは幅と高さを入れ替えた用紙にします
+			if (e.PageSettings.Landscape && System.Type.GetType("Mono.Runtime") != null)
+			{
+				PaperSize paperSize = e.PageSettings.PaperSize;
+				e.PageSettings.PaperSize = new PaperSize(paperSize.PaperName, paperSize.Height, paperSize.Width);
+				e.PageSettings.Landscape = false;
 			}
 		}
 
