@@ -75,24 +75,9 @@ namespace FenviVan
 
 					// 最大化して表示
 					dialog.WindowState = FormWindowState.Maximized;
-					// Mono's preview draws every page upright on the paper's own size, so a landscape
-					// page is previewed on the paper turned round and cut off no more.
-					PageSettings page = DefaultPageSettings;
-					PaperSize paperSize = page.PaperSize;
-					bool turn = page.Landscape && System.Type.GetType("Mono.Runtime") != null;
-					if (turn)
-					{
-						page.PaperSize = new PaperSize(paperSize.PaperName, paperSize.Height, paperSize.Width);
-						page.Landscape = false;
-					}
 					// Printing from the preview window goes through this same document, so the
 					// overrides below still apply.
 					dialog.ShowDialog();
-					if (turn)
-					{
-						page.PaperSize = paperSize;
-						page.Landscape = true;
-					}
 				}
 				else
 				{
