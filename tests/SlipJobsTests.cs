@@ -56,10 +56,10 @@ public class SlipJobsTests
     }
 
     // 入金伝票画面と同じく、現金 (科目 1) の明細を置いて保存する
-    static KessaiDenpyo SavedReceipt(int kingak)
+    static KessaiDenpyo SavedReceipt(int kingak, byte tskkbn = 1)
     {
         KessaiDenpyo kessai = new KessaiDenpyo();
-        kessai.Clear(1, Day, 1, Day);
+        kessai.Clear(tskkbn, Day, 1, Day);
         kessai.HeaderRec.tskcod = "1001";
         kessai.MeisaiInsert(0);
         kessai.MeisaiRecList[0].nkncod = 1;
@@ -216,22 +216,24 @@ public class SlipJobsTests
         Assert.Equal(5m, syohin.zikosu4);
     }
 
-    // 入金伝票 (0 002 1): 保存した伝票を開き直し、出荷した様式「入金伝票(A4縦2分割)」に印刷する
-    [Fact]
-    public void ReceiptIsSavedAndPrintsOnTheReceiptLayout()
+    // 入金伝票 (0 002 1)・支払伝票 (0 002 0): 保存した伝票を開き直し、出荷した様式「入金伝票/支払伝票(A4縦2分割)」に印刷する
+    [Theory]
+    [InlineData(1, "入金伝票(A4縦2分割)")]
+    [InlineData(0, "支払伝票(A4縦2分割)")]
+    public void ReceiptIsSavedAndPrintsOnTheReceiptLayout(byte tskkbn, string formName)
     {
         FineDatabase.Create("Fine_jobs9b_receipt");
         AddMasters(1, 0);
-        KessaiDenpyo kessai = SavedReceipt(1000);
+        KessaiDenpyo kessai = SavedReceipt(1000, tskkbn);
 
         KessaiDenpyo loaded = new KessaiDenpyo();
-        loaded.Load(kessai.HeaderRec, false, 1, Day, 1, Day);
+        loaded.Load(kessai.HeaderRec, false, tskkbn, Day, 1, Day);
         loaded.CalcTotal();
         Assert.Equal(1000, loaded.Goukei);
         object print = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.KessaiDenpyoPrint"), true);
         print.GetType().GetField("denpyo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(print, loaded);
         Bitmap page;
-        Variables values = Printed(print, "入金伝票(A4縦2分割)", out page);
+        Variables values = Printed(print, formName, out page);
         Assert.Equal(1000m, values.GetValiable("伝票合計金額").Value);
         // 明細 1 行目 (50mm、96dpi で 189px) に金額が出る
         Assert.True(Ink(page, new Rectangle(57, 190, 680, 24)) > 30);
