@@ -48,6 +48,9 @@ public class CustomerProgramsTests
                         buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK)?.PerformClick();
                 }
             };
+            // Mono はメッセージキューの無いスレッドで始めたタイマーを、どこかのフォームが活性化されるまで動かしません。
+            // テストは毎回別のスレッドで走り、モードレスの進行状況ダイアログは活性化されないので、先にキューを作ります
+            Application.DoEvents();
             timer.Start();
         }
 
