@@ -59,6 +59,8 @@ namespace Fine
 				listView.Items.Add(item);
 			}
 			torisakiMst.CloseSqlDataReader();
+			// Mono は追加前に付けたチェックで ItemChecked を起こさないので、実行ボタンをここで合わせる
+			okButton.Enabled = listView.CheckedItems.Count > 0;
 
 			if (listView.Items.Count == 0)
 			{
