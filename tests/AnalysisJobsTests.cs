@@ -363,6 +363,55 @@ public class AnalysisJobsTests
         }
     }
 
+    // ---- EOS 受信 (EOSImportDialog): 取引先の EOS発注レイアウト (.rly) どおりの受信ファイルを伝票にする
+
+    static string EosRecord(params string[] items) { return string.Concat(items).PadRight(64); }
+
+    [Fact]
+    public void EosImportTurnsTheReceivedFileIntoSlipsAndRefusesAMisorderedOne()
+    {
+        FineDatabase.Create("Fine_jobs11_eosin");
+        AddEosData();
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "eosin-" + Guid.NewGuid().ToString("N"))).FullName;
+        string applicationFolder = UserSetting.ApplicationFolder;
+        UserSetting.ApplicationFolder = UserSetting.EOSReceiveFolder = folder;
+        MyApplication.LoginAccount = new ACCOUNTREC { role = 2 };
+        TorisakiMst torisakiMst = new TorisakiMst();
+        TORISAKIREC torisaki = new TORISAKIREC();
+        torisakiMst.GetRecord(torisaki, 1, "C001");
+        torisaki.optstr = "20:JCA64,30:order.txt";
+        Assert.True(torisakiMst.UpdateRecord(torisaki));
+        File.WriteAllLines(Path.Combine(folder, "JCA64.rly"), new[] {
+            "[ファイル形式]", "ファイル形式 = JCA", "レコード長 = 64", "ヘッダレコード区分 = A", "明細レコード区分 = D", "支店コード変換 = 無し", "納品数量 = 0",
+            "[ヘッダレコード定義]", "伝票番号 9 1 8 0", "発注日 9 9 8 0", "納品日 9 17 8 0", "店コード 9 25 4 0",
+            "[明細レコード定義]", "商品コード X 1 16 0", "数量 9 17 6 0", "原価単価 9 23 8 2" }, Encoding.GetEncoding(932));
+        DateTime nouhzk = DateTime.Today.AddDays(1);
+        string header = EosRecord("A", "00000202", DateTime.Today.ToString("yyyyMMdd"), nouhzk.ToString("yyyyMMdd"), "0001");
+        string p1 = EosRecord("D", "P1".PadRight(16), "000015", "00100000");
+        foreach (string[] records in new[] { new[] { p1, header }, new[] { header, p1 } })
+        {
+            File.WriteAllText(Path.Combine(folder, "order.txt"), string.Join("\r\n", records) + "\r\n", Encoding.GetEncoding(932));
+            using (EOSImportDialog dialog = new EOSImportDialog(2))
+            {
+                dialog.Show();
+                Button ok = Find<Button>(dialog, "okButton");
+                Assert.True(ok.Enabled);
+                List<string> messages = Run(() => ok.PerformClick());
+                Assert.EndsWith(records[0] == header ? "全てのEOSデータのインポートに成功しました" : "レコードの順番が違います", messages[0]);
+            }
+        }
+        // 受信した数量は受注数量、納品数量と金額は 0 (納品数量 = 0): 明細の前にヘッダの無い 1 回目は何も残さない
+        HanbaiDat hanbaiDat = new HanbaiDat();
+        List<string> rows = new List<string>();
+        hanbaiDat.OpenSqlDataReader("select * from Hanbai where trdkbn = 2 and denpno = 202 and meikbn = 0");
+        for (HANBAIREC rec = new HANBAIREC(); hanbaiDat.ReadSqlDataReader(rec); )
+            rows.Add(string.Format("{0} {1} {2:0} {3:0} {4} {5} {6}", rec.stncod, rec.shncod, rec.jsuryo, rec.suryo, rec.tanka, rec.nouhzk == nouhzk, rec.hatkbn));
+        hanbaiDat.CloseSqlDataReader();
+        Assert.Equal(new[] { "1 P1 15 0 1000.00 True 1" }, rows);
+        UserSetting.ApplicationFolder = applicationFolder;
+        Directory.Delete(folder, true);
+    }
+
     // ---- 出荷確認処理 (0 088)
 
     /// <summary>バーコードリーダーが打つように、コードと Enter を入力欄に送る</summary>
