@@ -68,5 +68,5 @@ lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/p
 lpstat -d 2>/dev/null | grep -q ': PDF$' || lpadmin -d PDF
 
 # 4. A mail server: Postfix on 127.0.0.1:25 delivers every mail for the domain fine.test (any user) to /var/mail/root
-postconf -e "mydestination = fine.test, localhost" "luser_relay = root" "local_recipient_maps ="
-postfix status >/dev/null 2>&1 || postfix start >/dev/null 2>&1
+postconf -e 'mydestination = fine.test, localhost, $myhostname' "luser_relay = root" "local_recipient_maps ="
+postfix status >/dev/null 2>&1 && postfix reload >/dev/null 2>&1 || postfix start >/dev/null 2>&1
