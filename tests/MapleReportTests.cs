@@ -1,18 +1,21 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using MapleReport;
 using Xunit;
 
 public class MapleReportTests
 {
-    // 1 インチ格子・余白 0 の用紙に、ピース変数 Code を渡して 1 頁目を 96 dpi のビットマップに描く
-    static Bitmap DrawFirstPage(ReportForm reportForm)
+    // 1 インチ格子・余白 0 の用紙に、ピース変数 (既定は Code) に value を渡して 1 頁目を 96 dpi のビットマップに描く
+    static Bitmap DrawFirstPage(ReportForm reportForm, string value = "490123456789", params string[] names)
     {
-        reportForm.AddPieceVariable("Code", "品番", "");
+        names = names.Length == 0 ? new[] { "Code" } : names;
+        foreach (string name in names)
+            reportForm.AddPieceVariable(name, "品番", "");
         ReportFormDrawing drawing = new ReportFormDrawing();
         drawing.SetForm(reportForm);
-        drawing.PieceValuesNeeded += (sender, e) => e.SetValue("Code", "490123456789");
+        drawing.PieceValuesNeeded += (sender, e) => { foreach (string name in names) e.SetValue(name, value); };
         Bitmap bitmap = new Bitmap(400, 400);
         bitmap.SetResolution(96, 96);
         using (Graphics g = Graphics.FromImage(bitmap))
@@ -99,6 +102,24 @@ public class MapleReportTests
         {
             Assert.True(CountPixels(page, new Rectangle(0, 0, 400, 48), Red) > 10);
             Assert.Equal(0, CountPixels(page, new Rectangle(48, 144, 288, 144), Dark));
+        }
+    }
+
+    [Fact]
+    public void ShippedPostcardAndEnvelopeDrawTheWholeZipCode()
+    {
+        // 顧客管理のはがき・封筒 (同梱の様式、1 インチ格子) の郵便番号の行 (上から 0.3～0.6 インチ) に、12pt の
+        // 「〒100-0001」が 0.75 インチより広く描かれる (文字周りの余白が既定の左右 0.5 格子なら「〒100-(」で切れる)
+        foreach (string name in new[] { "はがき.mrp", "封筒.mrp" })
+        {
+            ReportForm reportForm = new ReportForm();
+            reportForm.Load(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, name));
+            reportForm.Margins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
+            using (Bitmap page = DrawFirstPage(reportForm, "100-0001", "取引先郵便番号", "取引先住所１", "取引先住所２", "取引先名", "取引先敬称", "取引先コード"))
+            {
+                int[] inked = Enumerable.Range(0, 400).Where(x => CountPixels(page, new Rectangle(x, 29, 1, 29), Dark) > 0).ToArray();
+                Assert.True(inked.Last() - inked.First() > 72, name + ": " + (inked.Last() - inked.First()));
+            }
         }
     }
 }
