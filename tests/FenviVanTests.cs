@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using FenviVan;
@@ -181,6 +182,32 @@ public class FenviVanTests
         box.Type("1234-");
         Assert.Equal(1234m, box.Value);
         Assert.Equal("1,234.00", box.Text);
+    }
+
+    [Fact]
+    public void GridNumericCellAfterANumericCellStartsTheNumberOver()
+    {
+        // 伝票明細の個体識別番号(10 桁)から Enter で数量(7 桁)へ。表の数値の箱は一つで、Mono のように
+        // フォーカスを持ったまま次のセルへ移る(ここでは表が画面に無く、OnEnter は走らない)
+        HyperGrid grid = new HyperGrid { ClientSize = new Size(400, 60) };
+        Font font = SystemFonts.DefaultFont;
+        grid.Initialize(10, 20);
+        grid.AddDataField("個体識別番号", true, "H", 0, 0, 11, 1, null, null, DrawFrameStyle.None, typeof(decimal), 0, 0, 10, 1, font, Brushes.Black, StringAlignment.Far, StringAlignment.Center, false, InputType.Decimal, 10, 0, "##########");
+        grid.AddDataField("数量", true, "H", 0, 0, 10, 1, null, null, DrawFrameStyle.None, typeof(decimal), 0, 0, 9, 1, font, Brushes.Black, StringAlignment.Far, StringAlignment.Center, false, InputType.Decimal, 9, 0, "#,###,##0");
+        grid.RowCount = 1;
+        grid.SetCurrentPosition(3, 0, 0);
+        NumericTextBox box = grid.Controls.OfType<NumericTextBox>().Single();
+        MethodInfo keyPress = typeof(NumericTextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+        Action<string> type = keys => keys.ToList().ForEach(c => keyPress.Invoke(box, new object[] { new KeyPressEventArgs(c) }));
+        using (CustomerProgramsTests.Answerer answerer = new CustomerProgramsTests.Answerer())
+        {
+            grid.BeginEdit();
+            type("1234567895");
+            grid.SendFunctionKey(Keys.Return);
+            type("3");
+            Assert.Empty(answerer.Messages);
+            Assert.Equal("3", box.Text);
+        }
     }
 
     static byte[] Name(string s)

@@ -1396,11 +1396,14 @@ namespace FenviVan
 			{
 				// 数値入力
 
+				// Format before Value: Format's SetText sets modified through OnTextChanged, and Value
+				// clears it last, so the first key starts the number over even when the box keeps
+				// the focus from the previous cell and OnEnter does not run (Mono).
+				this.numericBox.Format = field.Format;
 				this.numericBox.Value = field.DecimalValue;
 				this.numericBox.Location = textRect.Location;
 				this.numericBox.Size = textRect.Size;
 				this.numericBox.Font = field.TextFont;
-				this.numericBox.Format = field.Format;
 
 				this.numericBox.Visible = true;
 				this.numericBox.Focus();
