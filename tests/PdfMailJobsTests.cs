@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using FenviVan;
 using Fine;
+using MapleExpression;
+using MapleReport;
 using Xunit;
 
 // 売上伝票PDF一覧（Prg017Form）の PDF 作成と、請求書PDF一覧（0 018）のメール送付：
@@ -70,5 +73,49 @@ public class PdfMailJobsTests
         Assert.Contains("2024年3月1日から2024年3月31日までのご請求書", mailText.Body);
         // 集金は翌月 10 日
         Assert.Contains("2024年4月10日までにお支払い", mailText.Body);
+    }
+
+    // 請求書PDFを作成（SeikyusyoPDFCreate.PrintBatch）は得意先ごとに同じ様式で印刷する。頁の「消費税額」は
+    // その得意先の期間の税で、前の得意先の最後の明細の「消費税額」（明細の税）ではない
+    [Fact]
+    public void InvoicePdfBatchGivesEachCustomerItsOwnTax()
+    {
+        FineDatabase.Create("Fine_h19a_pdfbatch");
+        MyApplication.LoginAccount = new ACCOUNTREC() { role = 2 };
+        UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
+        MyApplication.LoadDocumentSettingStore();
+        // 1001 は伝票毎、1002 は明細毎（1,410 円 2 行、8% の 112.8 を行ごとに切り捨てて 224）
+        foreach (string tskcod in new[] { "1001", "1002" })
+        {
+            byte szecal = tskcod == "1001" ? (byte)1 : (byte)2;
+            new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = tskcod, tsknam = "得意先" + tskcod, simkbn = 31, szecal = szecal, seiform = 1 });
+            HasseiDenpyo denpyo = new HasseiDenpyo();
+            denpyo.Clear(1, 2, 0, DateTime.Today, 1, DateTime.Today);
+            denpyo.HeaderRec.tskcod = tskcod;
+            for (int i = 0; i < szecal; i++)  // 1001 は 1 行、1002 は 2 行
+            {
+                denpyo.MeisaiInsert(i);
+                HANBAIREC meisai = denpyo.MeisaiRecList[i];
+                meisai.shnnam = "商品";
+                meisai.suryo = 1;
+                meisai.tanka = meisai.kingak = tskcod == "1001" ? 1000 : 1410;
+                MyApplication.SetSyohizei(meisai, DateTime.Today, 0);
+            }
+            denpyo.CalcTotal(szecal, 1, 0, true, false);
+            Assert.True(denpyo.Save());
+        }
+        object batch = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.SeikyusyoPDFCreate"), (byte)1);
+        ReportForm reportForm = (ReportForm)batch.GetType().GetField("reportForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(batch);
+        ReportFormDrawing drawing = (ReportFormDrawing)batch.GetType().GetField("reportFormDrawing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(batch);
+        // 頁の項目を描く前に、様式の式が読む「消費税額」
+        List<object> taxes = new List<object>();
+        drawing.PieceValuesNeeded += delegate
+        {
+            taxes.Add(new Expression((List<Variables>)typeof(ReportForm).GetProperty("VariablesList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reportForm)).Parse("消費税額"));
+        };
+        DateTime bgnday = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+        using (new CustomerProgramsTests.Answerer())
+            batch.GetType().GetMethod("PrintBatch").Invoke(batch, new object[] { bgnday, bgnday.AddMonths(1).AddDays(-1), (byte)31, Path.Combine(Path.GetTempPath(), "請求書PDF") });
+        Assert.Equal(new object[] { 80m, 224m }, taxes);
     }
 }
