@@ -84,6 +84,7 @@ public class PdfMailJobsTests
         MyApplication.LoginAccount = new ACCOUNTREC() { role = 2 };
         UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
         MyApplication.LoadDocumentSettingStore();
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "";  // 全得意先
         // 1001 は伝票毎、1002 は明細毎（1,410 円 2 行、8% の 112.8 を行ごとに切り捨てて 224）
         foreach (string tskcod in new[] { "1001", "1002" })
         {
