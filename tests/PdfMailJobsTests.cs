@@ -85,15 +85,16 @@ public class PdfMailJobsTests
         UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
         MyApplication.LoadDocumentSettingStore();
         MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "";  // 全得意先
-        // 1001 は伝票毎、1002 は明細毎（1,410 円 2 行、8% の 112.8 を行ごとに切り捨てて 224）
-        foreach (string tskcod in new[] { "1001", "1002" })
+        // 1001 は伝票毎、1002・1003 は明細毎（1,410 円 2 行、8% の 112.8 を行ごとに切り捨てて 224。1003 は 30 行で 2 頁、3,360）
+        foreach (string tskcod in new[] { "1001", "1002", "1003" })
         {
             byte szecal = tskcod == "1001" ? (byte)1 : (byte)2;
+            int lines = tskcod == "1001" ? 1 : tskcod == "1002" ? 2 : 30;
             new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = tskcod, tsknam = "得意先" + tskcod, simkbn = 31, szecal = szecal, seiform = 1 });
             HasseiDenpyo denpyo = new HasseiDenpyo();
             denpyo.Clear(1, 2, 0, DateTime.Today, 1, DateTime.Today);
             denpyo.HeaderRec.tskcod = tskcod;
-            for (int i = 0; i < szecal; i++)  // 1001 は 1 行、1002 は 2 行
+            for (int i = 0; i < lines; i++)
             {
                 denpyo.MeisaiInsert(i);
                 HANBAIREC meisai = denpyo.MeisaiRecList[i];
@@ -108,7 +109,7 @@ public class PdfMailJobsTests
         object batch = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.SeikyusyoPDFCreate"), (byte)1);
         ReportForm reportForm = (ReportForm)batch.GetType().GetField("reportForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(batch);
         ReportFormDrawing drawing = (ReportFormDrawing)batch.GetType().GetField("reportFormDrawing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(batch);
-        // 頁の項目を描く前に、様式の式が読む「消費税額」
+        // 頁の項目を描く前に、様式の式が読む「消費税額」（前の頁の明細のあと）
         List<object> taxes = new List<object>();
         drawing.PieceValuesNeeded += delegate
         {
@@ -117,6 +118,6 @@ public class PdfMailJobsTests
         DateTime bgnday = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
         using (new CustomerProgramsTests.Answerer())
             batch.GetType().GetMethod("PrintBatch").Invoke(batch, new object[] { bgnday, bgnday.AddMonths(1).AddDays(-1), (byte)31, Path.Combine(Path.GetTempPath(), "請求書PDF") });
-        Assert.Equal(new object[] { 80m, 224m }, taxes);
+        Assert.Equal(new object[] { 80m, 224m, 3360m, 3360m }, taxes);
     }
 }

@@ -569,7 +569,6 @@ namespace Fine
 			e.SetValue2( "金額", hanbaiRec.kingak );
 			e.SetValue2( "消費税区分", hanbaiRec.szekbn );
 			e.SetValue2( "単価区分", hanbaiRec.tnkmod );
-			e.SetValue2( "消費税額", hanbaiRec.szegak );
 			e.SetValue2( "原価単価", hanbaiRec.gtanka );
 			e.SetValue2( "原価金額", hanbaiRec.gkngak );
 			e.SetValue2( "売価単価", hanbaiRec.btanka );

@@ -222,9 +222,6 @@ namespace Fine
 
                 // プリント
                 printDocument.PrinterSettings.PrintFileName = Path.Combine(folderName, denpyonam2);
-                // The form's values start empty for each customer, as in Print: the previous
-                // customer's last detail (its 消費税額) would otherwise shadow this one's totals.
-                reportForm.ClearValiables();
                 printDocument.Print();
 
                 // プレビューして次がキャンセルなら終了
