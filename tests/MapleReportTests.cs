@@ -2,21 +2,23 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using MapleReport;
 using Xunit;
 
 public class MapleReportTests
 {
-    // 1 インチ格子・余白 0 の用紙に、ピース変数 (既定は Code) に value を渡して 1 頁目を 96 dpi のビットマップに描く
-    static Bitmap DrawFirstPage(ReportForm reportForm, string value = "490123456789", params string[] names)
+    // 1 インチ格子・余白 0 の用紙に、ピース変数 (既定は Code) に valueOf(変数名) を渡して 1 頁目を 96 dpi のビットマップに描く
+    static Bitmap DrawFirstPage(ReportForm reportForm, System.Func<string, object> valueOf = null, params string[] names)
     {
         names = names.Length == 0 ? new[] { "Code" } : names;
+        valueOf = valueOf ?? (name => "490123456789");
         foreach (string name in names)
             reportForm.AddPieceVariable(name, "品番", "");
         ReportFormDrawing drawing = new ReportFormDrawing();
         drawing.SetForm(reportForm);
-        drawing.PieceValuesNeeded += (sender, e) => { foreach (string name in names) e.SetValue(name, value); };
-        Bitmap bitmap = new Bitmap(400, 400);
+        drawing.PieceValuesNeeded += (sender, e) => { foreach (string name in names) e.SetValue(name, valueOf(name)); };
+        Bitmap bitmap = new Bitmap(480, 480);
         bitmap.SetResolution(96, 96);
         using (Graphics g = Graphics.FromImage(bitmap))
         {
@@ -106,20 +108,24 @@ public class MapleReportTests
     }
 
     [Fact]
-    public void ShippedPostcardAndEnvelopeDrawTheWholeZipCode()
+    public void ShippedLayoutsDrawEachTextItemOverItsWholeWidth()
     {
-        // 顧客管理のはがき・封筒 (同梱の様式、1 インチ格子) の郵便番号の行 (上から 0.3～0.6 インチ) に、12pt の
-        // 「〒100-0001」が 0.75 インチより広く描かれる (文字周りの余白が既定の左右 0.5 格子なら「〒100-(」で切れる)
-        foreach (string name in new[] { "はがき.mrp", "封筒.mrp" })
+        // 同梱の様式 (1 インチ格子) の文字の項目は、はみ出す長さの値なら項目の左端から右端まで描かれる
+        // (文字周りの余白が既定の左右 0.5 格子なら、左右の半インチずつが欠ける: はがきの 18pt の取引先名は 9 文字)
+        foreach (string name in new[] { "はがき.mrp", "封筒.mrp", "宛名ラベル.mrp", "値札.mrp" })
         {
+            string file = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, name);
             ReportForm reportForm = new ReportForm();
-            reportForm.Load(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, name));
+            reportForm.Load(file);
             reportForm.Margins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
-            using (Bitmap page = DrawFirstPage(reportForm, "100-0001", "取引先郵便番号", "取引先住所１", "取引先住所２", "取引先名", "取引先敬称", "取引先コード"))
-            {
-                int[] inked = Enumerable.Range(0, 400).Where(x => CountPixels(page, new Rectangle(x, 29, 1, 29), Dark) > 0).ToArray();
-                Assert.True(inked.Last() - inked.First() > 72, name + ": " + (inked.Last() - inked.First()));
-            }
+            using (Bitmap page = DrawFirstPage(reportForm, variable => variable == "税込単価" ? (object)9999999999999m : string.Concat(Enumerable.Repeat("9", 60)),
+                "取引先郵便番号", "取引先住所１", "取引先住所２", "取引先名", "取引先敬称", "取引先コード", "商品名", "税込単価", "商品コード"))
+                foreach (XElement item in XDocument.Load(file).Descendants("ReportFormItem").Where(item => (string)item.Element("Type") == "2"))
+                {
+                    int[] at = ((string)item.Element("Location") + "," + (string)item.Element("ItemSize")).Split(',').Select(v => (int)(float.Parse(v) * 96)).ToArray();
+                    int[] inked = Enumerable.Range(at[0], at[2]).Where(x => CountPixels(page, new Rectangle(x, at[1], 1, at[3]), Dark) > 0).ToArray();
+                    Assert.True(inked.First() - at[0] < 10 && at[0] + at[2] - inked.Last() < 20, name + " " + (string)item.Element("Value") + ": " + inked.First() + "-" + inked.Last());
+                }
         }
     }
 }
