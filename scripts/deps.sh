@@ -7,7 +7,8 @@ pkgs="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil 
                                   # 設定 › 会社設定フォルダ / 利用者設定フォルダ open their folders;
                                   # a printer (cups-pdf) for the print previews and printing
 pkgs="$pkgs postfix"              # a local mail server (SMTP on 127.0.0.1:25) for the PDF mails
-pkgs="$pkgs ghostscript"          # ps2pdf: under Mono printing to a file writes PostScript; the PDF files are made from it
+pkgs="$pkgs ghostscript poppler-utils"  # ps2pdf: under Mono printing to a file writes PostScript; the PDF files are made from it;
+                                        # pdftotext, pdftoppm: the tests read printed pages back
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FenviVan;
 using Fine;
@@ -119,5 +123,77 @@ public class PdfMailJobsTests
         using (new CustomerProgramsTests.Answerer())
             batch.GetType().GetMethod("PrintBatch").Invoke(batch, new object[] { bgnday, bgnday.AddMonths(1).AddDays(-1), (byte)31, Path.Combine(Path.GetTempPath(), "請求書PDF") });
         Assert.Equal(new object[] { 80m, 224m, 3360m, 3360m }, taxes);
+    }
+
+    static string Run(string command, string arguments)
+    {
+        using (Process process = Process.Start(new ProcessStartInfo(command, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+    }
+
+    // 用紙への印刷（印刷先のファイル *.pdf）を、その PrintDocumentEx に向けて job で行い、1 頁目の語とその位置（ポイント）を読む
+    static Dictionary<string, RectangleF> PrintAndReadWords(PrintDocumentEx printDocument, string pdf, Action job)
+    {
+        File.Delete(pdf);
+        printDocument.PrinterSettings.PrintToFile = true;
+        printDocument.PrinterSettings.PrintFileName = pdf;
+        using (new CustomerProgramsTests.Answerer())
+            job();
+        Dictionary<string, RectangleF> words = new Dictionary<string, RectangleF>();
+        foreach (Match m in Regex.Matches(Run("pdftotext", "-bbox -f 1 -l 1 \"" + pdf + "\" -"), "xMin=\"([\\d.]+)\" yMin=\"([\\d.]+)\" xMax=\"([\\d.]+)\" yMax=\"([\\d.]+)\">([^<]*)<"))
+        {
+            float[] v = Enumerable.Range(1, 4).Select(i => float.Parse(m.Groups[i].Value)).ToArray();
+            words[m.Groups[5].Value] = RectangleF.FromLTRB(v[0], v[1], v[2], v[3]);
+        }
+        return words;
+    }
+
+    // 得意先一覧 › 印刷（TorisakiReport）を用紙へ：FenviVan の帳票の文字は罫線と同じくプレビューの位置に刷られる
+    // （Mono の PostScript 印刷の Graphics は文字を PageUnit によらず 1/72 インチ単位で置くので、換算がなければ用紙の外）
+    [Fact]
+    public void PrintedCustomerListHasEachTextInItsRow()
+    {
+        FineDatabase.Create("Fine_h26_list");
+        UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
+        MyApplication.LoadDocumentSettingStore();
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "";
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1001", tsknam = "青葉商事" });
+        new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1002", tsknam = "緑川工業" });
+        TorisakiReport report = new TorisakiReport();
+        PrintDocumentEx printDocument = (PrintDocumentEx)typeof(TorisakiReport).GetField("printDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
+        Dictionary<string, RectangleF> words = PrintAndReadWords(printDocument, Path.Combine(Path.GetTempPath(), "得意先一覧表.pdf"), () => report.Print(1));
+
+        // 行は 1/6 インチ、列は 1/12 インチ。表題は 0～1 行、見出しは 3 行、明細は 4 行目から。文字は列の 0.5 から
+        Margins margins = printDocument.DefaultPageSettings.Margins;
+        Func<string, int> row = word => (int)((words[word].Top + words[word].Bottom) / 2 / 72 * 6 - margins.Top * 6 / 100f);
+        Assert.InRange(row("得意先一覧表"), 0, 1);
+        Assert.Equal(new[] { 4, 4, 5, 5 }, new[] { row("1001"), row("青葉商事"), row("1002"), row("緑川工業") });
+        Assert.InRange(words["1001"].Left, (margins.Left / 100f + 0.5f / 12) * 72 - 3, (margins.Left / 100f + 0.5f / 12) * 72 + 3);
+    }
+
+    // 顧客管理 › 印刷 › はがき を用紙へ：取引先コードの QR コードは項目の位置（0.3, 4.8 インチから 0.7 インチ角）に、
+    // 読み取れる大きさで刷られる（その Graphics はメタファイルの位置と大きさに換算を二度かけていた）
+    [Fact]
+    public void PrintedPostcardHasTheCustomersQrCodeAtItsItem()
+    {
+        FineDatabase.Create("Fine_h26_postcard");
+        UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
+        MyApplication.LoadDocumentSettingStore();
+        TORISAKIREC customer = new TORISAKIREC { tskkbn = 1, tskcod = "1001", tsknam = "青葉商事" };
+        new TorisakiMst().InsertRecord(customer);
+        object print = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.KokyakuKanriPrint"));
+        PrintDocumentEx printDocument = (PrintDocumentEx)print.GetType().GetField("printDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
+        string pdf = Path.Combine(Path.GetTempPath(), "はがき.pdf");
+        PrintAndReadWords(printDocument, pdf, () => print.GetType().GetMethod("Print").Invoke(print, new object[] { new List<TORISAKIREC> { customer }, "はがき" }));
+
+        Run("pdftoppm", "-r 100 -f 1 -l 1 -singlefile -png \"" + pdf + "\" \"" + pdf + "\"");
+        Margins margins = printDocument.DefaultPageSettings.Margins;
+        using (Bitmap page = new Bitmap(pdf + ".png"))
+        using (Bitmap item = page.Clone(new Rectangle(margins.Left + 30 - 10, margins.Top + 480 - 10, 70 + 20, 70 + 20), page.PixelFormat))
+            Assert.Equal("1001", new ZXing.BarcodeReader().Decode(item)?.Text);
     }
 }

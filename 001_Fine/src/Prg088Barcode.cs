@@ -239,7 +239,7 @@ namespace Fine
 				barcodeControl.Rotate = Rotate.deg0;
 
 				Metafile metafile = barcodeControl.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf);
-				g.DrawImage(metafile, UnitToPixel(x, y + 2.5f, 18.9f, 3.9f));		// 上部に文字印刷
+				g.DrawImage(metafile, ToPrinterMetafile(g, UnitToPixel(x, y + 2.5f, 18.9f, 3.9f)));		// 上部に文字印刷
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace Fine
 			barcodeControl.Rotate = Rotate.deg0;
 
 			Metafile metafile = barcodeControl.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf);
-			g.DrawImage(metafile, UnitToPixel(45, 0f, 23.6f, 3.9f));
+			g.DrawImage(metafile, ToPrinterMetafile(g, UnitToPixel(45, 0f, 23.6f, 3.9f)));
 
 			for (int i = 0; i < nItemsInRow * maxDetailLines; i++)
 			{
@@ -307,7 +307,7 @@ namespace Fine
 				barcodeControl.Rotate = Rotate.deg0;
 
 				metafile = barcodeControl.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf);
-				g.DrawImage(metafile, UnitToPixel(x, y + 2.5f, 18.9f, 3.9f));		// 上部に文字印刷
+				g.DrawImage(metafile, ToPrinterMetafile(g, UnitToPixel(x, y + 2.5f, 18.9f, 3.9f)));		// 上部に文字印刷
 			}
 			// Reached only when the page fills before the customer changes, so the next page
 			// continues the same customer.
@@ -350,7 +350,7 @@ namespace Fine
 				barcodeControl.Rotate = Rotate.deg0;
 
 				Metafile metafile = barcodeControl.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf);
-				g.DrawImage(metafile, UnitToPixel(x, y + 3.5f, 18.9f, 3.9f));		// 上部に文字印刷
+				g.DrawImage(metafile, ToPrinterMetafile(g, UnitToPixel(x, y + 3.5f, 18.9f, 3.9f)));		// 上部に文字印刷
 			}
 			// May advance past the end of the list on the last page; PrintPage only compares the
 			// index against the count, so this ends the job.

@@ -306,7 +306,7 @@ namespace Fine {
 					// The barcode is rendered as a rotated WMF image and drawn in device
 					// coordinates, so the print-unit box is converted with UnitToPixel instead of
 					// going through PrintText.
-					e.Graphics.DrawImage(bar1.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), UnitToPixel(rx+2,ry+8, 9.8f,18.9f));
+					e.Graphics.DrawImage(bar1.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), ToPrinterMetafile(e.Graphics, UnitToPixel(rx+2,ry+8, 9.8f,18.9f)));
 					AdvanceSoftware.VBBarCode4.BarCodeControl bar2 = new AdvanceSoftware.VBBarCode4.BarCodeControl();
 					bar2.Type = AdvanceSoftware.VBBarCode4.BarCodeType.Code128;
 					// Concatenates a 6-digit supplier code, a 4-digit store code and an 8-digit
@@ -317,7 +317,7 @@ namespace Fine {
 					bar2.ShowBearer = false;
 					bar2.ShowMessage = false;
 					bar2.Rotate = AdvanceSoftware.VBBarCode4.Rotate.Rotate270;
-					e.Graphics.DrawImage(bar2.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), UnitToPixel(rx+14,ry+8, 4.7f,18.9f));
+					e.Graphics.DrawImage(bar2.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), ToPrinterMetafile(e.Graphics, UnitToPixel(rx+14,ry+8, 4.7f,18.9f)));
 				} else {
 					PrintRect(new RectangleF(rx+3,ry+8, 39,3), thinPen);
 					PrintRect(new RectangleF(rx+3,ry+14, 15,3), thinPen);

@@ -163,7 +163,7 @@ namespace Fine
 				barcodectl.CharSize = 3;
 				barcodectl.Rotate = AdvanceSoftware.VBBarCode4.Rotate.Rotate0;
 				e.Graphics.DrawImage(barcodectl.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf),
-					UnitToPixel(x + 14, y + 17, 18.9F, 4.7F));
+					ToPrinterMetafile(e.Graphics, UnitToPixel(x + 14, y + 17, 18.9F, 4.7F)));
 
 				// Delivery slip class 20 counts as a sale item in both reports. Its labels get the
 				// circled mark.

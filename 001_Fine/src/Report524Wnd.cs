@@ -192,7 +192,7 @@ namespace Fine
                 // the left of the text columns.
                 barcode.Rotate = Rotate.Rotate270;
                 //
-                e.Graphics.DrawImage(barcode.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), UnitToPixel(x + 4, y + 1, 5.9, 17.7));
+                e.Graphics.DrawImage(barcode.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), ToPrinterMetafile(e.Graphics, UnitToPixel(x + 4, y + 1, 5.9, 17.7)));
             }
             // There is another page while records are left after this page's last slot. For
             // example, with 4 records and a start index of 2, page 1 holds 3 of them (5 - 2 = 3 <

@@ -1089,7 +1089,7 @@ namespace MapleReport
                     // resolution; any failure in the barcode library is reported with the script
                     // line.
                     System.Drawing.Imaging.Metafile bitmap = (System.Drawing.Imaging.Metafile)bcc.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Emf);
-                    g.DrawImage(bitmap, new RectangleF(p, sz));
+                    g.DrawImage(bitmap, ReportFormDrawing.ToPrinterMetafile(g, new RectangleF(p, sz)));
                 }
                 catch (Exception e)
                 {

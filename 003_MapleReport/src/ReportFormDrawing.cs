@@ -358,7 +358,7 @@ namespace MapleReport
                             barCodeControl.ShowMessage = item.DrawMessage;
                             try
                             {
-                                g.DrawImage(barCodeControl.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), rectangle);
+                                g.DrawImage(barCodeControl.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), ToPrinterMetafile(g, rectangle));
                             }
                             catch (Exception ex4)
                             {
@@ -395,7 +395,7 @@ namespace MapleReport
                             }
                             try
                             {
-                                g.DrawImage(barCodeControl2.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), rectangle);
+                                g.DrawImage(barCodeControl2.GetBarCodeImage(System.Drawing.Imaging.ImageFormat.Wmf), ToPrinterMetafile(g, rectangle));
                             }
                             catch (Exception ex6)
                             {
@@ -655,6 +655,14 @@ namespace MapleReport
                 }
                 i++;
             }
+        }
+
+        // Mono (libgdiplus) の PostScript 印刷の Graphics（表示範囲が空）はメタファイル（バーコード）の位置と大きさには
+        // 1/72 インチへの換算を二度かけるので、一度分を戻します
+        internal static RectangleF ToPrinterMetafile(Graphics g, RectangleF r)
+        {
+            float k = g.VisibleClipBounds.IsEmpty ? g.DpiX / 72f : 1f;
+            return new RectangleF(r.X * k, r.Y * k, r.Width * k, r.Height * k);
         }
 
         internal void PrintText(Graphics g, string text, Font font, Brush brush, Rectangle rectangle, MapleReport.ReportFormDrawing.TextAlignment horizontalAlignment, MapleReport.ReportFormDrawing.TextAlignment verticalAlignment, StringFormatFlags stringFormatFlags)

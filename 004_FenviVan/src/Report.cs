@@ -359,6 +359,7 @@ namespace FenviVan {
 		
 		protected void PrintTextEx(Graphics g, string text, Font font, Brush brush, Rectangle rectangle, StringFormatEx stringFormat, bool multiLine) {
 			StringFormat sf = new StringFormat();
+			sf.FormatFlags = ToPrinterText(g, ref rectangle, ref font);
 			sf.LineAlignment = stringFormat.LineAlignment;
 			// Spacing needs at least two characters, so shorter text and unspaced formats are
 			// drawn as one string. Without multiLine the text never wraps, and it is never clipped
@@ -393,6 +394,22 @@ namespace FenviVan {
 			}
 		}
 
+		// Mono (libgdiplus) の PostScript 印刷の Graphics（表示範囲が空）は文字の位置と大きさだけを PageUnit によらず
+		// 1/72 インチ単位・96dpi で扱い、矩形での切り抜きは PageUnit で行うので、位置と大きさを換算し、切り抜きません
+		private static StringFormatFlags ToPrinterText(Graphics g, ref Rectangle rectangle, ref Font font) {
+			if (!g.VisibleClipBounds.IsEmpty) return 0;
+			float k = 72f / g.DpiX;
+			rectangle = Rectangle.Round(new RectangleF(rectangle.X * k, rectangle.Y * k, rectangle.Width * k, rectangle.Height * k));
+			font = new Font(font.FontFamily, font.SizeInPoints * 72f / 96f, font.Style, GraphicsUnit.Point, font.GdiCharSet, font.GdiVerticalFont);
+			return StringFormatFlags.NoClip;
+		}
+
+		// その Graphics はメタファイル（バーコード）の位置と大きさには 1/72 インチへの換算を二度かけるので、一度分を戻します
+		protected static RectangleF ToPrinterMetafile(Graphics g, RectangleF r) {
+			float k = g.VisibleClipBounds.IsEmpty ? g.DpiX / 72f : 1f;
+			return new RectangleF(r.X * k, r.Y * k, r.Width * k, r.Height * k);
+		}
+
 		/// <summary>
 		/// Spreads the characters down the rectangle. The first is drawn at the top and the last at
 		/// the bottom. Those in between are centred on evenly spaced points between the centres of
@@ -400,6 +417,7 @@ namespace FenviVan {
 		/// </summary>
 		protected void DrawTextVerticalEven(Graphics g, string text, Font font, Brush brush, Rectangle rectangle, StringAlignment alignment) {
 			StringFormat sf = new StringFormat();
+			sf.FormatFlags = ToPrinterText(g, ref rectangle, ref font);
 			sf.Alignment = alignment;
 			if (text.Length < 2) {
 				sf.LineAlignment = StringAlignment.Center;
