@@ -135,14 +135,19 @@ public class PdfMailJobsTests
         }
     }
 
-    // 用紙への印刷（印刷先のファイル *.pdf）を、その PrintDocumentEx に向けて job で行い、1 頁目の語とその位置（ポイント）を読む
-    static Dictionary<string, RectangleF> PrintAndReadWords(PrintDocumentEx printDocument, string pdf, Action job)
+    // 用紙への印刷（印刷先のファイル *.pdf）を、その PrintDocumentEx に向けて job で行う
+    static void PrintToPdf(PrintDocumentEx printDocument, string pdf, Action job)
     {
         File.Delete(pdf);
         printDocument.PrinterSettings.PrintToFile = true;
         printDocument.PrinterSettings.PrintFileName = pdf;
         using (new CustomerProgramsTests.Answerer())
             job();
+    }
+
+    // 印刷した PDF の 1 頁目の語とその位置（ポイント）
+    static Dictionary<string, RectangleF> ReadWords(string pdf)
+    {
         Dictionary<string, RectangleF> words = new Dictionary<string, RectangleF>();
         foreach (Match m in Regex.Matches(Run("pdftotext", "-bbox -f 1 -l 1 \"" + pdf + "\" -"), "xMin=\"([\\d.]+)\" yMin=\"([\\d.]+)\" xMax=\"([\\d.]+)\" yMax=\"([\\d.]+)\">([^<]*)<"))
         {
@@ -165,7 +170,9 @@ public class PdfMailJobsTests
         new TorisakiMst().InsertRecord(new TORISAKIREC { tskkbn = 1, tskcod = "1002", tsknam = "緑川工業" });
         TorisakiReport report = new TorisakiReport();
         PrintDocumentEx printDocument = (PrintDocumentEx)typeof(TorisakiReport).GetField("printDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
-        Dictionary<string, RectangleF> words = PrintAndReadWords(printDocument, Path.Combine(Path.GetTempPath(), "得意先一覧表.pdf"), () => report.Print(1));
+        string pdf = Path.Combine(Path.GetTempPath(), "得意先一覧表.pdf");
+        PrintToPdf(printDocument, pdf, () => report.Print(1));
+        Dictionary<string, RectangleF> words = ReadWords(pdf);
 
         // 行は 1/6 インチ、列は 1/12 インチ。表題は 0～1 行、見出しは 3 行、明細は 4 行目から。文字は列の 0.5 から
         Margins margins = printDocument.DefaultPageSettings.Margins;
@@ -188,7 +195,7 @@ public class PdfMailJobsTests
         object print = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.KokyakuKanriPrint"));
         PrintDocumentEx printDocument = (PrintDocumentEx)print.GetType().GetField("printDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
         string pdf = Path.Combine(Path.GetTempPath(), "はがき.pdf");
-        PrintAndReadWords(printDocument, pdf, () => print.GetType().GetMethod("Print").Invoke(print, new object[] { new List<TORISAKIREC> { customer }, "はがき" }));
+        PrintToPdf(printDocument, pdf, () => print.GetType().GetMethod("Print").Invoke(print, new object[] { new List<TORISAKIREC> { customer }, "はがき" }));
 
         Run("pdftoppm", "-r 100 -f 1 -l 1 -singlefile -png \"" + pdf + "\" \"" + pdf + "\"");
         Margins margins = printDocument.DefaultPageSettings.Margins;
