@@ -123,6 +123,12 @@ public class PdfMailJobsTests
         using (new CustomerProgramsTests.Answerer())
             batch.GetType().GetMethod("PrintBatch").Invoke(batch, new object[] { bgnday, bgnday.AddMonths(1).AddDays(-1), (byte)31, Path.Combine(Path.GetTempPath(), "請求書PDF") });
         Assert.Equal(new object[] { 80m, 224m, 3360m, 3360m }, taxes);
+
+        // 中央揃え（Print x, y, 文字, 2）は x を中心に刷られる：表題は 105 mm、前回請求額は 35 mm。得意先名は 15 mm から左揃え
+        Dictionary<string, RectangleF> words = ReadWords(Path.Combine(Path.GetTempPath(), "請求書PDF", string.Format("請求書[1001-{0:yyMMdd}].pdf", bgnday.AddMonths(1).AddDays(-1))));
+        float left = words["得意先"].Left, mm = 72 / 25.4f;
+        Assert.InRange((words["御"].Left + words["書"].Right) / 2 - left, 90 * mm - 2, 90 * mm + 2);
+        Assert.InRange((words["前回請求額"].Left + words["前回請求額"].Right) / 2 - left, 20 * mm - 2, 20 * mm + 2);
     }
 
     static string Run(string command, string arguments)
@@ -180,6 +186,19 @@ public class PdfMailJobsTests
         Assert.InRange(row("得意先一覧表"), 0, 1);
         Assert.Equal(new[] { 4, 4, 5, 5 }, new[] { row("1001"), row("青葉商事"), row("1002"), row("緑川工業") });
         Assert.InRange(words["1001"].Left, (margins.Left / 100f + 0.5f / 12) * 72 - 3, (margins.Left / 100f + 0.5f / 12) * 72 + 3);
+
+        // 罫線は太線 0.5 mm（1.4 ポイント）・細線 0.2 mm の太さ：300 dpi で頁幅の 3 割を越えて黒い行が続くのは 8 行まで
+        Run("pdftoppm", "-r 300 -f 1 -l 1 -singlefile -png \"" + pdf + "\" \"" + pdf + "\"");
+        List<int> rules = new List<int>();
+        using (Bitmap page = new Bitmap(pdf + ".png"))
+            for (int y = 0, run = 0; y < page.Height; y++)
+            {
+                bool rule = Enumerable.Range(0, page.Width / 4).Count(x => page.GetPixel(x * 4, y).GetBrightness() < 0.6f) > page.Width / 4 * 0.3;
+                if (!rule && run > 0) rules.Add(run);
+                run = rule ? run + 1 : 0;
+            }
+        Assert.NotEmpty(rules);
+        Assert.All(rules, thickness => Assert.InRange(thickness, 1, 8));
     }
 
     // 顧客管理 › 印刷 › はがき を用紙へ：取引先コードの QR コードは項目の位置（0.3, 4.8 インチから 0.7 インチ角）に、
@@ -202,5 +221,30 @@ public class PdfMailJobsTests
         using (Bitmap page = new Bitmap(pdf + ".png"))
         using (Bitmap item = page.Clone(new Rectangle(margins.Left + 30 - 10, margins.Top + 480 - 10, 70 + 20, 70 + 20), page.PixelFormat))
             Assert.Equal("1001", new ZXing.BarcodeReader().Decode(item)?.Text);
+    }
+
+    // 顧客管理 › 印刷 › はがき（A4 横）の 2 件を印刷キュー PDF へ：2 頁目も回らず（rot 0）、その得意先が刷られる
+    // （Mono は印刷の始めの用紙設定が横向きなら CUPS に landscape を付け、横の用紙で書いた 2 頁目からを回していた）
+    [Fact]
+    public void LandscapePostcardsPrintUprightOnEveryPage()
+    {
+        FineDatabase.Create("Fine_h29_postcards");
+        UserSetting.ApplicationFolder = AppDomain.CurrentDomain.BaseDirectory;
+        MyApplication.LoadDocumentSettingStore();
+        string second = "緑川" + DateTime.Now.Ticks % 100000;
+        List<TORISAKIREC> customers = new List<TORISAKIREC> { new TORISAKIREC { tskkbn = 1, tskcod = "1001", tsknam = "青葉商事" }, new TORISAKIREC { tskkbn = 1, tskcod = "1002", tsknam = second } };
+        customers.ForEach(customer => new TorisakiMst().InsertRecord(customer));
+        object print = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.KokyakuKanriPrint"));
+        DateTime start = DateTime.Now.AddSeconds(-1);
+        using (new CustomerProgramsTests.Answerer())
+            print.GetType().GetMethod("Print").Invoke(print, new object[] { customers, "はがき" });
+
+        // cups-pdf は印刷した人のホームの PDF フォルダに書く
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        string pdf = null;
+        for (int i = 0; i < 60 && pdf == null; i++, System.Threading.Thread.Sleep(1000))
+            pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start && Run("pdftotext", "-f 2 -l 2 \"" + f + "\" -").Contains(second)) : null;
+        Assert.NotNull(pdf);
+        Assert.Equal(new[] { "0", "0" }, Regex.Matches(Run("pdfinfo", "-f 1 -l 2 \"" + pdf + "\""), @"rot:\s+(\d+)").Cast<Match>().Select(m => m.Groups[1].Value));
     }
 }

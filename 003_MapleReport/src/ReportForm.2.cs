@@ -731,6 +731,11 @@ namespace MapleReport
             ReportFormDrawing.TextAlignment horizontalTextAlignment = ReportFormDrawing.TextAlignment.Near;
             ReportFormDrawing.TextAlignment verticalTextAlignment = ReportFormDrawing.TextAlignment.Near;
             SizeF sf = g.MeasureString(s, font);
+            if (g.VisibleClipBounds.IsEmpty)
+            {
+                // Mono (libgdiplus) の PostScript 印刷の Graphics（表示範囲が空）は 96dpi の画素で測るので、デバイスの画素にします
+                sf = new SizeF(sf.Width * g.DpiX / 96f, sf.Height * g.DpiY / 96f);
+            }
             // One pixel is added in each direction to make up for truncating the measured float
             // size, so the last glyph is not clipped.
             Size z = new Size((int)sf.Width + 1, (int)sf.Height + 1);

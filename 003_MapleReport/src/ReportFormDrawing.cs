@@ -118,7 +118,8 @@ namespace MapleReport
                 Point dataPoint = this.DataToClientPoint(g, new PointF(num + item.RepeatSize.Width * i, num2 + item.RepeatSize.Height * i));
                 Point dataPoint2 = this.DataToClientPoint(g, new PointF(num3 + item.RepeatSize.Width * i, num4 + item.RepeatSize.Height * i));
                 Rectangle rectangle = new Rectangle(dataPoint.X, dataPoint.Y, dataPoint2.X - dataPoint.X, dataPoint2.Y - dataPoint.Y);
-                Pen pen = new Pen(item.ForeColor, this.InchToClientPixel(g, item.Thickness));
+                // Mono (libgdiplus) の PostScript 印刷の Graphics（表示範囲が空）はペンの幅を 1/72 インチ単位で扱います
+                Pen pen = new Pen(item.ForeColor, g.VisibleClipBounds.IsEmpty ? item.Thickness * 72f : this.InchToClientPixel(g, item.Thickness));
                 Brush brush = new SolidBrush(item.BackColor);
                 switch (item.Type)
                 {

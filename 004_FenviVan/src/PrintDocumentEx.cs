@@ -14,6 +14,7 @@ namespace FenviVan
 		private bool preview;
 		private int currentPage = 1;
 		private Report report = null;
+		private PageSettings landscapePageSettings = null;
 
 		//PrintPage・BeginPrint・EndPrint イベント
 		public delegate void PrintPageEventHandlerEx(object sender, PrintPageEventArgsEx e);
@@ -114,6 +115,15 @@ namespace FenviVan
 
 		protected override void OnBeginPrint(PrintEventArgs e)
 		{
+			// Mono は印刷の始めの用紙設定が横向きなら CUPS に landscape を付け、横の用紙で書いた 2 ページ目からを
+			// さらに回すので、印刷の間は幅と高さを入れ替えた縦の用紙を渡し、終わりに戻します
+			if (DefaultPageSettings.Landscape && !PrintController.IsPreview && System.Type.GetType("Mono.Runtime") != null)
+			{
+				landscapePageSettings = DefaultPageSettings;
+				DefaultPageSettings = (PageSettings)landscapePageSettings.Clone();
+				DefaultPageSettings.PaperSize = new PaperSize(landscapePageSettings.PaperSize.PaperName, landscapePageSettings.PaperSize.Height, landscapePageSettings.PaperSize.Width);
+				DefaultPageSettings.Landscape = false;
+			}
 			// The page counter restarts for every print run, so a preview followed by printing
 			// from it numbers pages again from the first page.
 			if (PrinterSettings.PrintRange == PrintRange.SomePages)
@@ -131,6 +141,11 @@ namespace FenviVan
 
 		protected override void OnEndPrint(PrintEventArgs e)
 		{
+			if (landscapePageSettings != null)
+			{
+				DefaultPageSettings = landscapePageSettings;
+				landscapePageSettings = null;
+			}
 			if (report != null)
 				report.EndPrint(e);
 			else if (EndPrint != null)

@@ -184,10 +184,12 @@ namespace FenviVan {
 
 			// Pen widths are given in millimetres and turned into pixels, so 0.5 mm at 600 dpi is
 			// about 11.8 pixels. These pens replace the ones made in the constructor, which were
-			// sized for another scale. Only the horizontal DPI is used for them.
-			boldPen = new Pen(Color.Black, (float) (0.5 * g.DpiX / 25.4));
-			thinPen = new Pen(RuleColor, (float) (0.2 * g.DpiX / 25.4));
-			dotPen = new Pen(RuleColor, (float) (0.2 * g.DpiX / 25.4));
+			// sized for another scale. Only the horizontal DPI is used for them. Mono (libgdiplus) の
+			// PostScript 印刷の Graphics（表示範囲が空）はペンの幅を 1/72 インチ単位で扱うので、その単位にします
+			float penDpi = g.VisibleClipBounds.IsEmpty ? 72f : g.DpiX;
+			boldPen = new Pen(Color.Black, (float) (0.5 * penDpi / 25.4));
+			thinPen = new Pen(RuleColor, (float) (0.2 * penDpi / 25.4));
+			dotPen = new Pen(RuleColor, (float) (0.2 * penDpi / 25.4));
 			dotPen.DashStyle = DashStyle.Dot;
 		}
 		
