@@ -106,11 +106,15 @@ namespace FenviVan
 			base.OnQueryPageSettings(e);
 			// Mono は Landscape を見ずに縦の用紙でページを作るので、横向きは幅と高さを入れ替えた用紙にします
 			if (e.PageSettings.Landscape && System.Type.GetType("Mono.Runtime") != null)
-			{
-				PaperSize paperSize = e.PageSettings.PaperSize;
-				e.PageSettings.PaperSize = new PaperSize(paperSize.PaperName, paperSize.Height, paperSize.Width);
-				e.PageSettings.Landscape = false;
-			}
+				TurnPaper(e.PageSettings);
+		}
+
+		// 横向きを、幅と高さを入れ替えた縦の用紙にします
+		private static void TurnPaper(PageSettings pageSettings)
+		{
+			PaperSize paperSize = pageSettings.PaperSize;
+			pageSettings.PaperSize = new PaperSize(paperSize.PaperName, paperSize.Height, paperSize.Width);
+			pageSettings.Landscape = false;
 		}
 
 		protected override void OnBeginPrint(PrintEventArgs e)
@@ -121,8 +125,7 @@ namespace FenviVan
 			{
 				landscapePageSettings = DefaultPageSettings;
 				DefaultPageSettings = (PageSettings)landscapePageSettings.Clone();
-				DefaultPageSettings.PaperSize = new PaperSize(landscapePageSettings.PaperSize.PaperName, landscapePageSettings.PaperSize.Height, landscapePageSettings.PaperSize.Width);
-				DefaultPageSettings.Landscape = false;
+				TurnPaper(DefaultPageSettings);
 			}
 			// The page counter restarts for every print run, so a preview followed by printing
 			// from it numbers pages again from the first page.
