@@ -122,11 +122,12 @@ namespace Fine
                     rec.ctruse = br.ReadByte();
                     byte kbn = br.ReadByte();
 
-                    // A byte is never below 0. Values 5 to 9 and above 14 are refused, but the
-                    // rest of that record is not read, so the next read starts in the middle of
-                    // the bad record.
+                    // A byte is never below 0. Values 5 to 9 and above 14 are refused, and the
+                    // remaining 137 bytes of that record are skipped, so the next read starts at
+                    // the following record.
                     if (kbn < 0 || (4 < kbn && kbn < 10) || 14 < kbn)
                     {
+                        br.ReadBytes(137);
                         ApplicationMessage.ShowErrorMessage("明細区分に誤りがあります");
                         continue;
                     }
@@ -318,8 +319,8 @@ namespace Fine
                         hanbaiDat.UpdateRecord(rec);
                     }
 
-                    // The line built from s2 changes rec and moves the line counter forward, but
-                    // nothing writes it after this.
+                    // The line built from s2 changes rec, moves the line counter forward and is
+                    // written like the line before it.
                     if (rec.meikbn == 11 || rec.meikbn == 13)
                     {
                         if (s2 != string.Empty)
@@ -328,6 +329,8 @@ namespace Fine
                             rec.shnnam = s2;
                             rec.linnum = rec1.linnum++;
                             rec.optstr = "";
+                            if (rec.hskcod != 0)
+                                hanbaiDat.UpdateRecord(rec);
                         }
                     }
                 }
