@@ -173,11 +173,18 @@ namespace Fine
 			{
 				this.BeginInsertRecord();
 			}
-			SetParameters(this.insertCommand, azukariRec);
-			int count = this.insertCommand.ExecuteNonQuery();
-			if (tempConnection)
+			int count;
+			try
 			{
-				this.EndInsertRecord();
+				SetParameters(this.insertCommand, azukariRec);
+				count = this.insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (tempConnection)
+				{
+					this.EndInsertRecord();
+				}
 			}
 			// True only when exactly one row was affected.
 			return (count == 1);
