@@ -51,21 +51,21 @@ namespace Fine
         public override void SaveValues()
         {
             // 識別番号等
-            MyApplication.Conditions.bgnidn = (int)bgnidnTextBox.Value;
-            // A value of 10 digits above int.MaxValue overflows this cast.
-            MyApplication.Conditions.endidn = (int)endidnTextBox.Value;
+            MyApplication.Conditions.bgnidn = (int)Math.Min(bgnidnTextBox.Value, int.MaxValue);
+            // A value of 10 digits above int.MaxValue is held at int.MaxValue before the cast.
+            MyApplication.Conditions.endidn = (int)Math.Min(endidnTextBox.Value, int.MaxValue);
         }
 
         private void bgnidnTextBox_Leave(object sender, EventArgs e)
         {
             // Zero means the range is open at this end, and the caption shows that instead of a
             // number.
-            bgnidnNameTextBox.Text = (int)bgnidnTextBox.Value == 0 ? fromFirst : "";
+            bgnidnNameTextBox.Text = bgnidnTextBox.Value == 0 ? fromFirst : "";
         }
 
         private void endidnTextBox_Leave(object sender, EventArgs e)
         {
-            endidnNameTextBox.Text = (int)endidnTextBox.Value == 0 ? toLast : "";
+            endidnNameTextBox.Text = endidnTextBox.Value == 0 ? toLast : "";
         }
 
         /// <summary>
