@@ -62,8 +62,8 @@ namespace Fine
         private void bgndayDateTimePicker_ValueChanged(object sender, EventArgs e)
         {
             // && binds tighter than ||, so a year is used only for kinds 7 and 8 when tskkbn is 0
-            // or 1, and for kind 6 when tskkbn is 2.
-            if (tskkbn != 2 && kind < 7 || tskkbn == 2 && kind != 6)
+            // or 1, and for kind 5 when tskkbn is 2.
+            if (tskkbn != 2 && kind < 7 || tskkbn == 2 && kind != 5)
             {
                 // The end is the day before the same date next month, e.g. a start of 15 January
                 // gives an end of 14 February.
