@@ -93,9 +93,10 @@ namespace Fine
                     if (twantedDate > DateTime.Today)
                     {
                         // A closing day still ahead this month falls back to the previous month's
-                        // matching day. Adding a day first keeps month end as month end: March 31
-                        // becomes April 1, then March 1, then February 28 or 29.
-                        twantedDate = twantedDate.AddDays(1).AddMonths(-1).AddDays(-1);
+                        // matching day, capped at that month's length: code 31 in March gives
+                        // February 28 or 29.
+                        DateTime prevMonth = new DateTime(year, month, 1).AddMonths(-1);
+                        twantedDate = new DateTime(prevMonth.Year, prevMonth.Month, Math.Min((int)simkbn, DateTime.DaysInMonth(prevMonth.Year, prevMonth.Month)));
                     }
 
                     hizukeDateTimePicker.Value = twantedDate;
