@@ -42,9 +42,10 @@ namespace Fine
 
         public override void SaveValues()
         {
-            // Any mode other than 2 writes simkbn; mode 2 writes both simkbn and simkbn2. The byte
+            // Any mode other than 2 writes simkbn; mode 2 writes only simkbn2. The byte
             // cast suits the two-digit unsigned format, so the value stays within 0 to 99.
-            MyApplication.Conditions.simkbn[tskkbn] = (byte)this.simkbnTextBox.Value;
+            if (simeKind != 2)
+                MyApplication.Conditions.simkbn[tskkbn] = (byte)this.simkbnTextBox.Value;
             if (simeKind == 1)
             {
                 MyApplication.Conditions.simkbn[tskkbn] = (byte)this.simkbnTextBox.Value;
