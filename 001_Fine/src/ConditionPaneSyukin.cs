@@ -399,14 +399,13 @@ namespace Fine {
 					}
 					sknymd = new DateTime(sknymd.Year,sknymd.Month,day);
 					// If the cutoff would fall after the collection date, it moves back one month.
-					// For example, collection on 10 May with simkbn 20 gives 20 April. A month-end
-					// category is fixed to that earlier month's last day, so 30 April becomes 31
-					// March.
+					// For example, collection on 10 May with simkbn 20 gives 20 April. The closing
+					// day is taken again in that earlier month, capped at its length, so simkbn 30
+					// with 28 February gives 30 January, and month end on 30 April gives 31 March.
 					if (sknymd > sknhzk) {
 						sknymd = sknymd.AddMonths(-1);
-						if (siharai.simkbn == 0 || siharai.simkbn >= 31) {
-							sknymd = new DateTime(sknymd.Year, sknymd.Month, DateTime.DaysInMonth(sknymd.Year, sknymd.Month));
-						}
+						int lastDay = DateTime.DaysInMonth(sknymd.Year, sknymd.Month);
+						sknymd = new DateTime(sknymd.Year, sknymd.Month, (siharai.simkbn == 0 || siharai.simkbn > lastDay) ? lastDay : siharai.simkbn);
 					}
 					siharai.seihzk = sknymd;
 				}
