@@ -40,8 +40,9 @@ namespace Fine {
 		/// </summary>
 		protected override void SetValues() {
 			// Item 0 is "全部" and item i is shonam[i - 1], so the stored value is the list index
-			// itself and must be within the number of listed items.
-			this.sknhouComboBox.SelectedIndex = MyApplication.Conditions.sknhou[tskkbn];
+			// itself; a value past the listed items selects "全部".
+			int index = MyApplication.Conditions.sknhou[tskkbn];
+			this.sknhouComboBox.SelectedIndex = index < this.sknhouComboBox.Items.Count ? index : 0;
 		}
 		//============================================================================================
 		/// <summary>
