@@ -1286,7 +1286,7 @@ namespace Fine
                         // 送られてくるコードがこちらの管理コード
                         hasseiDenpyo.HeaderRec.stncod = (short)hasseiDenpyo.HeaderRec.msecod;
                     }
-                    // Stored once per header, using the branch just resolved.
+                    // Stored after each header record, using the branch just resolved.
                     SaveSitenAddInfo(hasseiDenpyo.HeaderRec.stncod);
                 }
 
@@ -1299,6 +1299,7 @@ namespace Fine
                     }
 
                     ConvertFromText(1, row.fields, null);
+                    SaveSitenAddInfo(hasseiDenpyo.HeaderRec.stncod);
                 }
 
                 if (recKind == 2)
@@ -1757,6 +1758,9 @@ namespace Fine
             string kiji = "";
             string biko = "";
             int fastGkingak = 0;
+            // signKbn is local to one call. It affects only amount and quantity fields that come
+            // after 符号フラグ in field order.
+            byte signKbn = 0;
             for (int pos = 0; pos < fields.Length; pos++)
             {
                 RECORDLAYOUT layout = null;
@@ -1783,12 +1787,13 @@ namespace Fine
                 {
                     CONVINFO convInfo = layout.convInfo;
                     // Items without a dictionary entry (予備, *literals, info slots) are only kept
-                    // for info slots. Header records copy them with trailing spaces trimmed.
+                    // for info slots. Header records, and every row of a CSV2 file, copy them with
+                    // trailing spaces trimmed.
                     if (convInfo == null)
                     {
                         // 受信ファイルに対応する情報がない場合はスルー
                         // ただし、取引先情報・店舗情報は文字列そのままコピー
-                        if (recKind == 0 || recKind == 1)
+                        if (recKind == 0 || recKind == 1 || format == 2)
                         {
                             if (layout.itmnam == "取引先情報")
                             {
@@ -1804,9 +1809,6 @@ namespace Fine
                     {
                         try
                         {
-                            // signKbn is local to one call. It affects only amount and quantity
-                            // fields that come after 符号フラグ in field order.
-                            byte signKbn = 0;
                             switch (convInfo.itmnam)
                             {
                                 case "伝票番号":
@@ -2168,7 +2170,7 @@ namespace Fine
                     }
                     addinf += "\t";
                 }
-                addinf = addinf.Trim(new char[] { '\t' });
+                addinf = addinf.TrimEnd(new char[] { '\t' });
 
                 // The record is updated only when something new exists. A zero supplier code never
                 // overwrites the stored one.
@@ -2213,7 +2215,7 @@ namespace Fine
                 }
                 addinf += "\t";
             }
-            addinf = addinf.Trim(new char[] { '\t' });
+            addinf = addinf.TrimEnd(new char[] { '\t' });
 
             if (addinf != string.Empty)
             {
