@@ -483,9 +483,9 @@ namespace Fine
 							strArray[j] = strArray[j].TrimEnd();
 						}
 
-						// Rows too short to hold the first key column are skipped, but the
+						// Rows too short to hold every key column are skipped, but the
 						// progress bar still advances for them.
-						if(strArray.Length > this.codeIndex1)
+						if(strArray.Length > this.codeIndex1 && strArray.Length > this.codeIndex2)
 						{
 							if(dataKind == 0 || dataKind == 1)
 								ImportTokuisaki(strArray);
