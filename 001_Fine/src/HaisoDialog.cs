@@ -243,6 +243,7 @@ namespace Fine
             shncodTextBox.Text = shncod;
             shnnamTextBox.Text = shnnam;
             kosuTextBox.Text = kosu;
+            shnbkoTextBox.Text = shnbko;
             formComboBox.Items.Clear();
             // Blank slots in the company form list are skipped. If every slot is blank, nothing is
             // selected and FormName returns an empty string.
@@ -512,7 +513,7 @@ namespace Fine
 
         /// <summary>
         /// This runs in modes 0 and 1 only in practice, since the box is hidden in mode 2. A new
-        /// customer clears the delivery-address sub-code.
+        /// customer clears the branch and delivery-address sub-codes.
         /// </summary>
         private void dstcodTextBox_Leave(object sender, EventArgs e)
         {
@@ -529,6 +530,7 @@ namespace Fine
             }
             else
             {
+                stncod = (short)0;
                 hskcod = (short)0;
                 ShowTodokesaki();
             }
@@ -540,6 +542,7 @@ namespace Fine
             if (torisakiForm.ShowDialog() != DialogResult.OK)
                 return;
             tskcod = torisakiForm.SelectedRecord.tskcod;
+            stncod = (short)0;
             hskcod = (short)0;
             ShowTodokesaki();
             dsscodTextBox.Focus();
