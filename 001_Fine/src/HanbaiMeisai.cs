@@ -599,6 +599,9 @@ namespace Fine
 			if (cond == 0) {			// 常時印刷
 				return true;
 			}
+			if (subdocRecList.Count == 0) {
+				return false;
+			}
 			TorisakiSum torisakiSum	= subdocRecList[0].TorisakiSum;		// 集計
 			if ( (cond & 0x1) != 0 && torisakiSum.touzan > 0				// 1:繰越残>0
 					|| (cond & 0x2) != 0 && torisakiSum.touzan < 0			// 2:繰越残<0
@@ -677,7 +680,7 @@ namespace Fine
 			TORISAKIREC torisakiRec = new TORISAKIREC();
 			torisakiMst.GetRecord(torisakiRec, tskkbn, tskcod);
 			// リードとキーセットを行う
-			string sqlWhere = string.Format("select * from Hanbai where tskkbn = {0} and tskcod = '{1}' and hizuke > '{2}' and hizuke <= '{3}' and trdkbn >= 2 and trdkbn <= 4  and noukbn <> 2 order by hizuke, trdkbn, trdtyp, denpno, inphzk, grpnum, inpnum, linnum", tskkbn, EscapeSql(tskcod), bgnday.ToShortDateString(), endday.ToShortDateString());
+			string sqlWhere = string.Format("select * from Hanbai where tskkbn = {0} and tskcod = '{1}' and hizuke > '{2}' and hizuke <= '{3}' and trdkbn >= 2 and trdkbn <= 4  and noukbn <> 2 order by hizuke, trdkbn, trdtyp, denpno, inphzk, grpnum, inpnum, linnum", tskkbn, EscapeSql(tskcod), torisakiRec.krdate.ToShortDateString(), endday.ToShortDateString());
 			hanbaiDat.OpenSqlDataReader(sqlWhere);
 			HANBAIREC hanbaiRec = new HANBAIREC();
 			bool status = hanbaiDat.ReadSqlDataReader(hanbaiRec);
