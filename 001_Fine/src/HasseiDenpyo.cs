@@ -610,14 +610,27 @@ namespace Fine
             hanbaiDat.CloseSqlDataReader();
 
             // Stock is adjusted after the slip rows are saved and inside the same transaction, so
-            // a stock failure also discards the rows.
+            // a stock failure also discards the rows, and the snapshot is put back as it was.
+            List<ZAIKOREC> zaikoSave = zaikoRecList.ConvertAll(r => new ZAIKOREC { shncod = r.shncod, suryo = r.suryo });
             if (!UpdateZaiko(1))
             {
+                zaikoRecList = zaikoSave;
                 sqlTransaction.Rollback();
                 return false;
             }
 
             sqlTransaction.Commit();
+
+            // The snapshot now starts from what was saved. A new slip stays new, and saving it
+            // again writes another slip, so its snapshot starts empty as after Clear.
+            if (newData)
+            {
+                zaikoRecList.Clear();
+            }
+            else
+            {
+                UpdateZaiko(0);
+            }
 
             return true;
         }
