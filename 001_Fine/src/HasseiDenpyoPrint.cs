@@ -467,9 +467,9 @@ namespace Fine
 			// hcukbn and nreprint come from the stored conditions, because no condition panes are
 			// shown here.
 			string sql = string.Format(
-				"select * from hanbai where tskkbn = {0} and trdkbn = {1} and trdtyp = 0"
+				"select * from hanbai where tskkbn = {0} and trdkbn = {1} and trdtyp = {5}"
 				+ " and tskcod = '{2}' and stncod = {3} and nouhzk = '{4}' and linnum = 0",
-				tskkbn, trdkbn, EscapeSqlString(tskcod), stncod, nouhzk.ToShortDateString());
+				tskkbn, trdkbn, EscapeSqlString(tskcod), stncod, nouhzk.ToShortDateString(), trdtyp);
 
 			if (CompanySetting.hden[trdkbn * 2 + tskkbn].hkbinp == (byte)TrdSet.HachuKbn.TYPE_MULTIPLE
 				&& conditions.hcukbn != (byte)TrdSet.HachuKbn.TYPE_BOTH)
