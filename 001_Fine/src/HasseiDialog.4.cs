@@ -649,6 +649,7 @@ namespace Fine
                         meisaiRec.meikbn = 0;
                         meisaiRec.uwknum = 0;
                     }
+                    combineMst.CloseSqlDataReader();
                 }
 
                 if (flag || e.FieldIndex == 13 || e.FieldIndex == 23)
@@ -925,6 +926,9 @@ namespace Fine
 
         private void insertLineMenuItem_Click(object sender, EventArgs e)
         {
+            if (!meisaiGrid.EndEdit())
+                return;
+
             // When the list is at its limit, the trailing blank line is dropped to make room for
             // the inserted line.
             if (denpyo.MeisaiCount >= CompanySetting.hden[hdenKind].linmax && denpyo.IsMeisaiEmpty(-1))
@@ -932,9 +936,6 @@ namespace Fine
                 denpyo.MeisaiRecList.RemoveAt(denpyo.MeisaiCount - 1);
             }
             if (denpyo.MeisaiCount >= CompanySetting.hden[hdenKind].linmax)
-                return;
-
-            if (!meisaiGrid.EndEdit())
                 return;
 
             denpyo.MeisaiRecList.Insert(meisaiGrid.CurrentRowIndex, new HANBAIREC());
