@@ -249,6 +249,7 @@ namespace Fine
                 if (this.editMode == 3)
                     hanbaiRec1 = MyApplication.ClipHanbaiRec;
                 this.denpyo.Load(hanbaiRec1, this.editMode != 1, this.tskkbn, this.trdkbn, this.trdtyp, DateTime.Today, UserSetting.WorkGroup, this.newhzk);
+                this.torisakiMst.GetRecord(this.torisakiRec, this.tskkbn, this.denpyo.HeaderRec.tskcod);
                 if (this.editMode == 3)
                 {
                     this.denpyo.SetDenpyoNum(true);
@@ -280,7 +281,7 @@ namespace Fine
                                 {
                                     rec.tanka = tokusyoRec.tanka;
                                     rec.tnkmod = this.torisakiRec.tnkmod;
-                                    hanbaiRec1.bnkcod = (byte)1;
+                                    rec.bnkcod = (byte)1;
                                 }
                                 else
                                 {
@@ -294,7 +295,7 @@ namespace Fine
                                         num1 = (int)this.tskkbn == 0 ? re.stkmod : re.utkmod;
                                     rec.tanka = MyApplication.GetAdjustedTanka(tanka, tnkmod, num1, rec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
                                     rec.tnkmod = num1;
-                                    hanbaiRec1.bnkcod = (byte)0;
+                                    rec.bnkcod = (byte)0;
                                 }
                                 rec.gtanka = this.tskkbn == 0 ? Decimal.Zero : this.GetGenkaTanka(re, this.denpyo.HeaderRec.hizuke);
                                 if (tokusyoRec.btanka != Decimal.Zero)
@@ -661,7 +662,7 @@ namespace Fine
             // mode 0; otherwise the item master cost is used.
             if (this.tskkbn == 1 && CompanySetting.gnktnk == 1)
             {
-                string restriction = string.Format("select top 1 * from hanbai where tskkbn = 0 and trdkbn = 2 and noukbn <> 2 and meilbn <> 2 and shncod = '{0}' order by hizuke desc", (object)(syohinRec.shncod ?? string.Empty).Replace("'", "''"));
+                string restriction = string.Format("select top 1 * from hanbai where tskkbn = 0 and trdkbn = 2 and noukbn <> 2 and meikbn <> 2 and shncod = '{0}' order by hizuke desc", (object)(syohinRec.shncod ?? string.Empty).Replace("'", "''"));
                 this.hanbaiDat.OpenSqlDataReader(restriction);
                 if (this.hanbaiDat.SqlDataReaderHasRows)
                 {
