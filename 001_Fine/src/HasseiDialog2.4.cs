@@ -41,14 +41,25 @@ namespace Fine
                         string shncod = ((string)e.Value).Trim();
                         DateTime kijitu = rec.kijitu;
                         // One to five dots copy the row that many lines above, e.g. "..." on row 7
-                        // copies row 4. On a row too close to the top the index goes negative.
-                        if (shncod == "." || shncod == ".." || shncod == "..." || shncod == "...." || shncod == ".....")
+                        // copies row 4. On a row too close to the top the dots are taken as a code.
+                        if ((shncod == "." || shncod == ".." || shncod == "..." || shncod == "...." || shncod == ".....") && shncod.Length <= e.RowIndex)
                         {
                             // "." ～ ".....":ドットの数だけ上の行をコピー
+                            if (rec.meikbn == 1)
+                            {
+                                denpyo.DeleteUchiwake(rec.uwknum);
+                            }
                             rec = (HANBAIREC)denpyo.MeisaiRecList[e.RowIndex - shncod.Length].Clone();
                             // The clone replaces the list entry, so the local rec must be
                             // reassigned, or the later code would update the discarded record.
                             denpyo.MeisaiRecList[e.RowIndex] = rec;
+                            if (rec.meikbn == 1)
+                            {
+                                List<HANBAIREC> list = new List<HANBAIREC>();
+                                denpyo.GetUchiwake(rec.uwknum, list);
+                                rec.uwknum = denpyo.GetNewUchiwakeNum();
+                                denpyo.SetUchiwake(rec.uwknum, list);
+                            }
                             // The copied row keeps this row's own date, not the source's.
                             rec.kijitu = kijitu;
                             meisaiGrid.RedrawRow(e.RowIndex);
@@ -379,6 +390,7 @@ namespace Fine
                         rec.meikbn = 0;
                         rec.uwknum = 0;
                     }
+                    combineMst.CloseSqlDataReader();
                 }
                 if (bl || e.FieldIndex == 8 || e.FieldIndex == 13 )   //数量・原単価
                 {
@@ -690,6 +702,11 @@ namespace Fine
         //明細コンテキストメニュー　挿入（行）
         private void insertLineMenuItem_Click(object sender, EventArgs e)
         {
+            if (!meisaiGrid.EndEdit())
+            {
+                // If the edit in progress fails to commit, nothing changes.
+                return;
+            }
             // At the limit, a blank trailing row is given up to make room for the insert.
             if (denpyo.MeisaiCount >= CompanySetting.hden[hdenKind].linmax && denpyo.IsMeisaiEmpty(-1))
             {
@@ -699,12 +716,6 @@ namespace Fine
             // Still at the limit means every row is filled, so nothing is inserted.
             if (denpyo.MeisaiCount >= CompanySetting.hden[hdenKind].linmax)
             {
-                return;
-            }
-            //---
-            if (!meisaiGrid.EndEdit())
-            {
-                // If the edit in progress fails to commit, nothing changes.
                 return;
             }
             //--
