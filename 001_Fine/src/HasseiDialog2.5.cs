@@ -37,6 +37,7 @@ namespace Fine
 			if (editMode == 0)
 			{
 				denpyo.Clear(tskkbn, trdkbn, trdtyp, DateTime.Today, UserSetting.WorkGroup, newhzk);
+				torisakiMst.GetRecord(torisakiRec, tskkbn, denpyo.HeaderRec.tskcod);
 			}
 			else
 			{
@@ -46,6 +47,7 @@ namespace Fine
 				}
 				// The second argument is false only when editMode is 1.
 				denpyo.Load(record, editMode != 1, tskkbn, trdkbn, trdtyp, DateTime.Today, UserSetting.WorkGroup, newhzk);
+				torisakiMst.GetRecord(torisakiRec, tskkbn, denpyo.HeaderRec.tskcod);
 				if (editMode == 3)
 				{
 					// A pasted slip gets a fresh number so that it is not saved over its source.
@@ -114,13 +116,11 @@ namespace Fine
 			{
 				denpyo.MeisaiInsert(0);
 			}
-			torisakiMst.GetRecord(torisakiRec, tskkbn, denpyo.HeaderRec.tskcod);
 			int syohize = denpyo.Syohize;
 			int keiyuze = denpyo.Keiyuze;
 			// Tax is recalculated; with editMode 1 it is passed as fixed, so a loaded slip keeps
 			// its stored tax.
 			CalcTotal(recalc: true, editMode == 1);
-			torisakiMst.GetRecord(torisakiRec, tskkbn, denpyo.HeaderRec.tskcod);
 			inphzkTextBox.Text = denpyo.HeaderRec.inphzk.ToLongDateString();
 			inpnumTextBox.Text = $"{denpyo.HeaderRec.grpnum:00}-{denpyo.HeaderRec.inpnum:0000}";
 			tskcodTextBox.Text = denpyo.HeaderRec.tskcod;
@@ -188,7 +188,7 @@ namespace Fine
 			{
 				return false;
 			}
-			if (!enableModify)
+			if (!enableModify && meisaiModified)
 			{
 				ApplicationMessage.ShowErrorMessage("この伝票は変更できません");
 				return false;
@@ -226,7 +226,7 @@ namespace Fine
 			}
 			// Checked again after the header is refreshed from the controls, since the edited
 			// values may make the slip unchangeable.
-			if (!MyApplication.HanbaiModifiable(denpyo.HeaderRec))
+			if (!enableModify || !MyApplication.HanbaiModifiable(denpyo.HeaderRec))
 			{
 				ApplicationMessage.ShowErrorMessage("この伝票は変更できません");
 				return false;
@@ -362,7 +362,7 @@ namespace Fine
 			{
 				// Uses the unit price of the newest matching purchase line, converted to mode 0;
 				// with no rows, the master's cost is used.
-				string sql = $"select top 1 * from hanbai where tskkbn = 0 and trdkbn = 2 and noukbn <> 2 and meilbn <> 2 and shncod = '{SqlQuote(syohinRec.shncod)}' order by hizuke desc";
+				string sql = $"select top 1 * from hanbai where tskkbn = 0 and trdkbn = 2 and noukbn <> 2 and meikbn <> 2 and shncod = '{SqlQuote(syohinRec.shncod)}' order by hizuke desc";
 				hanbaiDat.OpenSqlDataReader(sql);
 				if (hanbaiDat.SqlDataReaderHasRows)
 				{
@@ -639,29 +639,29 @@ namespace Fine
 				if (parts[1] == -1)
 				{
 					parts[1] = baseDate.Month;
-				}
-				// Without a year, a day before the base day rolls into the next month (base day 20
-				// with "15" gives the 15th of the next month); with previous set, a later day
-				// rolls back a month instead.
-				if (!previous)
-				{
-					if (parts[2] < baseDate.Day)
+					// Without a year or month, a day before the base day rolls into the next month
+					// (base day 20 with "15" gives the 15th of the next month); with previous set,
+					// a later day rolls back a month instead.
+					if (!previous)
 					{
-						parts[1]++;
-						if (parts[1] == 13)
+						if (parts[2] < baseDate.Day)
 						{
-							parts[1] = 1;
-							parts[0]++;
+							parts[1]++;
+							if (parts[1] == 13)
+							{
+								parts[1] = 1;
+								parts[0]++;
+							}
 						}
 					}
-				}
-				else if (parts[2] > baseDate.Day)
-				{
-					parts[1]--;
-					if (parts[1] == 0)
+					else if (parts[2] > baseDate.Day)
 					{
-						parts[1] = 12;
-						parts[0]--;
+						parts[1]--;
+						if (parts[1] == 0)
+						{
+							parts[1] = 12;
+							parts[0]--;
+						}
 					}
 				}
 			}
