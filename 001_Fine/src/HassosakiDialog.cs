@@ -315,6 +315,12 @@ namespace Fine
                 // then be set before Load.
                 record = oldHassosakiRec;
             }
+            else if (editMode == HassosakiList.DIRECTEDITMODE)
+            {
+                // Direct editing without a list starts from OldHassosakiRec when given, else from
+                // a blank record.
+                record = oldHassosakiRec ?? new HASSOSAKIREC();
+            }
             if (editMode == HassosakiList.ADDITIONALMODE)
             {
                 /// 新規追加モード
