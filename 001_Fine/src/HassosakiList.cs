@@ -249,7 +249,7 @@ namespace Fine {
             keyRecord.tskcod = this.tskcod;
             // The begin code is narrowed to short to match hskcod. The box accepts up to 5
             // characters and a sign.
-            keyRecord.hskcod = (short)beginCodeTextBox.Value;
+            keyRecord.hskcod = (short)Math.Min(Math.Max(beginCodeTextBox.Value, short.MinValue), short.MaxValue);
             // The first attempt looks for the first record at or after the begin code.
             hassosakiMst.OpenSqlDataReader(OpenSqlDataReaderMode.UpperEqualBackward, dispOrder, keyRecord, 1);
             if (hassosakiMst.SqlDataReaderHasRows) {
