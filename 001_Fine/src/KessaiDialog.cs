@@ -277,6 +277,7 @@ namespace Fine
 			// Marks the billed amount as not yet computed. It is only recomputed below when seidsp
 			// is 2.
 			seikyu = int.MaxValue;
+			misyu = int.MaxValue;
 			// busy is held while the controls are filled. This blocks CalcSeikyu from the picker's
 			// ValueChanged until the header is fully shown.
 			busy = true;
@@ -379,7 +380,7 @@ namespace Fine
 				return (false);
 			}
 
-			if (!enableModify)
+			if (!enableModify && meisaiModified)
 			{
 				ApplicationMessage.ShowErrorMessage("この伝票は変更できません");
 				return (false);
@@ -400,7 +401,7 @@ namespace Fine
 
 			// Rechecked after the edits, because a changed date or customer can make a voucher
 			// that was modifiable no longer so.
-			if (!MyApplication.HanbaiModifiable(denpyo.HeaderRec))
+			if (!enableModify || !MyApplication.HanbaiModifiable(denpyo.HeaderRec))
 			{
 				ApplicationMessage.ShowErrorMessage("この伝票は変更できません");
 				return (false);
@@ -1186,6 +1187,11 @@ namespace Fine
 
 		private void insertLineMenuItem_Click(object sender, EventArgs e)
 		{
+			if (!meisaiGrid.EndEdit())
+			{
+				return;
+			}
+
 			// At the limit, the trailing blank line is dropped to make room for the inserted one.
 			if (denpyo.MeisaiCount >= CompanySetting.kden[tskkbn].linmax && denpyo.IsMeisaiEmpty(-1))
 			{
@@ -1193,11 +1199,6 @@ namespace Fine
 			}
 
 			if (denpyo.MeisaiCount >= CompanySetting.kden[tskkbn].linmax)
-			{
-				return;
-			}
-
-			if (!meisaiGrid.EndEdit())
 			{
 				return;
 			}
