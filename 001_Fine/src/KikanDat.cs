@@ -190,12 +190,18 @@ namespace Fine
 			if (doEndInsertRecord)
 				BeginInsertRecord();
 
-			SetParameters(insertCommand, kikanRec);
+			int reco;
+			try
+			{
+				SetParameters(insertCommand, kikanRec);
 
-			int reco = insertCommand.ExecuteNonQuery();
-
-			if (doEndInsertRecord)
-				EndInsertRecord();
+				reco = insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (doEndInsertRecord)
+					EndInsertRecord();
+			}
 
 			// True only when exactly one row was affected.
 			return (reco == 1);
