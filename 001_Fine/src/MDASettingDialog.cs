@@ -134,6 +134,8 @@ namespace Fine
             if (FenviVan.ApplicationMessage.ConfirmExecution("「" + mdaSetting.ReportName + "」の設定を削除します。いいですか？", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
 
             registeredComboBox.Items.Remove(mdaSetting);
+            UserSetting.MDASettingList[tskkbn].Remove(mdaSetting);
+            UserSetting.Modified = true;
             // After removal, switching to new mode shows the defaults, because the deleted entry
             // can no longer be selected.
             newReportCheckBox.Checked = true;
