@@ -1275,12 +1275,13 @@ namespace Fine
 			// The import scans the subfolders of the receive folder, skipping any that start with
 			// a dot. Each .txt file whose name parses to a yyyyMMdd date is imported and then
 			// deleted only when ASNImport returns true.
-			foreach (string subFolder in Directory.GetDirectories(Path.Combine(UserSetting.ASNReceiveFolder, "*"))) {
-				if (!subFolder.StartsWith(".")) {
-					string tskcod = subFolder;
-					foreach (string fileName in Directory.GetFiles(Path.Combine(subFolder, "*.txt"))) {
+			foreach (string subFolder in Directory.GetDirectories(UserSetting.ASNReceiveFolder)) {
+				if (!Path.GetFileName(subFolder).StartsWith(".")) {
+					string tskcod = Path.GetFileName(subFolder);
+					foreach (string fileName in Directory.GetFiles(subFolder, "*.txt")) {
 						DateTime hsohzk;
-						if (fileName.Length == 12 && DateTime.TryParseExact(fileName.Substring(4), "yyyyMMdd", culture, DateTimeStyles.None, out hsohzk) && ASNImport(fileName, tskcod, hsohzk)) {
+						string baseName = Path.GetFileNameWithoutExtension(fileName);
+						if (baseName.Length == 12 && DateTime.TryParseExact(baseName.Substring(4), "yyyyMMdd", culture, DateTimeStyles.None, out hsohzk) && ASNImport(fileName, tskcod, hsohzk)) {
 							File.Delete(fileName);
 						}
 					}
@@ -1365,8 +1366,10 @@ namespace Fine
 						syohinMst.InsertRecord(syohinRec);
 					}
 					hanbaiDat.InsertRecord(rec);
+					progDlg.Value++;
 				}
 			}
+			progDlg.Close();
 			return true;
 		}
 
@@ -1699,6 +1702,7 @@ namespace Fine
 					while (hanbaiDat.ReadSqlDataReader(rec)) {
 						progDlg.Value++;
 						if (progDlg.CancelButtonClicked) {
+							hanbaiDat.CloseSqlDataReader();
 							progDlg.Close();
 							return;
 						}
@@ -1803,6 +1807,10 @@ namespace Fine
 			// ORDER BY the search does nothing.
 			string newCommand = orgCommand.Substring(0, find) + sql + orgCommand.Substring(find);
 
+			if (scrollWnd.SelectedRowRecord == null) {
+				busy = false;
+				return;
+			}
 			bool found = false;
 			HANBAIREC rec = (HANBAIREC)((HANBAIREC)scrollWnd.SelectedRowRecord).Clone();
 			if (searchDirection == 0) {
