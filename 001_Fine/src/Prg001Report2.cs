@@ -186,8 +186,8 @@ namespace Fine
                     this.PrintFillRect(0, y, pwd, 1, MyApplication.PrintHatchingBrush);
 
                 // Header columns are printed only on the first row of a slip or of a total block,
-                // and always at the top of each page (index4 == 0 only covers the first page).
-                bool dupHizuke = index4 == 0 || rec.inphzk != this.hanbaiRecList[index4 - 1].inphzk
+                // and always at the top of each page (lno == 0).
+                bool dupHizuke = lno == 0 || rec.inphzk != this.hanbaiRecList[index4 - 1].inphzk
                     || rec.grpnum != this.hanbaiRecList[index4 - 1].grpnum || rec.inpnum != this.hanbaiRecList[index4 - 1].inpnum
                     || rec.meikbn >= 98 && rec.meikbn != this.hanbaiRecList[index4 - 1].meikbn;
 
