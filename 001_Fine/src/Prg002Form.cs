@@ -1130,6 +1130,7 @@ namespace Fine
                         progressDialog.Value++;
                         // Cancelling returns at once. Rows already written stay in the file.
                         if (progressDialog.CancelButtonClicked) {
+                            this.hanbaiDat.CloseSqlDataReader();
                             progressDialog.Close();
                             return;
                         }
