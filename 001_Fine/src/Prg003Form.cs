@@ -325,9 +325,9 @@ namespace Fine
 
 		private void Prg003Form_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// If the user answers Cancel, SaveData returns false, but the close is not cancelled
-			// here.
-			SaveData(true);
+			// If the user answers Cancel, SaveData returns false and the close is cancelled.
+			if (!SaveData(true))
+				e.Cancel = true;
 		}
 
 		private void Prg003Form_KeyDown(object sender, KeyEventArgs e)
@@ -963,9 +963,9 @@ namespace Fine
 					case 1: //取引先コード
 						{
 							string tskcod = ((string)e.Value).Trim();
-							// Validation has already rejected an empty code or a copy reference
-							// out of range.
-							if (tskcod[0] == prevItemOp)
+							// Validation has already rejected a copy reference out of range; an
+							// empty code is accepted.
+							if (tskcod != string.Empty && tskcod[0] == prevItemOp)
 							{
 								hanbaiRec.tskcod = GetCopyRecord(tskcod, e.RowIndex).tskcod;
 								// Redraws the code cell so the copied code replaces the operator
@@ -1892,6 +1892,7 @@ namespace Fine
 				if (count > 0)
 					oldDenpyoList.Add(headerRec);
 			}
+			hanbaiDat.CloseSqlDataReader();
 			// Keeps one empty row so the grid can be edited.
 			if (meisaiRecList.Count == 0)
 				MeisaiInsert(0);
@@ -2009,6 +2010,8 @@ namespace Fine
 					}
 					i++;
 				}
+				if (newHanbaiRecList.Count != hasseiDenpyo.MeisaiRecList.Count)
+					isModified = true;
 				// Unchanged slips are not written.
 				if (isModified)
 				{
@@ -2113,7 +2116,7 @@ namespace Fine
 			{
 				// When this setting is enabled, cost is taken from the latest purchase line for
 				// the product, converted to tax-exclusive.
-				string sqlText = string.Format("select top 1 * from hanbai where tskkbn = 0 and trdkbn = 2 and noukbn <> 2 and meilbn <> 2 and shncod = '{0}' order by hizuke desc", SqlEscape(syohinRec.shncod));
+				string sqlText = string.Format("select top 1 * from hanbai where tskkbn = 0 and trdkbn = 2 and noukbn <> 2 and meikbn <> 2 and shncod = '{0}' order by hizuke desc", SqlEscape(syohinRec.shncod));
 				hanbaiDat.OpenSqlDataReader(sqlText);
 				if (hanbaiDat.SqlDataReaderHasRows)
 				{
