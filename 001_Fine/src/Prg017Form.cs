@@ -131,7 +131,7 @@ namespace Fine
 			if (sender == this)
 			{
 				// 操作を伴わない呼び出しの場合
-				MyApplication.Conditions.hizuke2[0] = DateTime.Today;
+				MyApplication.Conditions.hizuke2[3] = DateTime.Today;
 			}
 			else
 			{
@@ -144,8 +144,8 @@ namespace Fine
 				}
 				conditionWnd.SaveConditions();
 			}
-			// The date is read from index 3 of hizuke2 after the dialog saves, while the initial
-			// call writes index 0.
+			// The date is read from index 3 of hizuke2 after the dialog saves, and the initial
+			// call writes index 3 as well.
 			this.makhzk = MyApplication.Conditions.hizuke2[3];
 			this.conditionLabel.Text = string.Format("作成日:{0}", MyApplication.GetDateString(this.makhzk));
 			this.yoteiCheckBox.Left = this.conditionLabel.Right + 8;
