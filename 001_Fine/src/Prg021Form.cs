@@ -918,8 +918,11 @@ namespace Fine
 				if( progressDialog.CancelButtonClicked ) {
 					torisakiMst.CloseSqlDataReader() ;
 					progressDialog.Close() ;
+					if( hanbaiRecList.Count > 0 ) {
+						hanbaiRecList.Add( syukeiRecAll ) ;
+					}
 					// Cancelling returns true, so the caller does not start a recalculation. The
-					// list is left partial, without its total row, and the title texts, visibility
+					// list is left partial, with its total row last, and the title texts, visibility
 					// and DataSize are not refreshed.
 					return true ;
 				}
@@ -1067,7 +1070,7 @@ namespace Fine
 				}
 
 				string strSQL = String.Format(
-							    "select * from Hanbai where tskkbn = {0} and tskcod = '{1}' and stncod = {2} and buncod = {3} and hizuke = '{4}' and trdkbn = 4",
+							    "select * from Hanbai where tskkbn = {0} and tskcod = '{1}' and stncod = {2} and buncod = {3} and hizuke = '{4}' and trdkbn = 4 and meikbn = 3",
 							    tskkbn, EscapeSql( syukeiRec.tskcod ), syukeiRec.stncod, syukeiRec.buncod,
 								endday.ToShortDateString() ) ;
 				hanbaiDat.OpenSqlDataReader( strSQL ) ;
