@@ -679,9 +679,12 @@ namespace Fine {
                 sknmon = 1;
             }
             if (sknmon > 0) {
-                // The same add-a-day, add-months, subtract-a-day step keeps month-end days on the
-                // month end, e.g. 01-31 plus 1 month gives 02-29 or 02-28.
-                dt = dt.AddDays(1).AddMonths(sknmon).AddDays(-1);
+                // A month-end day takes the add-a-day, add-months, subtract-a-day step, which keeps
+                // it on the month end, e.g. 01-31 plus 1 month gives 02-29 or 02-28. Any other day
+                // adds the months directly, e.g. 03-30 plus 1 month gives 04-30.
+                dt = (dt.Day == DateTime.DaysInMonth(dt.Year, dt.Month))
+                    ? dt.AddDays(1).AddMonths(sknmon).AddDays(-1)
+                    : dt.AddMonths(sknmon);
             }
             return dt;
         }
