@@ -237,8 +237,16 @@ namespace Fine
 
 					if (text.Length == 0)
 						continue;
-					// Only data records ('2') and trailer records ('8') are used; other record
-					// types are read and skipped.
+					// The header record ('1') gives the transfer date (MMdd at offset 54, in the
+					// last twelve months), and data records ('2') and trailer records ('8') are
+					// used; other record types are read and skipped.
+					if (text[0] == '1')
+					{
+						DateTime transferDate;
+						if (DateTime.TryParseExact(DateTime.Today.Year.ToString("0000") + text.Substring(54, 4), "yyyyMMdd",
+							System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out transferDate))
+							syuhzk = transferDate > DateTime.Today ? transferDate.AddYears(-1) : transferDate;
+					}
 					if (text[0] == '2')
 					{
 						SYUKEIREC syuRec1 = new SYUKEIREC();
@@ -785,6 +793,7 @@ namespace Fine
 					sw.Write(new string(' ', 17));
 					sw.Write("\n");
 
+					int exportTotal = 0;
 					foreach (SYUKEIREC syuRec in syukeiRecList)
 					{
 						pd.Value++;
@@ -801,7 +810,9 @@ namespace Fine
 
 							// Data record fields: bank 4+15, branch 3+15, 4 blank, type 1, account
 							// 7, name 30, amount 10, new-code 1, customer number 20, result 1, and
-							// 8 blank, 120 characters in all. The amount must fit in 10 digits.
+							// 8 blank, 120 characters in all. The amount must fit in 10 digits; a
+							// negative amount is written as 0, and the trailer total sums the written
+							// amounts.
 							sw.Write("2");
 							sw.Write(tskRec.bnkcod.ToString("0000"));
 							sw.Write(new string(' ', 15));
@@ -811,7 +822,8 @@ namespace Fine
 							sw.Write(tskRec.kozkbn == 2 ? "2" : "1");
 							sw.Write(tskRec.kozano.ToString("0000000"));
 							sw.Write(SelectHalfChar(tskRec.meigui, 30));
-							sw.Write(syuRec.kaisyu.ToString("0000000000"));
+							sw.Write(Math.Max(syuRec.kaisyu, 0).ToString("0000000000"));
+							exportTotal += Math.Max(syuRec.kaisyu, 0);
 							sw.Write("0");
 							// The 20-digit customer number is the 10-digit consignor code, the
 							// code length (1 digit), and the code padded with '0' to 9. The import
@@ -827,7 +839,7 @@ namespace Fine
 							// The record count is the list size minus the total row, which assumes
 							// exactly one total row at the end of the list.
 							sw.Write((syukeiRecList.Count - 1).ToString("000000"));
-							sw.Write(syuRec.kaisyu.ToString("000000000000"));
+							sw.Write(exportTotal.ToString("000000000000"));
 							sw.Write("000000");
 							sw.Write("000000000000");
 							sw.Write("000000");
