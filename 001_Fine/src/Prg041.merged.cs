@@ -562,10 +562,11 @@ namespace Fine
 			SyohinForm form = new SyohinForm(true);
 			if(form.ShowDialog() == DialogResult.OK) 
 			{
-				// Only code and name are set here; spec, pack quantity and stock are filled when
-				// the code is checked on leaving the box.
+				// Code and name are set here; spec, pack quantity and stock are filled by the same
+				// check that runs on leaving the box.
 				shncodTextBox.Text = form.SelectedRecord.shncod; 
 				shnnamTextBox.Text = form.SelectedRecord.shnnam;
+				shncodTextBox_Leave(shncodTextBox, EventArgs.Empty);
 			}
 		}
 
