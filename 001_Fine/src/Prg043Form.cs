@@ -484,7 +484,8 @@ namespace Fine {
 						// includes a receipt of 10 dated that day gives 90.
 						if (hanbaiRec.nouhzk <= dateTime) {
 							shnSyukeiRec.ksuryo += (hanbaiRec.tskkbn == 0) ? -hanbaiRec.suryo : hanbaiRec.suryo;
-						} else if (hanbaiRec.nouhzk < this.bgnday) {
+						}
+						if ((hanbaiRec.nouhzk > dateTime) && (hanbaiRec.nouhzk < this.bgnday)) {
 							shnSyukeiRec.ksuryo += (hanbaiRec.tskkbn == 0) ? hanbaiRec.suryo : -hanbaiRec.suryo;
 						} else if (hanbaiRec.tskkbn == 0) {
 							// A tskkbn 0 record counts as goods in when trdkbn is 2 or linnum is
@@ -564,6 +565,11 @@ namespace Fine {
 							} else {
 								shnSyukeiRec.gtanka = (decimal) (((decimal) shnSyukeiRec.gkngak) / zaikosu);
 							}
+						}
+						if (fifo && (printZeikomi != 0)) {
+							int syohizei = MyApplication.GetSyohizei(shnSyukeiRec.gkngak, syohinRec.szekbn, this.endday, 0, 0);
+							shnSyukeiRec.gkngak += syohizei;
+							shnSyukeiRec.uzegak = syohizei;
 						}
 						this.syukeiRecList.Add(shnSyukeiRec);
 						count++;
