@@ -109,9 +109,9 @@ namespace Fine
             pageIndex = 0;
 
             SetPrintUnitSize(0.075, 4.0 / 24);
-            // Four units are taken up by the title line, the caption line, the column header and
-            // the carry-forward row.
-            maxDetailLines = printUnitSize.Height - 4;
+            // Five units are taken up by the two-unit title line, the caption line, the column
+            // header and the carry-forward row.
+            maxDetailLines = printUnitSize.Height - 5;
         }
 
         public override void PrintPage(PrintPageEventArgsEx e)
