@@ -36,8 +36,8 @@ namespace Fine
             this.bgnday = bgnday;
             this.endday = endday;
             this.hanbaiRecList = hanbaiRecList;
-            // currentTorisakiRec is filled here for the heading; in batch mode it is never
-            // refilled, so the heading shows whatever record it last held.
+            // currentTorisakiRec is filled here for the heading; in batch mode it is
+            // refilled for each partner by SetNextTokrsaki.
             if (!torisakiMst.GetRecord(currentTorisakiRec, tskkbn, tskcod))
             {
                 ApplicationMessage.ShowErrorMessage("この" + MyApplication.GetTorisakiKindName(tskkbn) + "は登録されていません");
@@ -240,6 +240,7 @@ namespace Fine
                 // the previous partner are no longer available afterwards.
                 if (!prg047Form.CreateSyukeiRecList(torisakiRecList[torisakiIndex].tskcod, hanbaiRecList, false)) return false;
             } while (hanbaiRecList.Count <= 0);
+            currentTorisakiRec = (TORISAKIREC)torisakiRecList[torisakiIndex].Clone();
             return true;
         }
     }
