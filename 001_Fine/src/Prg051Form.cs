@@ -295,7 +295,7 @@ namespace Fine
 
 		private void pagcodNumericBox_Leave(object sender, EventArgs e)
 		{
-			if (pagcodNumericBox.Tag != null && ((decimal)pagcodNumericBox.Tag) == pagcodNumericBox.Value)
+			if (pagcodNumericBox.Tag != null && Convert.ToDecimal(pagcodNumericBox.Tag) == pagcodNumericBox.Value)
 			{
 				// 変更されてない場合は何もしない
 				return;
@@ -303,6 +303,7 @@ namespace Fine
 			pagcodNumericBox.Tag = pagcodNumericBox.Value;
 
 			pagnamTextBox.Text = GetItemName(mdaSetting.PageItemKind, (short)pagcodNumericBox.Value, null)[1];
+			recalcButton_Click(this, EventArgs.Empty);
 		}
 
 		/// <summary>
