@@ -259,6 +259,7 @@ namespace Fine
 					{
 						torisakiMst.CloseSqlDataReader();
 						progressDialog.Close();
+						SortList();
 						return;
 					}
 				}
@@ -362,6 +363,7 @@ namespace Fine
 						{
 							view.CloseSqlDataReader();
 							progressDialog.Close();
+							SortList();
 							return;
 						}
 
