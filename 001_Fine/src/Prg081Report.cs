@@ -126,9 +126,8 @@ namespace Fine
                 {
                     // The first six columns (input number through branch name) are left blank
                     // while consecutive records share grpnum and inpnum, so one input shows its
-                    // header data once; this compares with the previous record even across a page
-                    // break.
-                    if (j < 6 && idx > 0 &&
+                    // header data once; the first row of each page always shows the header data.
+                    if (j < 6 && i > 0 &&
                         syukeiRecList[idx - 1].grpnum == recMfjurhsp.grpnum &&
                         syukeiRecList[idx - 1].inpnum == recMfjurhsp.inpnum) continue;
                     PrintFields.FIELDINFO fi = pflds.FieldInfoes[j];
