@@ -132,7 +132,7 @@ namespace Fine {
 				+ 7;
 			// This is how many branch columns fit on one line beside the fixed columns. With every
 			// optional column shown, the fixed width is 50+17+9+7+7 = 90.
-			int sitNum = (printUnitSize.Width - fieldWidth) / 6;
+			int sitNum = (printUnitSize.Width - fieldWidth) / 7;
 			if (sitNum < 0) {
 				sitNum = 0;
 			}
@@ -147,9 +147,9 @@ namespace Fine {
 			// This is the number of lines per product row, rounded up. For example, 10 branches at
 			// 4 per line gives 3 lines.
 			int itemlines = sitenCodeList.Count == 0 ? 1 : ((sitenCodeList.Count - 1) / sitNum + 1);
-			// The top 4 print units are kept for the title and header. Each detail row takes
+			// The top 3 + itemlines print units are kept for the title and header. Each detail row takes
 			// itemlines units.
-			maxDetailLines = (printUnitSize.Height - 4) / itemlines;
+			maxDetailLines = (printUnitSize.Height - 3 - itemlines) / itemlines;
 
 			//	表のフィールド構成を作る
 			PrintFields printFields = new PrintFields();
