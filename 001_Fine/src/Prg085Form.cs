@@ -416,6 +416,7 @@ namespace Fine
 			this.tskcodTextBox.Tag = null;
 			this.tskcodTextBox.Text = "";
 			this.tsknamTextBox.Text = "";
+			this.syukeiRecList.Clear();
 			this.scrollWnd.SelectedRowIndex = -1;
 			this.scrollWnd.DataPos = new Point(0, 0);
 			this.scrollWnd.DataSize = new Size(this.scrollWnd.DataSize.Width, 0);
