@@ -469,6 +469,7 @@ namespace Fine
             tskcodTextBox.Tag = null;
             tskcodTextBox.Text = "";
             tsknamTextBox.Text = "";
+            syukeiRecList.Clear();
 
             scrollWnd.SelectedRowIndex = -1;
             scrollWnd.DataPos = new Point(0, 0);
