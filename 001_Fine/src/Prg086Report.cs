@@ -183,9 +183,9 @@ namespace Fine
             {
                 SITENREC sitenRec = new SITENREC();
                 sitenMst.GetRecord(sitenRec, tskkbn, tskcod, headHanbaiRec.stncod);
-                // Only a zero msecod is replaced. It becomes the store master's stncod when that
+                // Only a zero msecod is replaced. It becomes the store master's msecod when that
                 // store's msecod is nonzero, and the record's own stncod otherwise.
-                headHanbaiRec.msecod = (sitenRec.msecod != 0) ? sitenRec.stncod : headHanbaiRec.stncod;
+                headHanbaiRec.msecod = (sitenRec.msecod != 0) ? sitenRec.msecod : headHanbaiRec.stncod;
             }
 
             //
@@ -384,7 +384,7 @@ namespace Fine
                                 // When the next record is the slip's total row, its label and
                                 // amount go on this line's second row, beside the slip's last
                                 // detail.
-                                if (syukeiRecList[ii + 1].linnum == 99)
+                                if (ii + 1 < syukeiRecList.Count && syukeiRecList[ii + 1].linnum == 99)
                                 {
                                     PrintText("伝票計", fontG9, blackBrush, rect2, rightMidAlign);
                                 }
@@ -394,7 +394,7 @@ namespace Fine
                         case 11:  // 原価金額
                             {
                                 PrintText(hanbaiRec.kingak.ToString("###,##0"), fontG9, blackBrush, rect, rightMidAlign);
-                                if (syukeiRecList[ii + 1].linnum == 99)
+                                if (ii + 1 < syukeiRecList.Count && syukeiRecList[ii + 1].linnum == 99)
                                 {
                                     PrintText(syukeiRecList[ii + 1].kingak.ToString("###,##0"), fontG9, blackBrush, rect2, rightMidAlign);
                                 }
