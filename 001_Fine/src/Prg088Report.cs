@@ -214,9 +214,9 @@ namespace Fine
 		{
 			SetPrintUnitSize(0.1 * 2 / 3, 0.1 * 5 / 3);
 
-			// Four unit rows are kept for the title, customer, branch and date lines above the
-			// header row.
-			maxDetailLines = printUnitSize.Height - 4;
+			// Six unit rows are kept for the title, customer, branch and date lines and the
+			// header row above the details.
+			maxDetailLines = printUnitSize.Height - 6;
 			
 			startPrintIndex = 0;
 		}
