@@ -119,6 +119,11 @@ namespace Fine
             ConditionDialog conditionDialog = new ConditionDialog(this.Text + "の条件設定", conditionWnd);
             if (conditionDialog.ShowDialog() == DialogResult.OK)
             {
+                EndEdit();                  // 入力状態終了
+                if (!SaveData())
+                {
+                    return;
+                }
                 conditionWnd.SaveConditions();
                 conditions = MyApplication.Conditions.Clone();
                 nouhzk = conditions.hizuke[tskkbn, 4];
@@ -590,6 +595,11 @@ namespace Fine
             }
 
             SYUKEIREC srec = syukeiRecList[currentIndex];
+            // The total row is calculated from the branch rows and cannot be edited.
+            if (srec.recdid != 0)
+            {
+                return;
+            }
 
             RectangleF rect = scrollWndField.DataFields[currentColumn].TextUnitRect;
             rect.Location = new PointF(rect.X, currentIndex);
@@ -780,6 +790,8 @@ namespace Fine
             TorisakiOption tskopt = new TorisakiOption(trec.optstr);
 
             int cnt = 0;
+            try
+            {
             using (StreamWriter sw = new StreamWriter(tskopt.exportFile1, false, Encoding.GetEncoding("Shift_JIS")))
             {
                 // ヘッダ
@@ -871,9 +883,17 @@ namespace Fine
                         sw.WriteLine();
                         cnt++;
                     }
+                    hanbaiDat.CloseSqlDataReader();
 
                     pd.Value++;
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                pd.Close();
+                ApplicationMessage.ShowErrorMessage(ex.Message);
+                return false;
             }
 
             // cnt counts every written line: the header, one break record per branch and each
