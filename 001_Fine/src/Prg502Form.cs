@@ -123,6 +123,10 @@ namespace Fine
 
             if (pd.ShowDialog() == DialogResult.OK)
             {
+                if (!SaveData())
+                {
+                    return;
+                }
                 cond.SaveConditions();
                 // The conditions are copied here so later changes made elsewhere do not shift this
                 // form's delivery date.
@@ -520,6 +524,12 @@ namespace Fine
                 return;
             }
 
+            // The total row is calculated from the product rows and cannot be edited.
+            if (syukeiRecList[currentIndex].recdid != 0)
+            {
+                return;
+            }
+
             // Field 5 is the delivered-quantity column, the only column that can be edited.
             RectangleF floatRect = scrollWndField.DataFields[5].TextUnitRect;
             floatRect.Location = new PointF(floatRect.X, currentIndex);
@@ -680,6 +690,8 @@ namespace Fine
             TorisakiOption option = new TorisakiOption(torisakiRec.optstr);
 
             // The target file is overwritten, not appended to.
+            try
+            {
             using (StreamWriter writer = new StreamWriter(option.exportFile1, false, Encoding.GetEncoding("Shift_JIS")))
             {
                 // 確定／未確定識別
@@ -799,6 +811,13 @@ namespace Fine
 
                     progressDialog.Value++;
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                progressDialog.Close();
+                ApplicationMessage.ShowErrorMessage(ex.Message);
+                return false;
             }
 
             progressDialog.LowerMessage = string.Format("ファイルに {0} 件出力しました", syukeiRecList.Count + 1);
