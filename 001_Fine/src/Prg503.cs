@@ -37,9 +37,9 @@ namespace Fine {
 		}
 		public override void BeginPrint(PrintEventArgs e) {
 			SetPrintUnitSize(1.0/15, 1.0/6);
-			// Four print lines are kept for the title and header block, and the rest hold detail
+			// Six print lines are kept for the title and header block, and the rest hold detail
 			// rows.
-			maxDetailLines = printUnitSize.Height-4;
+			maxDetailLines = printUnitSize.Height-6;
 		}
 		public override void PrintPage(PrintPageEventArgsEx e) {
 			SetGraphics(e.Graphics);
