@@ -144,6 +144,7 @@ namespace Fine
             if (dialog.ShowDialog() == DialogResult.OK) {
                 // 条件の保存
                 window.SaveConditions();
+                SaveData();
                 conditions = MyApplication.Conditions.Clone();
                 nouhzk = conditions.hizuke[tskkbn, 4];
 
@@ -575,6 +576,10 @@ namespace Fine
                 return;
             }
             var rec = syukeiRecList[currentIndex];
+            // The total row is derived from the store rows and is not edited directly.
+            if (rec.recdid != 0) {
+                return;
+            }
             var unitRect = scrollWndField.DataFields[currentColumn].TextUnitRect;
             unitRect.Location = new PointF(unitRect.X, currentIndex);
             var rect = scrollWnd.GetDrawRectangle(unitRect);
