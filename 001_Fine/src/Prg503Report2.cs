@@ -456,9 +456,9 @@ namespace Fine
             
             if (last)
             {
-                // The current page number is printed as the slip count, so it is only meaningful
-                // on the last slip.
-                PrintText(currentPage.ToString("#"), fontM7, blackBrush,  5, top + 9.5f, 17.5f, 1, rightMidAlign);
+                // The number of slips in the whole run is printed as the slip count, on the last
+                // slip only.
+                PrintText(hanbaiRecList.Count.ToString("#"), fontM7, blackBrush,  5, top + 9.5f, 17.5f, 1, rightMidAlign);
                 PrintText(genkaGoukei.ToString("#,###,##0"), fontM7, blackBrush, 26, top +  9.5f, 24, 1, rightMidAlign);
                 PrintText(baikaGoukei.ToString("#,###,##0"), fontM7, blackBrush, 54, top + 9.5f, 24, 1, rightMidAlign);
             }
