@@ -483,6 +483,7 @@ namespace Fine
 					caseRec.stncod = hbriRec.stncod;
 					caseRec.buncod = hbriRec.buncod;
 					caseRec.caseno = hbriRec.bnkcod;
+					caseRec.dnpkbn = hbriRec.dnpkbn;
 					bool hasSuryo = false;
 					while(hasRec) {
 						if(hbriRec.stncod != caseRec.stncod  ||
@@ -544,6 +545,7 @@ namespace Fine
 
 			TORISAKIREC tsRec = new TORISAKIREC();
 			torisakiMst.GetRecord(tsRec, tskkbn, tskcod);
+			try {
 			using(StreamWriter writer = new StreamWriter(new TorisakiOption(tsRec.optstr).exportFile1, false, System.Text.Encoding.GetEncoding("Shift_JIS"))) {
 				// ttaaa
 				writer.Write("77");
@@ -671,6 +673,11 @@ namespace Fine
 					writer.WriteLine();
 					progressDlg.Value++;
 				}
+			}
+			} catch(Exception ex) {
+				progressDlg.Close();
+				ApplicationMessage.ShowErrorMessage(ex.Message);
+				return false;
 			}
 
 			// The count shown includes the header record, matching the count written in the
