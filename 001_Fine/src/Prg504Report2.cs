@@ -171,7 +171,7 @@ namespace Fine
                 sitenMst.GetRecord(st, tskkbn, tskcod, hb.stncod);
                 // The code shown in the store header is replaced when msecod is 0. This writes
                 // into the list record itself, so later pages see the change.
-                hb.msecod = st.msecod == 0 ? hb.stncod : st.stncod;
+                hb.msecod = st.msecod == 0 ? hb.stncod : st.msecod;
             }
 
             // ヘッダ行
