@@ -178,6 +178,11 @@ namespace Fine
             report.Print(tskcod,beginDay,endDay,syukeiRecList,nouhinName,seikyuName);
         }
 
+        private void closeButton_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void scrollWnd_DrawHeaderName(object sender, FenviVan.ScrollWndEventArgs e)
         {
             foreach (FenviVan.ScrollWndField.FIELDINFO info in scrollWndField.NameTitleFields)
@@ -1089,6 +1094,7 @@ namespace Fine
             this.closeButton.TabIndex = 4;
             this.closeButton.Text = "閉じる";
             this.closeButton.UseVisualStyleBackColor = true;
+            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
             //
             // topPanel
             //
