@@ -193,6 +193,9 @@ namespace Fine {
             Prg509Report prg509Report = new Prg509Report();
             prg509Report.Print(tskcod, bgnday, endday, syukeiRecList, nouhinName, seikyuName);
         }
+        private void closeButton_Click(object sender, EventArgs e) {
+            Close();
+        }
         private void scrollWnd_DrawHeaderName(object sender, ScrollWndEventArgs e) {
             foreach (ScrollWndField.FIELDINFO fi in scrollWndField.NameTitleFields) {
                 if (fi.Visible) {
@@ -355,7 +358,7 @@ namespace Fine {
             // 取引先の納品データを読み込んで、金額を集計する
             syukeiRecList.Clear();
             string sql =
-            $"select * from Hanbai where tskkbn = 1 and tskcod = '{tskcodSql}'" +
+            $"select * from Hanbai where tskkbn = {tskkbn} and tskcod = '{tskcodSql}'" +
             $" and nouhzk >= '{bgnday.ToShortDateString()}' and nouhzk <= '{endday.ToShortDateString()}'" +
             " and trdkbn = 1 and noukbn <> 2 and meikbn < 2" +
             " order by nouhzk, stncod, denpno";
@@ -391,7 +394,7 @@ namespace Fine {
             pd.Close();
             // 取引先の請求データを読み込んで、金額を集計する
             sql =
-            $"select * from Hanbai where tskkbn = 1 and tskcod = '{tskcodSql}'" +
+            $"select * from Hanbai where tskkbn = {tskkbn} and tskcod = '{tskcodSql}'" +
             $" and hizuke >= '{bgnday.ToShortDateString()}' and hizuke <= '{endday.ToShortDateString()}'" +
             " and trdkbn = 2 and noukbn <> 2 and meikbn < 2" +
             " order by hizuke, stncod, denpno";
