@@ -141,6 +141,7 @@ namespace Fine {
 						sitenMst.ReadSqlDataReader(record1);
 						record.stncod = record1.stncod;
 					}
+					sitenMst.CloseSqlDataReader();
 				}
 				// The leading "0" lets a blank two-byte field parse as 0 instead of failing.
 				record.kbncod1 = short.Parse("0" + enc.GetString(bytes, 30, 2).Trim());
