@@ -128,6 +128,19 @@ namespace Fine
             // Month and day are parsed but not range-checked, so an impossible date such as month
             // 13 throws here.
             DateTime hizuke = new DateTime(year, month, day);
+            // Every product code is looked up before anything is stored, so a file with an
+            // unregistered product is refused as a whole instead of being imported in part.
+            foreach (byte[] line in list)
+            {
+                string shncod = (importType == 0)
+                    ? ascii.GetString(line, 547, 4) + "-" + ascii.GetString(line, 551, 4).TrimEnd((char[])null)
+                    : ascii.GetString(line, 696, 13).TrimEnd((char[])null);
+                if (!syohinMst.GetRecord(new SYOHINREC(), shncod))
+                {
+                    ApplicationMessage.ShowErrorMessage(string.Format("商品コード{0}は登録されていません", shncod));
+                    return;
+                }
+            }
             if (ApplicationMessage.ConfirmExecution(string.Format("{0}イズミヤデータをインポートします", MyApplication.GetDateString(hizuke, null), title), MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;
