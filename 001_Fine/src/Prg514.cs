@@ -622,11 +622,11 @@ namespace Fine
                 sw.Write(separator);    //B32.087)荷扱い２   Key188
                 sw.Write(separator);    //B33.088)記事   Key189
 
-                // Separator first, then the amount, so the value lands in the collected-amount
+                // The amount is followed by its separator, so the value lands in the collected-amount
                 // column while the other kinds leave it empty.
                 if (unsoKubun == 3)
                 {
-                    sw.Write(separator + kingaku.ToString());    //代金引き換え
+                    sw.Write(kingaku.ToString() + separator);    //代金引き換え
                 }
                 else
                 {
