@@ -385,10 +385,10 @@ namespace Fine
 				SYUKEIREC syukeiRec = new SYUKEIREC();
 				syukeiRec.tskcod = torisakiRec.tskcod;
 
-                // The period is exclusive at the start and inclusive at the end (hizuke > bgnday
+                // The period is inclusive at both ends (hizuke >= bgnday
                 // and hizuke <= endday). Single quotes in the code are doubled to keep the literal
                 // intact.
-                joken = string.Format("select * from hanbai where tskkbn = {0} and tskcod = '{1}' and hizuke > '{2}' and hizuke <= '{3}' and (trdkbn = 2 or trdkbn = 4) and noukbn <> 2 and meikbn <= 4", tskkbn, (torisakiRec.tskcod ?? "").Replace("'", "''"), bgnday.ToShortDateString(), endday.ToShortDateString());
+                joken = string.Format("select * from hanbai where tskkbn = {0} and tskcod = '{1}' and hizuke >= '{2}' and hizuke <= '{3}' and (trdkbn = 2 or trdkbn = 4) and noukbn <> 2 and meikbn <= 4", tskkbn, (torisakiRec.tskcod ?? "").Replace("'", "''"), bgnday.ToShortDateString(), endday.ToShortDateString());
 				hanbaiDat.OpenSqlDataReader(joken);
 				while(hanbaiDat.ReadSqlDataReader(hanbaiRec))
                 {
