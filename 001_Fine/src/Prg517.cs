@@ -74,6 +74,7 @@ namespace Fine {
                             }
                             ++progressDlg.Value;
                             if (progressDlg.CancelButtonClicked) {
+                                hanbaiDat.CloseSqlDataReader();
                                 progressDlg.Close();
                                 // Cancelling leaves the partly written file behind with the lines
                                 // produced so far.
