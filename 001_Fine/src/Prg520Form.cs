@@ -315,12 +315,11 @@ namespace Fine
 			this.syukeiRecList.Clear();
 
 			// 売上データを集計する
-			MyApplication.SystemRec.kisgap = 1001;
 			// The month-to-date range starts on the day of the month given by kisgap % 100. If
 			// that day comes after bgnday, the start moves back one month. For example, with a
 			// start day of 21 and bgnday on the 10th, totals begin on the 21st of the previous
-			// month.
-			DateTime wkday = new DateTime(bgnday.Year, bgnday.Month, MyApplication.SystemRec.kisgap % 100);
+			// month. A day past the end of bgnday's month becomes its last day.
+			DateTime wkday = new DateTime(bgnday.Year, bgnday.Month, Math.Min(MyApplication.SystemRec.kisgap % 100, DateTime.DaysInMonth(bgnday.Year, bgnday.Month)));
 			if (wkday > bgnday) wkday = wkday.AddMonths(-1);
 			// One query runs from the month start to endday, so a single pass fills both the month
 			// columns and the day columns. The day columns take only rows with hizuke >= bgnday.
