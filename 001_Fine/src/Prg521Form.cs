@@ -376,10 +376,10 @@ namespace Fine
             // result leaves the list empty and the grid shows no rows.
             this.syukeiRecList.Clear();
 
-            // kisgap is forced to 1001 here, overwriting whatever SystemRec held, so the
-            // year-to-date start is always month 10, day 1 (1001 / 100 = 10, 1001 % 100 = 1).
-            MyApplication.SystemRec.kisgap = 1001;
-            DateTime kisfrom = new DateTime(this.bgnday.Year, MyApplication.SystemRec.kisgap / 100, MyApplication.SystemRec.kisgap % 100);
+            // kisgap is read from SystemRec as month * 100 + day, so the year-to-date start follows
+            // the configured setting (e.g. 1001 / 100 = 10, 1001 % 100 = 1).
+            var kisgap = MyApplication.SystemRec.kisgap;
+            DateTime kisfrom = new DateTime(this.bgnday.Year, kisgap / 100, kisgap % 100);
             // The year-to-date start must not fall after the period start: with bgnday = 2 Aug and
             // a 1 Oct start, kisfrom first lands on 1 Oct of the same year, so it steps back a
             // year.
