@@ -356,26 +356,12 @@ namespace Fine
             // the total row, colour it LightCyan and label it instead of showing a date.
             sumBunruiSyukeiRec.recdid = 99;            
             HANBAIREC hanbaiRec = new HANBAIREC();
-            // kisgap is overwritten with 1001 on every run, so the value read on the next line is
-            // always 1001 here; whatever was stored before is replaced for the rest of the
-            // application too.
-            MyApplication.SystemRec.kisgap = 1001;
-            // The day of month comes from kisgap % 100, so 1001 gives day 1. The start of the
-            // query window is that day within the start date's month; for a start of the 15th it
-            // becomes the 1st of the same month.
-            DateTime tmpday = new DateTime(this.bgnday.Year, this.bgnday.Month, (int)(MyApplication.SystemRec.kisgap % 100));
-            // If that day falls after the chosen start date, step back one month so the window
-            // still begins on or before bgnday. With day 1 this branch never fires, but a larger
-            // day would need it.
-            if(tmpday > this.bgnday) {
-                    tmpday = tmpday.AddMonths(-1);
-            }
-            // Rows are read from tmpday, not bgnday, so days before the chosen start can appear as
-            // rows and in the total. The dates are formatted into the SQL text with
+            // Rows are read from bgnday, so only days from the chosen start appear as rows and in
+            // the total. The dates are formatted into the SQL text with
             // ToShortDateString, so the query depends on the current culture's short date format.
             // The order by hizuke is required: the grouping loop below closes a day as soon as the
             // date changes.
-            string hanbaiStmt = string.Format("select * from hanbai where hizuke >= '{0}' and hizuke <= '{1}' and trdkbn = 2 and noukbn <> 2 and meikbn < 2 order by hizuke", tmpday.ToShortDateString(), this.endday.ToShortDateString());
+            string hanbaiStmt = string.Format("select * from hanbai where hizuke >= '{0}' and hizuke <= '{1}' and trdkbn = 2 and noukbn <> 2 and meikbn < 2 order by hizuke", this.bgnday.ToShortDateString(), this.endday.ToShortDateString());
             // The count is taken with a separate query before the read, so the progress maximum
             // can differ from the rows actually read if data changes in between.
             int selectRecordCount = MdoTable.GetSelRecordCount(hanbaiStmt);
@@ -476,9 +462,8 @@ namespace Fine
                 
                 // The day is added once its date changes or the rows run out.
                 this.syukeiRecList.Add(syukeiRec);
-                // The grand total collects the amount columns, returns, discounts, net totals and
-                // gross profit. suchize, shikaze, uuchize and uhikaze are not added, so those
-                // columns show as blank in the total row.
+                // The grand total collects the amount columns, returns, discounts, net totals,
+                // gross profit, and the tax-included and tax-exempt sums.
                 sumBunruiSyukeiRec.skingak += syukeiRec.skingak;
                 sumBunruiSyukeiRec.shenpin += syukeiRec.shenpin;
                 
@@ -491,6 +476,10 @@ namespace Fine
                 sumBunruiSyukeiRec.unebiki += syukeiRec.unebiki;
                 sumBunruiSyukeiRec.ugoukei += syukeiRec.ugoukei;
                 sumBunruiSyukeiRec.araeki += syukeiRec.araeki;
+                sumBunruiSyukeiRec.suchize += syukeiRec.suchize;
+                sumBunruiSyukeiRec.shikaze += syukeiRec.shikaze;
+                sumBunruiSyukeiRec.uuchize += syukeiRec.uuchize;
+                sumBunruiSyukeiRec.uhikaze += syukeiRec.uhikaze;
                 
              } 
 
