@@ -386,7 +386,7 @@ namespace Fine
 
 						if(progressDialog.CancelButtonClicked)
 						{
-							syohinMst.CloseSqlDataReader();
+							hanbaiDat.CloseSqlDataReader();
 							progressDialog.Close();
 							return;
 						}
@@ -435,7 +435,7 @@ namespace Fine
 
 						if(progressDialog.CancelButtonClicked)
 						{
-							syohinMst.CloseSqlDataReader();
+							hanbaiDat.CloseSqlDataReader();
 							progressDialog.Close();
 							return;
 						}
