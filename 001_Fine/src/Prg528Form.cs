@@ -790,8 +790,8 @@ namespace Fine
         /// Saves the deposits and balances as Shift_JIS comma-separated files in the user settings
         /// folder. Deposits go to a file named after the bank, and balances to one named after the
         /// database. An empty list leaves its old file untouched, so emptied data will come back on
-        /// the next load. Descriptions containing commas would break the field count when reading
-        /// back.
+        /// the next load. Descriptions may contain commas, so the reader takes the fields after the
+        /// description from the end of the line.
         /// </summary>
         private void SerializeData()
         {
@@ -898,11 +898,11 @@ namespace Fine
                             var syukeiRec = new SYUKEIREC();
                             syukeiRec.hizuke = DateTime.ParseExact(strArray[0], "yyyyMMdd", null);
                             syukeiRec.nyukin = int.Parse(strArray[1]);
-                            syukeiRec.tekiyo = strArray[2];
-                            syukeiRec.tskcod = strArray[3];
-                            syukeiRec.zandak = int.Parse(strArray[4]);
-                            syukeiRec.tesryo = int.Parse(strArray[5]);
-                            syukeiRec.status = byte.Parse(strArray[6]);
+                            syukeiRec.tekiyo = string.Join(",", strArray, 2, strArray.Length - 6);
+                            syukeiRec.tskcod = strArray[strArray.Length - 4];
+                            syukeiRec.zandak = int.Parse(strArray[strArray.Length - 3]);
+                            syukeiRec.tesryo = int.Parse(strArray[strArray.Length - 2]);
+                            syukeiRec.status = byte.Parse(strArray[strArray.Length - 1]);
                             syukeiRecList.Add(syukeiRec);
                         }
                     }
@@ -1026,6 +1026,8 @@ namespace Fine
                     dlg.Close();
                     return;
                 }
+                try
+                {
                 while (!textPareser.EndOfData)
                 {
                     ++dlg.Value;
@@ -1068,6 +1070,14 @@ namespace Fine
                             syukeiRecList.Add(syukeiRec);
                         }
                     }
+                }
+                }
+                catch (Exception)
+                {
+                    ApplicationMessage.ShowErrorMessage(bnknam + "取込ファイルに誤りがあります");
+                    dlg.Close();
+                    this.syukeiRecList.Clear();
+                    return;
                 }
             }
             dlg.Close();
