@@ -924,6 +924,7 @@ namespace Fine
 			// change reopens the same column.
 			if (e.KeyCode == Keys.Escape) {
 				numericBox.Visible = false;
+				editModified = false;
 				currentIndex = -1;
 				return;
 			}
