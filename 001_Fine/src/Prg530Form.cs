@@ -690,6 +690,7 @@ namespace Fine
         // detail loses the link for the rest of them.
         syukkaRecList.Remove(showRec.headerRec);
         syukkaRecList.Remove(showRec);
+        dataModified = true;
 
         ShowData();
       }
@@ -729,6 +730,8 @@ namespace Fine
         // sets the quantity.
         if (currentColumn == COL_SURYO)
           currentColumn++;
+        if (currentColumn > COL_BOXES)
+          currentColumn = COL_BOXES;
         BeginEdit();
       }
 
