@@ -122,7 +122,7 @@ namespace Fine
 
             // The slip number of the page's first record decides which records belong on this
             // page.
-            string denpyono = (string)prg053Form.GetItemValue(syukkaRecList[startIndex].headerRec.bytes, 14);
+            int denpyono = (int)prg053Form.GetItemValue(syukkaRecList[startIndex].headerRec.bytes, 6);
             float y = 5;
             int index = startIndex;
             for (int j = 0; j < maxDetailLines; j++)
@@ -132,7 +132,7 @@ namespace Fine
                 Prg530Form.SYUKKAREC syukkaRecHeader = syukkaRec.headerRec;
                 // A new slip number ends the page even when lines are left, so each slip starts on
                 // a fresh page.
-                if ((string)prg053Form.GetItemValue(syukkaRecHeader.bytes, 14) != denpyono)
+                if ((int)prg053Form.GetItemValue(syukkaRecHeader.bytes, 6) != denpyono)
                     break;
 
                 for (int i = 0; i < pf.FieldInfoes.Count; i++)
