@@ -302,10 +302,10 @@ namespace Fine {
 			// balance. The index is clamped so a piece that starts past the end reads the final
 			// detail rather than overrunning.
 			int maezan = e.PieceIndex > 0 ? meisaiRecList[(e.DetailIndex < meisaiRecList.Count ? e.DetailIndex : meisaiRecList.Count) - 1].zandak : hanbaiMeisai.SubdocRecList[subdocIndex].TorisakiSum.zenzan;
-			// A later piece that starts beyond the last detail has nothing carried into it, so its
-			// carried balance is reset to zero.
+			// A later piece that starts beyond the last detail carries the closing balance of the
+			// final detail.
 			if (e.PieceIndex > 0 && e.DetailIndex >= meisaiRecList.Count) {
-				maezan = 0;
+				maezan = meisaiRecList[meisaiRecList.Count - 1].zandak;
 			}
 
 			int kehon = 0;
