@@ -374,12 +374,18 @@ namespace Fine
 			else
 				singleCommand = false;
 
-			SetParameters(insertCommand, sitenRec);
-			int rowCount = insertCommand.ExecuteNonQuery();
-
-			// Only a command opened by this call is ended here; one opened by the caller stays
-			// open for further records.
-			if (singleCommand)					EndInsertRecord();
+			int rowCount;
+			try
+			{
+				SetParameters(insertCommand, sitenRec);
+				rowCount = insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				// Only a command opened by this call is ended here; one opened by the caller stays
+				// open for further records.
+				if (singleCommand)					EndInsertRecord();
+			}
 			// Exactly one affected row counts as success; zero means the key was not found or the
 			// row was not written.
 			return rowCount == 1;
