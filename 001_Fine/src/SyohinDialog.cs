@@ -682,6 +682,7 @@ namespace Fine
       // product's rank boxes into the buffers just loaded from this record.
       this.utkkbnIndex = -1;
       this.utkkbnComboBox.SelectedIndex = record.utkkbn;
+      this.utkkbnIndex = this.utkkbnComboBox.SelectedIndex;
 
       this.utkmodCheckBox.Checked = record.utkmod == 1;
 
@@ -701,6 +702,7 @@ namespace Fine
       // or sritsu with the previous product's box value.
       this.stkkbnIndex = -1;
       this.stkkbnComboBox.SelectedIndex = record.stkkbn;
+      this.stkkbnIndex = this.stkkbnComboBox.SelectedIndex;
       this.stkmodCheckBox.Checked = record.stkmod == 1;
       // Called explicitly for the same reason as SetUriageTanka: an unchanged stkkbn index raises
       // no change event.
