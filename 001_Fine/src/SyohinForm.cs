@@ -184,9 +184,10 @@ namespace Fine
 		{
 			// Setting the saved order raises SelectedIndexChanged, which already runs one search.
 			dispOrder = UserSetting.SyohinDispOrder;
-			// When a starting record is given, the list opens positioned at its code.
+			// When a starting record is given, the list opens positioned at its key for the current order.
 			if(initialRec != null) {
-				beginCodeTextBox.Text = initialRec.shncod;
+				beginCodeTextBox.Text = (dispOrder == 1) ? initialRec.shscod :
+					(dispOrder == 2) ? initialRec.shacod : initialRec.shncod;
 				showButton_Click(this, null);
 			}
 			ActiveControl = scrollWnd;
@@ -878,6 +879,7 @@ namespace Fine
 						while(syohinMst.ReadSqlDataReader(syohinRec)) {
 							progressDialog.Value++;
 							if(progressDialog.CancelButtonClicked) {
+								syohinMst.CloseSqlDataReader();
 								progressDialog.Close();
 								return;
 							}
@@ -958,6 +960,7 @@ namespace Fine
 						while(tokusyoMst.ReadSqlDataReader(tokusyoRec)) {
 							progressDialog.Value++;
 							if(progressDialog.CancelButtonClicked) {
+								tokusyoMst.CloseSqlDataReader();
 								progressDialog.Close();
 								return;
 							}
