@@ -729,7 +729,7 @@ namespace Fine
 			this.invnumTextBox.Format = "#############";
 			this.invnumTextBox.ImeMode = System.Windows.Forms.ImeMode.Off;
 			this.invnumTextBox.Location = new System.Drawing.Point(142, 182);
-			this.invnumTextBox.MaxLength = 7;
+			this.invnumTextBox.MaxLength = 13;
 			this.invnumTextBox.Name = "invnumTextBox";
 			this.invnumTextBox.Sign = false;
 			this.invnumTextBox.Size = new System.Drawing.Size(112, 22);
