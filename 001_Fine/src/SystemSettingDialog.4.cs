@@ -1158,7 +1158,7 @@ namespace Fine
             this.kzegakTextBox1.Format = "#0.00";
             this.kzegakTextBox1.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.kzegakTextBox1.Location = new System.Drawing.Point(96, 46);
-            this.kzegakTextBox1.MaxLength = 4;
+            this.kzegakTextBox1.MaxLength = 5;
             this.kzegakTextBox1.Name = "kzegakTextBox1";
             this.kzegakTextBox1.Sign = false;
             this.kzegakTextBox1.Size = new System.Drawing.Size(52, 22);
@@ -1181,7 +1181,7 @@ namespace Fine
             this.kzegakTextBox2.Format = "#0.00";
             this.kzegakTextBox2.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.kzegakTextBox2.Location = new System.Drawing.Point(96, 74);
-            this.kzegakTextBox2.MaxLength = 4;
+            this.kzegakTextBox2.MaxLength = 5;
             this.kzegakTextBox2.Name = "kzegakTextBox2";
             this.kzegakTextBox2.Sign = false;
             this.kzegakTextBox2.Size = new System.Drawing.Size(52, 22);
