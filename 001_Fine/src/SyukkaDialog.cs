@@ -84,6 +84,7 @@ namespace Fine
             this.irisuTextBox.Format = MyApplication.IrisuFormat;
             this.jsuryoTextBox.Format = this.nsuryoTextBox.Format = this.minouTextBox.Format = format;
 
+            torisakiMst.GetRecord(torisakiRec, tskkbn, tskcod);
             tsknamTextBox.Text = torisakiMst.GetName(tskkbn, tskcod);
             stnnamTextBox.Text = sitenMst.GetName(tskkbn, tskcod, stncod);
             SYOHINREC syo = new SYOHINREC();
@@ -99,6 +100,7 @@ namespace Fine
             {
                 GetJuchuData();
                 dnpkbnTextBox.Value = (decimal)dnpkbn;
+                sameCount = 1;
                 ShowSuryo();
             }
         }
@@ -453,6 +455,7 @@ namespace Fine
                 }
                 surplus -= subt;
             }
+            this.hanbaiDat.CloseSqlDataReader();
             return true;
         }
 
