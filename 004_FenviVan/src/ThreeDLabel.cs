@@ -16,32 +16,32 @@ namespace FenviVan
 		public override string Text
 		{
 			get { return text; }
-			// Setters do not call Invalidate, so a change shows only on the next repaint.
-			set	{ text = value; }
+			// Setters call Invalidate, so a change shows on the next repaint.
+			set	{ text = value; base.Text = value; Invalidate(); }
 		}
 
 		public DrawFrameStyle FrameStyle
 		{
 			get { return frameStyle; }
-			set { frameStyle = value; }
+			set { frameStyle = value; Invalidate(); }
 		}
 
 		public StringAlignment Alignment
 		{
 			get { return alignment; }
-			set { alignment = value; }
+			set { alignment = value; Invalidate(); }
 		}
 
 		public StringAlignment LineAlignment
 		{
 			get { return lineAlignment; }
-			set { lineAlignment = value; }
+			set { lineAlignment = value; Invalidate(); }
 		}
 
 		public bool EvenAlignment 
 		{
 			get { return evenAlignment; }
-			set { evenAlignment = value; }
+			set { evenAlignment = value; Invalidate(); }
 		}
 
 		private String text = "";
