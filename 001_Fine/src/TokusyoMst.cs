@@ -339,9 +339,16 @@ namespace Fine
 			// doing batches call Begin first so this is skipped.
 			bool useTransaction = (this.insertCommand == null);
 			if (useTransaction) this.BeginInsertRecord();
-			SetParameters(insertCommand, tokusyoRec);
-			int result = this.insertCommand.ExecuteNonQuery();
-			if (useTransaction) this.EndInsertRecord();
+			int result;
+			try
+			{
+				SetParameters(insertCommand, tokusyoRec);
+				result = this.insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (useTransaction) this.EndInsertRecord();
+			}
 			// True only when exactly one row was affected; zero means the row was not inserted.
 			return (result == 1);
 		}
@@ -356,9 +363,16 @@ namespace Fine
 		{
 			bool useTransaction = (this.updateCommand == null);
 			if (useTransaction) this.BeginUpdateRecord();
-			SetParameters(updateCommand, tokusyoRec);
-			int result = this.updateCommand.ExecuteNonQuery();
-			if (useTransaction) this.EndUpdateRecord();
+			int result;
+			try
+			{
+				SetParameters(updateCommand, tokusyoRec);
+				result = this.updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (useTransaction) this.EndUpdateRecord();
+			}
 			return (result == 1);
 		}
 
@@ -371,9 +385,16 @@ namespace Fine
 		{
 			bool useTransaction = (this.deleteCommand == null);
 			if (useTransaction) this.BeginDeleteRecord();
-			SetParameters(deleteCommand, tokusyoRec);
-			int result = this.deleteCommand.ExecuteNonQuery();
-			if (useTransaction) this.EndDeleteRecord();
+			int result;
+			try
+			{
+				SetParameters(deleteCommand, tokusyoRec);
+				result = this.deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (useTransaction) this.EndDeleteRecord();
+			}
 			return (result == 1);
 		}
 
