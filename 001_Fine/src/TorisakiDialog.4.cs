@@ -1934,7 +1934,7 @@ namespace Fine
             this.kozanoTextBox.Format = "0000000;#;#";
             this.kozanoTextBox.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.kozanoTextBox.Location = new System.Drawing.Point(79, 77);
-            this.kozanoTextBox.MaxLength = 2;
+            this.kozanoTextBox.MaxLength = 7;
             this.kozanoTextBox.Name = "kozanoTextBox";
             this.kozanoTextBox.Sign = true;
             this.kozanoTextBox.Size = new System.Drawing.Size(66, 22);
