@@ -148,9 +148,9 @@ namespace Fine
             else
                 selKubunId = CompanySetting.tsksel[(int)tskkbn] % 4 == 1 ? (byte)2 : (CompanySetting.tsksel[(int)tskkbn] % 4 == 2 ? (byte)3 : (byte)0);
 
-            // With selKubunId 0 the kubun controls stay hidden, and showButton_Click never filters
-            // on kubun because the code value stays 0.
-            if (selKubunId != 0)
+            // When the company setting selects no kubun the kubun controls stay hidden, and
+            // showButton_Click never filters on kubun because the code value stays 0.
+            if (CompanySetting.tsksel[(int)tskkbn] % 4 == 1 || CompanySetting.tsksel[(int)tskkbn] % 4 == 2)
             {
                 kubunLabel.Visible = true;
                 kbncodTextBox.Visible = true;
@@ -171,7 +171,7 @@ namespace Fine
                 tsknamCheckBox.Visible = true;
                 // The name check box takes the kubun label's place when the kubun controls are
                 // hidden. Otherwise it sits 8 pixels right of the kubun button.
-                tsknamCheckBox.Left = (selKubunId == 0) ? kubunLabel.Left : kubunButton.Right + 8;
+                tsknamCheckBox.Left = (CompanySetting.tsksel[(int)tskkbn] % 4 != 1 && CompanySetting.tsksel[(int)tskkbn] % 4 != 2) ? kubunLabel.Left : kubunButton.Right + 8;
                 tsknamTextBox.Left = tsknamCheckBox.Right;
             }
 
@@ -1269,6 +1269,7 @@ namespace Fine
                         // the writer is disposed when the using block is left.
                         if (progressDialog.CancelButtonClicked)
                         {
+                            torisakiMst.CloseSqlDataReader();
                             progressDialog.Close();     // プログレスウィンドを閉じる
                             return;
                         }
@@ -1358,6 +1359,7 @@ namespace Fine
                         progressDialog.Value++;
                         if (progressDialog.CancelButtonClicked)
                         {
+                            hassosakiMst.CloseSqlDataReader();
                             progressDialog.Close();     // プログレスウィンドを閉じる
                             return;
                         }
@@ -1445,6 +1447,7 @@ namespace Fine
                         progressDialog.Value++;
                         if (progressDialog.CancelButtonClicked)
                         {
+                            sitenMst.CloseSqlDataReader();
                             progressDialog.Close();     // プログレスウィンドを閉じる
                             return;
                         }
