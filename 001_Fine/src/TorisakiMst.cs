@@ -362,11 +362,17 @@ namespace Fine
 			if (beginningInsert)
 				BeginInsertRecord();
 
-			SetParameters(insertCommand, torisakiRec);
-			int count = insertCommand.ExecuteNonQuery();
-
-			if (beginningInsert)
-				EndInsertRecord();
+			int count;
+			try
+			{
+				SetParameters(insertCommand, torisakiRec);
+				count = insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (beginningInsert)
+					EndInsertRecord();
+			}
 
 			// Returns true only when exactly one row was affected. A duplicate key surfaces as a
 			// SqlException from ExecuteNonQuery, not as false.
@@ -383,11 +389,17 @@ namespace Fine
 			if (beginningUpdate)
 				BeginUpdateRecord();
 
-			SetParameters(updateCommand, torisakiRec);
-			int count = updateCommand.ExecuteNonQuery();
-
-			if (beginningUpdate)
-				EndUpdateRecord();
+			int count;
+			try
+			{
+				SetParameters(updateCommand, torisakiRec);
+				count = updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (beginningUpdate)
+					EndUpdateRecord();
+			}
 
 			return count == 1;
 		}
@@ -401,11 +413,17 @@ namespace Fine
 			if (beginningDelete)
 				BeginDeleteRecord();
 
-			SetParameters(deleteCommand, torisakiRec);
-			int count = deleteCommand.ExecuteNonQuery();
-
-			if (beginningDelete)
-				EndDeleteRecord();
+			int count;
+			try
+			{
+				SetParameters(deleteCommand, torisakiRec);
+				count = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (beginningDelete)
+					EndDeleteRecord();
+			}
 
 			return count == 1;
 		}
