@@ -268,9 +268,9 @@ namespace Fine
                 }
                 // nkncod is 1-based and must be 1..8 or the index throws.
                 kesuch[hanbaiRec.nkncod - 1] += hanbaiRec.kingak;
-                // Only payment codes below chobgn set the payment date; codes from chobgn upward
-                // are adjustments.
-                if (hanbaiRec.nkncod < CompanySetting.chobgn)
+                // Only payment codes below chobgn (6 when it is 0) set the payment date; codes
+                // from there upward are adjustments.
+                if (hanbaiRec.nkncod < (CompanySetting.chobgn == 0 ? 6 : CompanySetting.chobgn))
                 {
                     nkinbi = hanbaiRec.hizuke;
                 }
@@ -317,6 +317,8 @@ namespace Fine
             this.szegak2[1] += rhs.szegak2[1];
             this.kzegak[0] += rhs.kzegak[0];
             this.kzegak[1] += rhs.kzegak[1];
+            this.kzesur[0] += rhs.kzesur[0];
+            this.kzesur[1] += rhs.kzesur[1];
             this.zeigak[0] += rhs.zeigak[0];
             this.zeigak[1] += rhs.zeigak[1];
             this.zekomi[0] += rhs.zekomi[0];
