@@ -177,9 +177,9 @@ namespace Fine
 
         private void selectButton_Click(object sender, System.EventArgs e)
         {
-            // Double-clicking the list also routes here. With no selection, DialogResult None
-            // keeps the dialog open.
-            if (addressListBox.SelectedIndex < 0)
+            // Double-clicking the list also routes here. With no selection, or with only the
+            // placeholder line (Select disabled), DialogResult None keeps the dialog open.
+            if (addressListBox.SelectedIndex < 0 || !selectButton.Enabled)
             {
                 DialogResult = DialogResult.None;
                 return;
