@@ -62,8 +62,8 @@ namespace Fine
         {
             base.SetPrintUnitSize(0.06818181818181818, 0.16666666666666666);
             // Detail lines are the page height in print units minus the title, period and heading
-            // rows.
-            base.maxDetailLines = base.printUnitSize.Height - 4;
+            // rows, halved because each record takes two print units.
+            base.maxDetailLines = (base.printUnitSize.Height - 4) / 2;
         }
 
         /// <summary>ページ印刷イベントに反応します(派生クラスにオーバーライドメソッドを作成する)</summary>
