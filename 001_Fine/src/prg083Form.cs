@@ -425,6 +425,7 @@ namespace Fine
             while (sitenMst.ReadSqlDataReader(siten)) {
                 sitenCodeList.Add(siten.stncod);
             }
+            sitenMst.CloseSqlDataReader();
             // syukeiRecListを作成
             syukeiRecList.Clear();
             string sql = "";
