@@ -94,7 +94,7 @@ namespace MapleExpression
                     }
                     // A '-' starts a number only after an operator or at the start (prevParser
                     // starts as SYMBOL), so "-3" is one token while "a-3" gives "a", "-", "3".
-                    if (Char.IsDigit(ch) || (ch == '-' && prevParser == ParserKind.SYMBOL))
+                    if (Char.IsDigit(ch) || (ch == '-' && prevParser == ParserKind.SYMBOL && (tokens.Count == 0 || tokens[tokens.Count - 1] != ")")))
                     {
                         parserKind = ParserKind.NUM;
                     }
@@ -313,15 +313,15 @@ namespace MapleExpression
                     {	// And
                         ch = 'A';
                     }
-                    if (token == "EQ")
+                    if (String.Compare(token, "EQ", true) == 0)
                     {
                         ch = '=';
                     }
-                    if (token == "LT")
+                    if (String.Compare(token, "LT", true) == 0)
                     {
                         ch = '<';
                     }
-                    if (token == "GT")
+                    if (String.Compare(token, "GT", true) == 0)
                     {
                         ch = '>';
                     }
@@ -396,7 +396,7 @@ namespace MapleExpression
                         // Arithmetic yields 1, not 0, so a later '/' or '%' by the placeholder
                         // does not hit the zero check.
                         if ((operation == '+' && (leftOperand.GetType() == typeof(decimal) || rightOperand.GetType() == typeof(decimal))) ||
-                            operation == '*' || operation == '/' || operation == '%')
+                            operation == '-' || operation == '*' || operation == '/' || operation == '%')
                         {
                             calculateStack.Push(new decimal(1));
                             continue;
@@ -1456,9 +1456,9 @@ namespace MapleExpression
             {
                 throw new ExpressionException("引数の型が日付時間ではありません");
             }
-            // Returns an int (Sunday = 0 to Saturday = 6), not a decimal, so comparing it with a
-            // number literal fails the type check.
-            return (int)((DateTime)values[0]).DayOfWeek;
+            // Returns a decimal (Sunday = 0 to Saturday = 6), so it can be compared with a number
+            // literal.
+            return (decimal)(int)((DateTime)values[0]).DayOfWeek;
         }
 
         /// <summary>
