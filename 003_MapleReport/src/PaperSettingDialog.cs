@@ -74,6 +74,7 @@ namespace MapleReport {
             this.bottomMarginNumericUpDown.Value = (decimal)(reportForm.Margin.Height - reportForm.Margin.Top);
             this.gridUnitRadioButton1.Checked = reportForm.GridUnit == GridUnit.Inch;
             this.gridUnitRadioButton2.Checked = !(reportForm.GridUnit == GridUnit.Inch);
+            this.gridUnitRadioButton_CheckedChanged(this, EventArgs.Empty);
             this.gridWidthNumNumericUpDown.Value = (decimal)reportForm.GridWidthNum;
             this.gridWidthDenNumericUpDown.Value = (decimal)reportForm.GridWidthDen;
             this.gridHeightNumNumericUpDown.Value = (decimal)reportForm.GridHeightNum;
