@@ -1329,7 +1329,7 @@ namespace MapleReport
             this.rightMarginLabel.Name = "rightMarginLabel";
             this.rightMarginLabel.Size = new System.Drawing.Size(17, 12);
             this.rightMarginLabel.TabIndex = 2;
-            this.rightMarginLabel.Text = "左";
+            this.rightMarginLabel.Text = "右";
             this.rightMarginLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // leftMarginNumericUpDown
@@ -1353,7 +1353,7 @@ namespace MapleReport
             this.leftMarginLabel.Name = "leftMarginLabel";
             this.leftMarginLabel.Size = new System.Drawing.Size(17, 12);
             this.leftMarginLabel.TabIndex = 0;
-            this.leftMarginLabel.Text = "右";
+            this.leftMarginLabel.Text = "左";
             this.leftMarginLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // sizeGroupBox
