@@ -6,6 +6,7 @@ using System.Xml;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using MapleExpression;
 
 namespace MapleReport {
@@ -382,21 +383,20 @@ namespace MapleReport {
 
 				xlw.WriteStartElement("PaperSetting");
 				xlw.WriteElementString("PaperSizeName", paperSizeName);
-				// Floats and numbers are written with the current culture; a culture with a comma
-				// decimal separator would produce extra commas that the split-based readers
-				// reject.
-				xlw.WriteElementString("PaperSize", string.Format("{0},{1}", paperSize.Width, paperSize.Height));
+				// Comma-separated sizes, points and margins are written with the invariant culture,
+				// so a comma decimal separator never adds extra parts for the split-based readers.
+				xlw.WriteElementString("PaperSize", string.Format(CultureInfo.InvariantCulture, "{0},{1}", paperSize.Width, paperSize.Height));
 				xlw.WriteElementString("Orientation", orientation.ToString());
-				xlw.WriteElementString("Margin", string.Format("{0},{1},{2},{3}", margin.Left, margin.Top, margin.Width, margin.Height));
+				xlw.WriteElementString("Margin", string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", margin.Left, margin.Top, margin.Width, margin.Height));
 				xlw.WriteElementString("GridUnit", gridUnit.ToString());
 				xlw.WriteElementString("GridWidth", string.Format("{0}/{1}", gridWidthNum, gridWidthDen));
 				xlw.WriteElementString("GridHeight", string.Format("{0}/{1}", gridHeightNum, gridHeightDen));
 				xlw.WriteElementString("LargeGridColor", ccl.ConvertToString(largeGridColor));
 				xlw.WriteElementString("SmallGridColor", ccl.ConvertToString(smallGridColor));
-				xlw.WriteElementString("PieceSize", string.Format("{0},{1}", pieceSize.Width, pieceSize.Height));
+				xlw.WriteElementString("PieceSize", string.Format(CultureInfo.InvariantCulture, "{0},{1}", pieceSize.Width, pieceSize.Height));
 				xlw.WriteElementString("PieceCount", string.Format("{0},{1}", horizontalPieceCount, verticalPieceCount));
 				xlw.WriteElementString("AllowStartPiece", allowStartPiece.ToString());
-				xlw.WriteElementString("DetailSize", string.Format("{0},{1}", detailSize.Width, detailSize.Height));
+				xlw.WriteElementString("DetailSize", string.Format(CultureInfo.InvariantCulture, "{0},{1}", detailSize.Width, detailSize.Height));
 				xlw.WriteElementString("DetailCount", string.Format("{0},{1}", horizontalDetailCount, verticalDetailCount));
 				xlw.WriteElementString("StartDecreace", startDecreace.ToString());
 				xlw.WriteElementString("EndDecreace", endDecreace.ToString());
@@ -444,8 +444,8 @@ namespace MapleReport {
 						xlw.WriteStartElement("ReportFormItem");
 						xlw.WriteElementString("Type", item.Type.ToString());
 						xlw.WriteElementString("Detail", item.Detail.ToString());
-						xlw.WriteElementString("Location", string.Format("{0},{1}", item.Location.X, item.Location.Y));
-						xlw.WriteElementString("ItemSize", string.Format("{0},{1}", item.Size.Width, item.Size.Height));
+						xlw.WriteElementString("Location", string.Format(CultureInfo.InvariantCulture, "{0},{1}", item.Location.X, item.Location.Y));
+						xlw.WriteElementString("ItemSize", string.Format(CultureInfo.InvariantCulture, "{0},{1}", item.Size.Width, item.Size.Height));
 						// This is true for every type from 3 up, so Thickness and the repeat
 						// settings are written for lines, type 4 and types 6 and 7 alike.
 						if (item.Type >= 3 || item.Type == 4) {
@@ -454,7 +454,7 @@ namespace MapleReport {
 							// load the item keeps its own defaults otherwise.
 							if (item.RepeatTime > 1) {
 								xlw.WriteElementString("RepeatTime", item.RepeatTime.ToString());
-								xlw.WriteElementString("RepeatSize", string.Format("{0},{1}", item.RepeatSize.Width, item.RepeatSize.Height));
+								xlw.WriteElementString("RepeatSize", string.Format(CultureInfo.InvariantCulture, "{0},{1}", item.RepeatSize.Width, item.RepeatSize.Height));
 							}
 						}
 						if (item.Type == 4) {
@@ -477,7 +477,7 @@ namespace MapleReport {
 							}
 						}
 						if (item.Type == 2) {
-							xlw.WriteElementString("ItemMargin", string.Format("{0},{1},{2},{3}", item.Margin.Left, item.Margin.Top, item.Margin.Width, item.Margin.Height));
+							xlw.WriteElementString("ItemMargin", string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", item.Margin.Left, item.Margin.Top, item.Margin.Width, item.Margin.Height));
 							// The "@" prefix keeps a vertical font through a save and load.
 							xlw.WriteElementString("Font", (item.Font.GdiVerticalFont ? "@" : "") + fcl.ConvertToString(item.Font));
 							xlw.WriteElementString("HolizontalAlign", item.HolizontalAlign.ToString());
@@ -597,7 +597,7 @@ namespace MapleReport {
 			// Any value that does not split into exactly two parts yields an empty size rather
 			// than an error; a non-numeric part still throws from Convert.
 			if (parts.Length == 2) {
-				return new SizeF(Convert.ToSingle(parts[0]), Convert.ToSingle(parts[1]));
+				return new SizeF(Convert.ToSingle(parts[0], CultureInfo.InvariantCulture), Convert.ToSingle(parts[1], CultureInfo.InvariantCulture));
 			} else {
 				return new SizeF();
 			}
@@ -607,7 +607,7 @@ namespace MapleReport {
 			string temp = xlr.ReadString();
 			string[] parts = temp.Split(',');
 			if (parts.Length == 2) {
-				return new System.Drawing.PointF(Convert.ToSingle(parts[0]), Convert.ToSingle(parts[1]));
+				return new System.Drawing.PointF(Convert.ToSingle(parts[0], CultureInfo.InvariantCulture), Convert.ToSingle(parts[1], CultureInfo.InvariantCulture));
 			} else {
 				return new System.Drawing.PointF();
 			}
@@ -617,7 +617,7 @@ namespace MapleReport {
 			string temp = xlr.ReadString();
 			string[] parts = temp.Split(',');
 			if (parts.Length == 4) {
-				return new RectangleF(Convert.ToSingle(parts[0]), Convert.ToSingle(parts[1]), Convert.ToSingle(parts[2]), Convert.ToSingle(parts[3]));
+				return new RectangleF(Convert.ToSingle(parts[0], CultureInfo.InvariantCulture), Convert.ToSingle(parts[1], CultureInfo.InvariantCulture), Convert.ToSingle(parts[2], CultureInfo.InvariantCulture), Convert.ToSingle(parts[3], CultureInfo.InvariantCulture));
 			} else {
 				return new RectangleF();
 			}
