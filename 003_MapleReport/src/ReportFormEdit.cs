@@ -326,6 +326,7 @@ namespace MapleReport
         reportForm.FormItemList.Remove(item);
       }
       selectedItems.Clear();
+      propertyEdit.SetFormItem(null);
       g.Dispose();
     }
 
@@ -402,6 +403,7 @@ namespace MapleReport
         reportForm.FormItemList.Remove(item);
       }
       selectedItems.Clear();
+      propertyEdit.SetFormItem(null);
       g.Dispose();
     }
 
