@@ -185,9 +185,11 @@ namespace FenviVan
 		/// </summary>
 		public void Save(string fileName)
 		{
-			// Creates the folder if it is missing; a bare file name with no folder part fails
-			// here.
-			Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+			// Creates the folder if it is missing; a bare file name with no folder part is
+			// written to the current folder.
+			string directoryName = Path.GetDirectoryName(fileName);
+			if (!String.IsNullOrEmpty(directoryName))
+				Directory.CreateDirectory(directoryName);
 			using (XmlTextWriter writer = new XmlTextWriter(fileName, new UTF8Encoding()))
 			{
 				writer.Formatting = Formatting.Indented;
