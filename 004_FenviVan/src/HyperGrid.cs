@@ -1014,7 +1014,7 @@ namespace FenviVan
 				return;
 			}
 
-			if (IsEditVisible())
+			if (this.currentFields != null && IsEditVisible())
 			{
 				// No editor is open, so one is opened for the current cell. BeginEdit itself skips
 				// fields whose InputType is None.
@@ -1413,7 +1413,7 @@ namespace FenviVan
 			{
 				// 日付入力
 
-				this.dateBox.Value = (DateTime)field.Value;
+				this.dateBox.Value = (field.Value != null) ? (DateTime)field.Value : nullDate;
 				// The date and combo editors are placed on the frame rectangle, while the text and
 				// numeric editors use the text rectangle.
 				this.dateBox.Location = frameRect.Location;
