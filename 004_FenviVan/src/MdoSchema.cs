@@ -150,6 +150,7 @@ namespace FenviVan
 			foreach (Column col in this.columnList)
 			{
 				Type t = this.GetDotNetColumnType(col.ColumnType);
+				if (t == null) t = typeof(object);
 				dt.Columns.Add(col.ColumnName, t);
 			}
 		}
@@ -390,17 +391,21 @@ namespace FenviVan
 		}
 
 		/// <summary>
-		/// Matching is case-sensitive on lowercase type names. Any other type, such as nvarchar or
-		/// bit, gives null.
+		/// Matching is case-sensitive on lowercase type names. Any other type gives null.
 		/// </summary>
 		private Type GetDotNetColumnType(string sqlColumnType)
 		{
 			if (sqlColumnType.StartsWith("char(")) return typeof(string);
 			if (sqlColumnType.StartsWith("varchar(")) return typeof(string);
+			if (sqlColumnType.StartsWith("nchar(")) return typeof(string);
+			if (sqlColumnType.StartsWith("nvarchar(")) return typeof(string);
+			if (sqlColumnType == "bit") return typeof(bool);
+			if (sqlColumnType == "bigint") return typeof(long);
 			if (sqlColumnType == "tinyint") return typeof(byte);
 			if (sqlColumnType == "smallint") return typeof(short);
 			if (sqlColumnType == "int") return typeof(int);
 			if (sqlColumnType == "datetime") return typeof(DateTime);
+			if (sqlColumnType == "smalldatetime") return typeof(DateTime);
 			if (sqlColumnType == "decimal" || sqlColumnType.StartsWith("decimal(")) return typeof(decimal);
 			return null;
 		}
