@@ -100,6 +100,7 @@ namespace FenviVan
 		{
 			this.timer.Stop();
 			this.btnClose.Text = "閉じる";
+			this.btnClose.Enabled = true;
 			while (!this.closeButtonClicked)
 			{
 				Application.DoEvents();
