@@ -483,7 +483,17 @@ namespace FenviVan
 				dicFileStream.Position = townDataOffset + cityRec.TownDataPos;
 				townRecArray = new TownRec[dicInfo.TownDataCount];
 
+				// 前にある町域の字番データ数を合計して開始位置を求める
 				int	azaDataStart = 0;
+				dicFileStream.Position = townDataOffset;
+				while(dicFileStream.Position < townDataOffset + cityRec.TownDataPos)
+				{
+					dicReader.ReadBytes(6);
+					azaDataStart += dicReader.ReadByte();
+					dicReader.ReadByte();
+					dicReader.ReadBytes(dicReader.ReadByte());
+				}
+				dicFileStream.Position = townDataOffset + cityRec.TownDataPos;
 				for(int i = 0; i < cityRec.TownDataCount; i++) 
 				{
 					TownRec townRec = new TownRec();
@@ -500,8 +510,8 @@ namespace FenviVan
 
 					townRecArray[i] = townRec;
 
-					// AzaDataStart is counted from zero within this city's towns, not across the
-					// file.
+					// AzaDataStart is counted across the file, continuing from the towns of
+					// earlier cities.
 					azaDataStart += townRec.AzaDataCount;
 				}
 			} 
@@ -709,7 +719,7 @@ namespace FenviVan
 								int relocTownNamePos = tnPos + currentTownRec.TownName.Length;
 								string tempAddress = address.Remove(tnPos,currentTownRec.TownName.Length);
 								// 字名の検索
-								if(!AzaNameSearch(tempAddress,0,relocTownNamePos))
+								if(!AzaNameSearch(tempAddress,townNamePos,tnPos))
 								{
 									// Towns whose catch-all code is 0 are never reported as the
 									// fallback.
@@ -826,8 +836,8 @@ namespace FenviVan
 			bool	matchFound = false;
 
 			int	dummy;
-			// The floor number is parsed from the start of the whole address, not from kaiNamePos.
-			long	addressVal = GetNumValue(address, out dummy);
+			// The floor number is parsed from kaiNamePos, just after the building name.
+			long	addressVal = GetNumValue(address.Substring(kaiNamePos), out dummy);
 			for(int i = 0; i < bilRec.KaiDataCount; i++) 
 			{
 				KaiRec	kaiRec = kaiRecArray[bilRec.KaiDataStart + i];
