@@ -121,6 +121,9 @@ namespace MinimalTemplate {
             {
             }
 
+            undefineVariableListMode = false;
+            expression.UndefineVariablesGetMode = false;
+
             return nameList;
         }
 
