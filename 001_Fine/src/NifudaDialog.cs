@@ -1096,6 +1096,10 @@ namespace Fine
         /// </summary>
         private void insertLineMenuItem_Click( object sender , EventArgs e )
         {
+            if ( !this.meisaiGrid.EndEdit() )
+            {
+                return;         // ハイパーグリッドの編集内容反映失敗
+            }
             // When the list is full but its last row is blank, that blank row is dropped to make
             // room. The inserted row then takes its place, and the count stays at maxLine.
             if ( this.nifudaRecList.Count >= this.maxLine && this.isMeisaiEmpty( -1 ) )
@@ -1105,10 +1109,6 @@ namespace Fine
             if ( this.nifudaRecList.Count >= this.maxLine )
             {
                 return;
-            }
-            if ( !this.meisaiGrid.EndEdit() )
-            {
-                return;         // ハイパーグリッドの編集内容反映失敗
             }
 
             // The new blank row goes in at the current row, pushing the current row and everything
