@@ -220,12 +220,18 @@ namespace Fine
 			if (doEndInsertRecord)
 				BeginInsertRecord();
 
-			SetParameters(insertCommand, jhczanRec);
+			int reco;
+			try
+			{
+				SetParameters(insertCommand, jhczanRec);
 
-			int reco = insertCommand.ExecuteNonQuery();
-
-			if (doEndInsertRecord)
-				EndInsertRecord();
+				reco = insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (doEndInsertRecord)
+					EndInsertRecord();
+			}
 
 			// True only when exactly one row was affected. A duplicate key would fail in the
 			// database rather than return false.
