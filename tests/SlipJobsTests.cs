@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Reflection;
+using System.Windows.Forms;
 using Fine;
 using MapleExpression;
 using MapleReport;
@@ -214,6 +215,36 @@ public class SlipJobsTests
         Assert.True(purchase.Save());
         new SyohinMst().GetRecord(syohin, "P001");
         Assert.Equal(5m, syohin.zikosu4);
+    }
+
+    // 原価単価を「最終仕入単価」にした売上伝票 (0 001 3) は、商品の直近の仕入単価を原価単価にする
+    [Fact]
+    public void SaleSlipTakesTheLatestPurchasePriceAsCost()
+    {
+        FineDatabase.Create("Fine_jobs9b_cost");
+        AddMasters(1, 0);
+        HasseiDenpyo purchase = new HasseiDenpyo();
+        purchase.Clear(0, 2, 0, Day, 1, Day);
+        purchase.HeaderRec.tskcod = "2001";
+        purchase.MeisaiInsert(0);
+        purchase.MeisaiRecList[0].shncod = "P001";
+        purchase.MeisaiRecList[0].suryo = 2m;
+        purchase.MeisaiRecList[0].tanka = 80m;
+        Assert.True(purchase.Save());
+
+        SYOHINREC syohin = new SYOHINREC();
+        syohin.shncod = "P001";
+        CompanySetting.gnktnk = 1;
+        try
+        {
+            foreach (Form dialog in new Form[] { new HasseiDialog(1, 2, 0), new HasseiDialog2(1, 2, 0) })
+                using (dialog)
+                    Assert.Equal(80m, dialog.GetType().GetMethod("GetGenkaTanka", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { syohin, Day }));
+        }
+        finally
+        {
+            CompanySetting.gnktnk = 0;
+        }
     }
 
     // 入金伝票 (0 002 1)・支払伝票 (0 002 0): 保存した伝票を開き直し、出荷した様式「入金伝票/支払伝票(A4縦2分割)」に印刷する
