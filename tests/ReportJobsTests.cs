@@ -289,6 +289,10 @@ public class ReportJobsTests
         Assert.Equal(5m, Get(p001, "ksuryo"));
         Assert.Equal(1m, Get(p001, "ssuryo"));
         Assert.Equal(2400, I(p001, "gkngak"));
+        // /FIFO /ZK: 残 4 は S001 の仕入 600 で 2,400、それに内消費税 240 を足す
+        Prg043Form fifo = Run(new Prg043Form(new[] { "/FIFO", "/ZK" }), M2, M2End);
+        object fifoP001 = Rows(fifo).Cast<object>().Single(r => (string)Get(r, "shncod") == "P001");
+        Assert.Equal(new[] { 2640, 240 }, new[] { "gkngak", "uzegak" }.Select(f => I(fifoP001, f)));
         // 0 045: 商品台帳は P001 の今月の動き 1 件
         Prg045Form daicho = new Prg045Form(new string[0]);
         ((TextBox)Get(daicho, "shncodTextBox")).Text = "P001";
