@@ -343,6 +343,10 @@ public class AnalysisJobsTests
             Run(() => Handler(form, "fileButton_Click"), dialog => { Find<TextBox>(dialog, "exportFileTextBox").Text = file; Click(dialog, "okButton"); });
             Assert.Equal(new[] { "24/03/05", "1,\"本店\",1,1,\"P2\",\"みかん\",2,01" }, File.ReadAllLines(file, Encoding.GetEncoding(932)));
             File.Delete(file);
+            // 条件を設定し直すと取引先が消え、ファイル出力は何もしない
+            Run(() => Handler(form, "conditionButton_Click"), Ok);
+            Assert.Empty(Run(() => Handler(form, "fileButton_Click")));
+            Assert.False(File.Exists(file));
         }
         // 商品別受注集計表: 受注数と納品数
         using (Prg082Form form = OpenEosForm<Prg082Form>("Prg082Form_Shown"))
