@@ -348,6 +348,17 @@ public class AnalysisJobsTests
             Assert.Empty(Run(() => Handler(form, "fileButton_Click")));
             Assert.False(File.Exists(file));
         }
+        // 出荷一覧表: 伝票に店コードが無ければ、見出しの店舗は支店マスターの店コード
+        SitenMst sitenMst = new SitenMst();
+        SITENREC siten = new SITENREC();
+        Assert.True(sitenMst.GetRecord(siten, 1, "C001", 1));
+        siten.msecod = 1234;
+        Assert.True(sitenMst.UpdateRecord(siten));
+        using (Prg086Form form = OpenEosForm<Prg086Form>("Prg086Form_Shown"))
+        {
+            Assert.Empty(Run(() => Handler(form, "printButton_Click"), Preview, CountPages(new List<int>())));
+            Assert.Equal(1234, ((List<HANBAIREC>)Get(form, "syukeiRecList"))[0].msecod);
+        }
         // 商品別受注集計表: 受注数と納品数
         using (Prg082Form form = OpenEosForm<Prg082Form>("Prg082Form_Shown"))
         {
