@@ -20,6 +20,19 @@ public class ExpressionTemplateTests
     }
 
     [Fact]
+    public void ExpressionSubtractsAfterABracketAndComparesWeekdaysAndWordOperators()
+    {
+        Variables variables = new Variables();
+        variables.Add("数量", "", 3m);
+        variables.Add("日付", "", new DateTime(2024, 1, 7));  // 日曜日
+        Expression expression = new Expression(new List<Variables> { variables });
+        Assert.Equal(7m, expression.Parse("(数量 + 7) -3"));
+        Assert.Equal(true, expression.Parse("Week(日付) = 0"));
+        Assert.Equal(false, expression.Parse("数量 lt 3"));
+        Assert.Equal(true, expression.Parse("数量 eq 3"));
+    }
+
+    [Fact]
     public void TemplateRendersVariablesAsMailTextDoes()
     {
         string file = Path.GetTempFileName();
