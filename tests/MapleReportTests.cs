@@ -72,6 +72,38 @@ public class MapleReportTests
         }
     }
 
+    [Fact]
+    public void LayoutSavedUnderACommaDecimalCultureKeepsItsPlacesAndSizes()
+    {
+        // 小数点がカンマの地域設定 (de-DE) で保存して読み直しても、項目の位置と大きさは残る
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file,
+            "<ReportForm><PaperSetting><Margin>0,0,0,0</Margin><GridUnit>0</GridUnit><GridWidth>1/1</GridWidth><GridHeight>1/1</GridHeight></PaperSetting>" +
+            "<ReportFormItemList>" +
+            "<ReportFormItem><Type>7</Type><Location>0.5,1.5</Location><ItemSize>3,1.5</ItemSize><Value>Code</Value><IsExpression>True</IsExpression><BarcodeType>0</BarcodeType></ReportFormItem>" +
+            "</ReportFormItemList></ReportForm>");
+        ReportForm reportForm = new ReportForm();
+        reportForm.Load(file);
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            reportForm.Save(file);
+            reportForm = new ReportForm();
+            reportForm.Load(file);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+            File.Delete(file);
+        }
+
+        using (Bitmap page = DrawFirstPage(reportForm))
+        {
+            Assert.Equal("4901234567894", Decode(page));
+        }
+    }
+
     // 旧形式の帳票 (Shift_JIS のテキスト) の頁スクリプトをピース変数で描く
     static Bitmap DrawRegacyForm(string script)
     {
