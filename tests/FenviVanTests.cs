@@ -210,6 +210,21 @@ public class FenviVanTests
         }
     }
 
+    [Fact]
+    public void GridDateCellWithoutAValueOpensOnTheNullDate()
+    {
+        // 決済明細の手形期日のような日付のセルで、行数を超えた(新しい)行は値が無く、空の日付で開く
+        HyperGrid grid = new HyperGrid { ClientSize = new Size(400, 60) };
+        grid.Initialize(10, 20);
+        grid.AddDataField("手形期日", true, "H", 0, 0, 10, 1, null, null, DrawFrameStyle.None, typeof(string), 0, 0, 9, 1, SystemFonts.DefaultFont, Brushes.Black, StringAlignment.Near, StringAlignment.Center, false, InputType.Date, 0, 0, "yy/MM/dd");
+        grid.CellValueNeeded += (s, e) => e.Value = new DateTime(2024, 1, 31);
+        grid.RowCount = 1;
+        grid.SetCurrentPosition(3, 1, 0);
+        grid.BeginEdit();
+        NullableDateTimePicker box = grid.Controls.OfType<NullableDateTimePicker>().Single();
+        Assert.Equal(HyperGrid.NullDate, box.Value);
+    }
+
     static byte[] Name(string s)
     {
         byte[] b = Encoding.GetEncoding("Shift_JIS").GetBytes(s);
