@@ -243,9 +243,9 @@ namespace Fine
 			{
 				HANBAIREC rec = this.meisaiRecList[i];
 
-				// Lines with a payment code below chobgn count as settlement; the rest count as
-				// adjustment. The grand total is the sum of both.
-				if (rec.nkncod < CompanySetting.chobgn)
+				// Lines with a payment code below chobgn (6 when it is 0) count as settlement; the
+				// rest count as adjustment. The grand total is the sum of both.
+				if (rec.nkncod < (CompanySetting.chobgn == 0 ? 6 : CompanySetting.chobgn))
 				{
 					this.kessai += rec.kingak;
 				}
