@@ -332,11 +332,17 @@ namespace Fine {
 			if (oneLine)
 				BeginInsertRecord();
 
-			SetParameters(insertCommand, hanbaiRec);
-			int count = insertCommand.ExecuteNonQuery();
-
-			if (oneLine)
-				EndInsertRecord();
+			int count;
+			try
+			{
+				SetParameters(insertCommand, hanbaiRec);
+				count = insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (oneLine)
+					EndInsertRecord();
+			}
 
 			// True only when exactly one row was affected; zero rows gives false.
 			return count == 1;
@@ -349,10 +355,17 @@ namespace Fine {
 			if (oneLine)
 				BeginUpdateRecord();
 
-			SetParameters(updateCommand, hanbaiRec);
-			int count = updateCommand.ExecuteNonQuery();
-			if (oneLine)
-				EndUpdateRecord();
+			int count;
+			try
+			{
+				SetParameters(updateCommand, hanbaiRec);
+				count = updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (oneLine)
+					EndUpdateRecord();
+			}
 
 			// Zero rows, for example when no line matches the key, gives false rather than an
 			// exception.
@@ -366,10 +379,17 @@ namespace Fine {
 			if (oneLine)
 				BeginDeleteRecord();
 
-			SetParameters(deleteCommand, hanbaiRec);
-			int count = deleteCommand.ExecuteNonQuery();
-			if (oneLine)
-				EndDeleteRecord();
+			int count;
+			try
+			{
+				SetParameters(deleteCommand, hanbaiRec);
+				count = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (oneLine)
+					EndDeleteRecord();
+			}
 
 			return count == 1;
 		}
