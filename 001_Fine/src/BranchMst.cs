@@ -200,11 +200,17 @@ namespace Fine
             if (openHere == true)
                 BeginInsertRecord();
 
-            SetParameters(this.insertCommand, branchRec);
-            int count = this.insertCommand.ExecuteNonQuery();
-
-            if (openHere == true)
-                EndInsertRecord();
+            int count;
+            try
+            {
+                SetParameters(this.insertCommand, branchRec);
+                count = this.insertCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (openHere == true)
+                    EndInsertRecord();
+            }
 
             // True only when exactly one row was affected, so a missing key on update or delete
             // returns false.
@@ -218,11 +224,17 @@ namespace Fine
             if (openHere == true)
                 BeginUpdateRecord();
 
-            SetParameters(this.updateCommand, branchRec);
-            int count = this.updateCommand.ExecuteNonQuery();
-
-            if (openHere == true)
-                EndUpdateRecord();
+            int count;
+            try
+            {
+                SetParameters(this.updateCommand, branchRec);
+                count = this.updateCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (openHere == true)
+                    EndUpdateRecord();
+            }
 
             return (count == 1);
         }
@@ -234,11 +246,17 @@ namespace Fine
             if (openHere == true)
                 BeginDeleteRecord();
 
-            SetParameters(this.deleteCommand, branchRec);
-            int count = this.deleteCommand.ExecuteNonQuery();
-
-            if (openHere == true)
-                EndDeleteRecord();
+            int count;
+            try
+            {
+                SetParameters(this.deleteCommand, branchRec);
+                count = this.deleteCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (openHere == true)
+                    EndDeleteRecord();
+            }
 
             return (count == 1);
         }
