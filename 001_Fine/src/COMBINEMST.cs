@@ -179,11 +179,17 @@ namespace Fine
             if (openHere == true)
                 BeginInsertRecord();
 
-            SetParameters(this.insertCommand, combineRec);
-            int count = this.insertCommand.ExecuteNonQuery();
-
-            if (openHere == true)
-                EndInsertRecord();
+            int count;
+            try
+            {
+                SetParameters(this.insertCommand, combineRec);
+                count = this.insertCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (openHere == true)
+                    EndInsertRecord();
+            }
 
             return (count == 1);
         }
@@ -195,11 +201,17 @@ namespace Fine
             if (openHere == true)
                 BeginUpdateRecord();
 
-            SetParameters(this.updateCommand, combineRec);
-            int count = this.updateCommand.ExecuteNonQuery();
-
-            if (openHere == true)
-                EndUpdateRecord();
+            int count;
+            try
+            {
+                SetParameters(this.updateCommand, combineRec);
+                count = this.updateCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (openHere == true)
+                    EndUpdateRecord();
+            }
 
             return (count == 1);
         }
@@ -211,11 +223,17 @@ namespace Fine
             if (openHere == true)
                 BeginDeleteRecord();
 
-            SetParameters(this.deleteCommand, combineRec);
-            int count = this.deleteCommand.ExecuteNonQuery();
-
-            if (openHere == true)
-                EndDeleteRecord();
+            int count;
+            try
+            {
+                SetParameters(this.deleteCommand, combineRec);
+                count = this.deleteCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (openHere == true)
+                    EndDeleteRecord();
+            }
 
             return (count == 1);
         }
