@@ -204,11 +204,18 @@ namespace Fine
 			{
 				BeginInsertRecord();
 			}
-			SetParameters(insertCommand, systemRec);
-			int ret = insertCommand.ExecuteNonQuery();
-			if (temporary)
+			int ret;
+			try
 			{
-				EndInsertRecord();
+				SetParameters(insertCommand, systemRec);
+				ret = insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (temporary)
+				{
+					EndInsertRecord();
+				}
 			}
 			// Success means exactly one row changed. Zero rows, such as a key that is not found,
 			// returns false instead of throwing.
@@ -222,11 +229,18 @@ namespace Fine
 			{
 				BeginUpdateRecord();
 			}
-			SetParameters(updateCommand, systemRec);
-			int ret = updateCommand.ExecuteNonQuery();
-			if (temporary)
+			int ret;
+			try
 			{
-				EndUpdateRecord();
+				SetParameters(updateCommand, systemRec);
+				ret = updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (temporary)
+				{
+					EndUpdateRecord();
+				}
 			}
 			return ret == 1;
 		}
@@ -238,11 +252,18 @@ namespace Fine
 			{
 				BeginDeleteRecord();
 			}
-			SetParameters(deleteCommand, systemRec);
-			int ret = deleteCommand.ExecuteNonQuery();
-			if (temporary)
+			int ret;
+			try
 			{
-				EndDeleteRecord();
+				SetParameters(deleteCommand, systemRec);
+				ret = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (temporary)
+				{
+					EndDeleteRecord();
+				}
 			}
 			return ret == 1;
 		}
