@@ -187,9 +187,16 @@ namespace Fine
         {
             Boolean closeCommand = (insertCommand == null);
             if (closeCommand) BeginInsertRecord();
-            SetParameters(insertCommand, kubunRec);
-            Int32 numRows = insertCommand.ExecuteNonQuery();
-            if (closeCommand) EndInsertRecord();
+            Int32 numRows;
+            try
+            {
+                SetParameters(insertCommand, kubunRec);
+                numRows = insertCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (closeCommand) EndInsertRecord();
+            }
             return (numRows == 1);
         }
 
@@ -197,9 +204,16 @@ namespace Fine
         {
             Boolean closeCommand = (updateCommand == null);
             if (closeCommand) BeginUpdateRecord();
-            SetParameters(updateCommand, kubunRec);
-            Int32 numRows = updateCommand.ExecuteNonQuery();
-            if (closeCommand) EndUpdateRecord();
+            Int32 numRows;
+            try
+            {
+                SetParameters(updateCommand, kubunRec);
+                numRows = updateCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (closeCommand) EndUpdateRecord();
+            }
             return (numRows == 1);
         }
 
@@ -207,9 +221,16 @@ namespace Fine
         {
             Boolean closeCommand = (deleteCommand == null);
             if (closeCommand) BeginDeleteRecord();
-            SetParameters(deleteCommand, kubunRec);
-            Int32 numRows = deleteCommand.ExecuteNonQuery();
-            if (closeCommand) EndDeleteRecord();
+            Int32 numRows;
+            try
+            {
+                SetParameters(deleteCommand, kubunRec);
+                numRows = deleteCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (closeCommand) EndDeleteRecord();
+            }
             return (numRows == 1);
         }                
 
