@@ -346,11 +346,17 @@ namespace Fine
             if (skipTrigger)
                 BeginInsertRecord();
 
-            SetParameters(insertCommand, hassosakiRec);
-            int rowCount = insertCommand.ExecuteNonQuery();
-
-            if (skipTrigger)
-                EndInsertRecord();
+            int rowCount;
+            try
+            {
+                SetParameters(insertCommand, hassosakiRec);
+                rowCount = insertCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (skipTrigger)
+                    EndInsertRecord();
+            }
 
             return (rowCount == 1);
         }
@@ -363,11 +369,17 @@ namespace Fine
             if (skipTrigger)
                 BeginUpdateRecord();
 
-            SetParameters(updateCommand, hassosakiRec);
-            int rowCount = updateCommand.ExecuteNonQuery();
-
-            if (skipTrigger)
-                EndUpdateRecord();
+            int rowCount;
+            try
+            {
+                SetParameters(updateCommand, hassosakiRec);
+                rowCount = updateCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (skipTrigger)
+                    EndUpdateRecord();
+            }
 
             return (rowCount == 1);
         }
@@ -380,11 +392,17 @@ namespace Fine
             if (skipTrigger)
                 BeginDeleteRecord();
 
-            SetParameters(deleteCommand, hassosakiRec);
-            int rowCount = deleteCommand.ExecuteNonQuery();
-
-            if (skipTrigger)
-                EndDeleteRecord();
+            int rowCount;
+            try
+            {
+                SetParameters(deleteCommand, hassosakiRec);
+                rowCount = deleteCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (skipTrigger)
+                    EndDeleteRecord();
+            }
 
             return (rowCount == 1);
         }
