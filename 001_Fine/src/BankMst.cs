@@ -278,12 +278,19 @@ namespace Fine
 			}
 
 			// パラメータを設定
-			SetParameters(this.insertCommand, bankRec);
-			int count = this.insertCommand.ExecuteNonQuery();
-			if(flag)
+			int count;
+			try
 			{
-				// insertCommandが取ったリソースを開放する
-				EndInsertRecord();
+				SetParameters(this.insertCommand, bankRec);
+				count = this.insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if(flag)
+				{
+					// insertCommandが取ったリソースを開放する
+					EndInsertRecord();
+				}
 			}
 
 			return (count == 1);
@@ -303,12 +310,19 @@ namespace Fine
 			}
 
 			// パラメータを設定
-			SetParameters(this.updateCommand, bankRec);
-			int count = this.updateCommand.ExecuteNonQuery();
-			if(flag)
+			int count;
+			try
 			{
-				// updateCommandが取ったリソースを開放する
-				EndUpdateRecord();
+				SetParameters(this.updateCommand, bankRec);
+				count = this.updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if(flag)
+				{
+					// updateCommandが取ったリソースを開放する
+					EndUpdateRecord();
+				}
 			}
 
 			return (count == 1);
@@ -328,12 +342,19 @@ namespace Fine
 			}
 
 			// パラメータを設定
-			SetParameters(this.deleteCommand, bankRec);
-			int count = deleteCommand.ExecuteNonQuery();
-			if(flag)
+			int count;
+			try
 			{
-				// deleteCommandが取ったリソースを開放する
-				EndDeleteRecord();
+				SetParameters(this.deleteCommand, bankRec);
+				count = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if(flag)
+				{
+					// deleteCommandが取ったリソースを開放する
+					EndDeleteRecord();
+				}
 			}
 
 			return (count == 1);
