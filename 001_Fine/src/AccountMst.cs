@@ -120,27 +120,48 @@ namespace Fine
 		{
 			bool localCommandMode=(insertCommand==null);
 			if( localCommandMode ) BeginInsertRecord();
-			SetParameters(insertCommand,accountRec);
-			int n=insertCommand.ExecuteNonQuery();
-			if( localCommandMode ) EndInsertRecord();
+			int n;
+			try
+			{
+				SetParameters(insertCommand,accountRec);
+				n=insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if( localCommandMode ) EndInsertRecord();
+			}
 			return(n==1);
 		}
 		public bool UpdateRecord(ACCOUNTREC accountRec)
 		{
 			bool localCommandMode=(updateCommand==null);
 			if( localCommandMode ) BeginUpdateRecord();
-			SetParameters(updateCommand,accountRec);
-			int n=updateCommand.ExecuteNonQuery();
-			if( localCommandMode ) EndUpdateRecord();
+			int n;
+			try
+			{
+				SetParameters(updateCommand,accountRec);
+				n=updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if( localCommandMode ) EndUpdateRecord();
+			}
 			return(n==1);
 		}
 		public bool DeleteRecord(ACCOUNTREC accountRec)
 		{
 			bool localCommandMode=(deleteCommand==null);
 			if( localCommandMode ) BeginDeleteRecord();
-			SetParameters(deleteCommand,accountRec);
-			int n=deleteCommand.ExecuteNonQuery();
-			if( localCommandMode ) EndDeleteRecord();
+			int n;
+			try
+			{
+				SetParameters(deleteCommand,accountRec);
+				n=deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if( localCommandMode ) EndDeleteRecord();
+			}
 			return(n==1);
 		}
 		public static void SetParameters(SqlCommand command,ACCOUNTREC accountRec)
