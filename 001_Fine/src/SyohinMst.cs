@@ -259,10 +259,17 @@ namespace Fine
 			bool beginFlag = (insertCommand == null);
 			if (beginFlag)
 				BeginInsertRecord();
-			SetParameters(insertCommand, syohinRec);
-			int count = insertCommand.ExecuteNonQuery();
-			if (beginFlag)
-				EndInsertRecord();
+			int count;
+			try
+			{
+				SetParameters(insertCommand, syohinRec);
+				count = insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (beginFlag)
+					EndInsertRecord();
+			}
 			return count == 1;
 		}
 
@@ -271,10 +278,17 @@ namespace Fine
 			bool beginFlag = (updateCommand == null);
 			if (beginFlag)
 				BeginUpdateRecord();
-			SetParameters(updateCommand, syohinRec);
-			int count = updateCommand.ExecuteNonQuery();
-			if (beginFlag)
-				EndUpdateRecord();
+			int count;
+			try
+			{
+				SetParameters(updateCommand, syohinRec);
+				count = updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (beginFlag)
+					EndUpdateRecord();
+			}
 			return count == 1;
 		}
 
@@ -283,10 +297,17 @@ namespace Fine
 			bool beginFlag = (deleteCommand == null);
 			if (beginFlag)
 				BeginDeleteRecord();
-			SetParameters(deleteCommand, syohinRec);
-			int count = deleteCommand.ExecuteNonQuery();
-			if (beginFlag)
-				EndDeleteRecord();
+			int count;
+			try
+			{
+				SetParameters(deleteCommand, syohinRec);
+				count = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (beginFlag)
+					EndDeleteRecord();
+			}
 			return count == 1;
 		}
 
