@@ -483,6 +483,15 @@ public class AnalysisJobsTests
             Assert.Empty(Run(() => Handler(form, "printThisKakuninhyoMenuItem_Click"), Preview));
             foreach (string sheet in new[] { "printFunctionMenuItem_Click", "printSitenMenuItem_Click", "prinSyohinMenuItem_Click" })
                 Assert.Empty(Run(() => Handler(form, sheet), Preview, CountPages(pages)));
+
+            // 一覧で選んだ商品で開くと出荷済の 5 から始まり、読む前の "!N 2" はそれに 2 を足す
+            ((FenviVan.ScrollWnd)Get(form, "scrollWnd")).SelectedRowIndex = list.FindIndex(r => r.shncod == "P2");
+            Run(() => Handler(form, "syukkaButton_Click"), dialog =>
+            {
+                Scan(dialog, "!N 2");
+                Scan(dialog, "!F CLOSE");
+            });
+            Assert.Equal(7m, ((List<HANBAIREC>)Get(form, "syukeiRecList")).Single(r => r.shncod == "P2").suryo);
         }
         Assert.Equal(new[] { 1, 1, 1, 1 }, pages);
     }
