@@ -168,10 +168,13 @@ public class SlipJobsTests
         ReportFormSetting setting = (ReportFormSetting)Get(print, "reportFormSetting");
         HanbaiMeisai meisai = (HanbaiMeisai)Get(print, "hanbaiMeisai");
         DateTime endday = bgnday.AddMonths(1).AddDays(-1);
+        // 調整科目の開始コードの無い会社設定 (0) は 6 として、現金の入金は入金日を決める
+        CompanySetting.chobgn = 0;
         Assert.True(meisai.Syukei("請求書", bgnday, endday, 1, "1001", 0, false, false, setting.PrintSel, false, false, false));
         TorisakiSum sum = meisai.SubdocRecList[0].TorisakiSum;
         Assert.Equal(540, sum.zenzan);
         Assert.Equal(1000, sum.kessai);
+        Assert.Equal(Day, sum.nkinbi);
         Assert.Equal(1950, sum.shngak[0]);
         Assert.Equal(156, sum.szegak1[0] + sum.szegak2[0]);
         Assert.Equal(540 - 1000 + 1950 + 156, sum.touzan);
