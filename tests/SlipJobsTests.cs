@@ -262,8 +262,10 @@ public class SlipJobsTests
 
         KessaiDenpyo loaded = new KessaiDenpyo();
         loaded.Load(kessai.HeaderRec, false, tskkbn, Day, 1, Day);
+        CompanySetting.chobgn = 0;
         loaded.CalcTotal();
         Assert.Equal(1000, loaded.Goukei);
+        Assert.Equal(1000, loaded.Kessai);
         object print = Activator.CreateInstance(typeof(MyApplication).Assembly.GetType("Fine.KessaiDenpyoPrint"), true);
         print.GetType().GetField("denpyo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(print, loaded);
         Bitmap page;
