@@ -224,7 +224,6 @@ namespace Fine
 			try
 			{
 				SetParameters(insertCommand, jhczanRec);
-
 				reco = insertCommand.ExecuteNonQuery();
 			}
 			finally
@@ -247,12 +246,17 @@ namespace Fine
 			if (doEndUpdateRecord)
 				BeginUpdateRecord();
 
-			SetParameters(updateCommand, jhczanRec);
-
-			int reco = updateCommand.ExecuteNonQuery();
-
-			if (doEndUpdateRecord)
-				EndUpdateRecord();
+			int reco;
+			try
+			{
+				SetParameters(updateCommand, jhczanRec);
+				reco = updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (doEndUpdateRecord)
+					EndUpdateRecord();
+			}
 
 			return (reco == 1);
 		}
@@ -266,12 +270,17 @@ namespace Fine
 			if (doEndDeleteRecord)
 				BeginDeleteRecord();
 
-			SetParameters(deleteCommand, jhczanRec);
-
-			int reco = deleteCommand.ExecuteNonQuery();
-
-			if (doEndDeleteRecord)
-				EndDeleteRecord();
+			int reco;
+			try
+			{
+				SetParameters(deleteCommand, jhczanRec);
+				reco = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (doEndDeleteRecord)
+					EndDeleteRecord();
+			}
 
 			return (reco == 1);
 		}
