@@ -57,6 +57,7 @@ namespace Fine {
             this.closeButton.TabIndex = 4;
             this.closeButton.Text = "閉じる";
             this.closeButton.UseVisualStyleBackColor = true;
+            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // topPanel
             // 
