@@ -225,6 +225,16 @@ public class CustomerProgramsTests
         Assert.Equal(new[] { 840, -840 }, slips.Select(r => (int)r.kingak));
         Assert.Equal(new DateTime(2024, 3, 10), slips[0].jchhzk);
         Assert.Equal(10 - 2, Stock("A100-"));
+
+        // 商品マスタに無い商品の行があるファイルは何も入れずに断る
+        izumiya.optstr = new TorisakiOption { importFile1 = HandFile("イズミヤ513b.csv", line513("000000022", "0000001"), line513("000000023", "0000001").Replace("A100", "Z999")) }.ToString();
+        new TorisakiMst().UpdateRecord(izumiya);
+        using (Answerer answerer = new Answerer())
+        {
+            new Prg513().Import("イズミヤ", new[] { "0", "/T9999" });
+            Assert.Contains("商品コードZ999-は登録されていません", answerer.Messages);
+        }
+        Assert.Equal(2, Slips("tskcod = '9999'").Count);
     }
 
     [Fact]
