@@ -354,6 +354,18 @@ public class CustomerProgramsTests
         using (Answerer answerer = new Answerer())
             new Prg517(new string[0]).Export();
         Assert.Equal(new[] { "B1,石鹸,800,600" }, File.ReadAllLines(UserSetting.ExportFile[5], Sjis));
+
+        // 0 514 3：代引の出荷データ（ヤマトの形）、伝票の金額はｺﾚｸﾄ代金引換額の列に入る
+        Line(1, 2, "3000", day, 5, 0, 1234568, "B1", 2, 100, r => r.kbncod2 = 3);
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "3000";
+        UserSetting.ExportFile[5] = Path.Combine(Folder, "代引514.csv");
+        UserSetting.Separator = 2;
+        using (Answerer answerer = new Answerer())
+            new Prg514(new[] { "3" }).Export();
+        lines = File.ReadAllLines(UserSetting.ExportFile[5], Sjis);
+        Assert.Equal("200", lines[1].Split(',')[Array.IndexOf(lines[0].Split(','), "ｺﾚｸﾄ代金引換額（税込)")]);
+        UserSetting.Separator = 0;
+        MyApplication.Conditions.bgntsk[1] = MyApplication.Conditions.endtsk[1] = "";
     }
 
     [Fact]
