@@ -692,6 +692,11 @@ public class CustomerProgramsTests
             using (Form form = new Prg515Form(new string[0]))
                 Assert.Equal(new[] { new object[] { 5400L, 135L }, new object[] { 5400L, 135L } },
                     Opened(form).Cast<object>().Select(r => Values(r, "uriage", "haitou")).ToList());
+            // 期間の初日の売上も入る
+            c.bgnday[1, 8] = day;
+            using (Form form = new Prg515Form(new string[0]))
+                Assert.Equal(new[] { new object[] { 5400L, 135L }, new object[] { 5400L, 135L } },
+                    Opened(form).Cast<object>().Select(r => Values(r, "uriage", "haitou")).ToList());
         }
     }
     [Fact]
