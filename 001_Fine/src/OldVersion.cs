@@ -1382,11 +1382,12 @@ namespace Fine
                     work.sndflg = (byte)(sndflg % 2);
                     work.ctruse = br.ReadByte();
                     byte meikbn = br.ReadByte();
-                    // An invalid line kind skips the rest of this row, but its remaining bytes are
-                    // not read, so every later record is read out of alignment. Valid kinds are
+                    // An invalid line kind skips the rest of this row; its remaining 137 bytes are
+                    // read past, so the next read starts at the following record. Valid kinds are
                     // 0-4 and 10-16.
                     if (meikbn < 0 || (meikbn > 4 && meikbn < 10) || meikbn > 16)
                     {
+                        br.ReadBytes(137);
                         ApplicationMessage.ShowErrorMessage("明細区分に誤りがあります");
                         continue;
                     }
