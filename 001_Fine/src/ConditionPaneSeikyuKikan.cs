@@ -138,7 +138,8 @@ namespace Fine
 					if (endday > DateTime.Today)
 					{
 						//一度閉められた期間とするため１ヶ月引く
-						endday = endday.AddDays(1).AddMonths(-1).AddDays(-1);
+						DateTime prevMonth = new DateTime(year, month, 1).AddMonths(-1);
+						endday = new DateTime(prevMonth.Year, prevMonth.Month, Math.Min((int)simkbn, DateTime.DaysInMonth(prevMonth.Year, prevMonth.Month)));
 					}
 
 					//締日区分の翌日の月初から1ヶ月の期間（何度入っても同じ値になる）
