@@ -218,6 +218,14 @@ public class SlipJobsTests
         Assert.True(purchase.Save());
         new SyohinMst().GetRecord(syohin, "P001");
         Assert.Equal(5m, syohin.zikosu4);
+
+        // 開いた伝票を開き直さずに 2 度保存しても在庫は二重に動かない
+        HasseiDenpyo reopened = new HasseiDenpyo();
+        reopened.Load(purchase.HeaderRec, false, 0, 2, 0, Day, 1, Day);
+        Assert.True(reopened.Save());
+        Assert.True(reopened.Save());
+        new SyohinMst().GetRecord(syohin, "P001");
+        Assert.Equal(5m, syohin.zikosu4);
     }
 
     // 原価単価を「最終仕入単価」にした売上伝票 (0 001 3) は、商品の直近の仕入単価を原価単価にする
