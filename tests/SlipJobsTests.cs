@@ -178,6 +178,12 @@ public class SlipJobsTests
         Assert.Equal(1950, sum.shngak[0]);
         Assert.Equal(156, sum.szegak1[0] + sum.szegak2[0]);
         Assert.Equal(540 - 1000 + 1950 + 156, sum.touzan);
+        // 製品別 (印刷順 4) は期間初日の売上も商品ごとに数え、前日までの売上は前残に入る
+        HanbaiMeisai byProduct = new HanbaiMeisai();
+        Assert.True(byProduct.Syukei("請求書", Day, Day, 1, "1001", 4, false, false, setting.PrintSel, false, false, false));
+        Assert.Equal(2, byProduct.SubdocRecList[0].MeisaiRecList.Count);
+        Assert.Equal(10m, byProduct.SubdocRecList[0].MeisaiRecList[0].hsuryo[0]);
+        Assert.Equal(540, byProduct.SubdocRecList[0].TorisakiSum.zenzan);
 
         Variables values = Printed(print, "請求書(A4縦)", out page);
         Assert.Equal(1646m, values.GetValiable("当月残高").Value);
