@@ -254,6 +254,24 @@ public class ReportJobsTests
         }
     }
 
+    // 30 日締め・当月集金で集金日が 2 月 10 日なら、請求日は 2 月末を越えて前月の 1 月 30 日
+    [Fact]
+    public void CollectionCutOffOnThe30thFallsBackToThe30thOfTheMonthBefore()
+    {
+        FineDatabase.Create("Fine_jobs10_collect30");
+        TORISAKIREC r = new TORISAKIREC();
+        r.tskkbn = 1; r.tskcod = "C030"; r.tsknam = r.shtnam = "C030商事";
+        r.simkbn = 30; r.sknmon = 0; r.sknkbn = 20;
+        Assert.True(new TorisakiMst().InsertRecord(r));
+        MyApplication.Conditions.sknkbn[1] = 20;
+        MyApplication.Conditions.hizuke[1, 6] = new DateTime(2025, 2, 10);
+        MyApplication.Conditions.seikyubiList[1].Clear();
+        ConditionPaneSyukin pane = new ConditionPaneSyukin(1);
+        Call(pane, "SetValues");
+        pane.SaveValues();
+        Assert.Equal(new DateTime(2025, 1, 30), MyApplication.Conditions.seikyubiList[1].Single().seihzk);
+    }
+
     [Fact]
     public void LedgerNotesAndSalesByCustomerListEachMovement()
     {
