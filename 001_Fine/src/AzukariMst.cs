@@ -197,11 +197,18 @@ namespace Fine
 			{
 				this.BeginUpdateRecord();
 			}
-			SetParameters(this.updateCommand, azukariRec);
-			int count = this.updateCommand.ExecuteNonQuery();
-			if (tempConnection)
+			int count;
+			try
 			{
-				this.EndUpdateRecord();
+				SetParameters(this.updateCommand, azukariRec);
+				count = this.updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (tempConnection)
+				{
+					this.EndUpdateRecord();
+				}
 			}
 			return (count == 1);
 		}
@@ -213,11 +220,18 @@ namespace Fine
 			{
 				this.BeginDeleteRecord();
 			}
-			SetParameters(this.deleteCommand, azukariRec);
-			int count = this.deleteCommand.ExecuteNonQuery();
-			if (tempConnection)
+			int count;
+			try
 			{
-				this.EndDeleteRecord();
+				SetParameters(this.deleteCommand, azukariRec);
+				count = this.deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (tempConnection)
+				{
+					this.EndDeleteRecord();
+				}
 			}
 			return (count == 1);
 		}

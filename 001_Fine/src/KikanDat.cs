@@ -216,12 +216,18 @@ namespace Fine
 			if (doEndUpdateRecord)
 				BeginUpdateRecord();
 
-			SetParameters(updateCommand, kikanRec);
+			int reco;
+			try
+			{
+				SetParameters(updateCommand, kikanRec);
 
-			int reco = updateCommand.ExecuteNonQuery();
-
-			if (doEndUpdateRecord)
-				EndUpdateRecord();
+				reco = updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (doEndUpdateRecord)
+					EndUpdateRecord();
+			}
 
 			return (reco == 1);
 		}
@@ -235,12 +241,18 @@ namespace Fine
 			if (doEndDeleteRecord)
 				BeginDeleteRecord();
 
-			SetParameters(deleteCommand, kikanRec);
+			int reco;
+			try
+			{
+				SetParameters(deleteCommand, kikanRec);
 
-			int reco = deleteCommand.ExecuteNonQuery();
-
-			if (doEndDeleteRecord)
-				EndDeleteRecord();
+				reco = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (doEndDeleteRecord)
+					EndDeleteRecord();
+			}
 
 			return (reco == 1);
 		}
