@@ -325,9 +325,10 @@ namespace Fine
 				if (hir.meikbn >= 97)
 					PrintFillRect(0, line, width, 1, MyApplication.PrintHatchingBrush);
 
-				// Slip header columns are printed only on the first line of a slip or on the first
-				// day or period total row. Lines that continue a slip leave them blank.
-				bool needInp = index == 0 || hir.inphzk != hanbaiRecList[index - 1].inphzk || hir.grpnum != hanbaiRecList[index - 1].grpnum || hir.inpnum != hanbaiRecList[index - 1].inpnum ||
+				// Slip header columns are printed only on the first line of a slip, on the first
+				// day or period total row and at the top of each page (i == 0). Lines that continue
+				// a slip leave them blank.
+				bool needInp = i == 0 || hir.inphzk != hanbaiRecList[index - 1].inphzk || hir.grpnum != hanbaiRecList[index - 1].grpnum || hir.inpnum != hanbaiRecList[index - 1].inpnum ||
 						hir.meikbn >= 98 && hir.meikbn != hanbaiRecList[index - 1].meikbn;
 				for (int j = 0; j < fields.FieldInfoes.Count; j++)
 				{
