@@ -77,6 +77,9 @@ public class PdfMailJobsTests
         Assert.Contains("2024年3月1日から2024年3月31日までのご請求書", mailText.Body);
         // 集金は翌月 10 日
         Assert.Contains("2024年4月10日までにお支払い", mailText.Body);
+        // 集金日 30 は翌月 (30 日まで) でも 30 日
+        Assert.True(mailText.CreateText(0, "請求書送付のご案内", new TORISAKIREC { tskkbn = 1, tskcod = "1001", tsknam = "ABC商事", simkbn = 31, sknmon = 1, sknkbn = 30 }, null, bgnday, endday));
+        Assert.Contains("2024年4月30日までにお支払い", mailText.Body);
     }
 
     // 請求書PDFを作成（SeikyusyoPDFCreate.PrintBatch）は得意先ごとに同じ様式で印刷する。頁の「消費税額」は
