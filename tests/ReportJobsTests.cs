@@ -217,6 +217,10 @@ public class ReportJobsTests
         Assert.Equal(5000, ucwake[2, 0]);
         Assert.Equal(10000, ucwake[2, 4]);
         Assert.Equal(2200, I(Row(plan, "C002"), "kaisyu"));
+        // 集金日 30 の翌月集金は、30 日までの月でも 30 日 (3/31 締め → 4/30)
+        Prg029Form plan30 = new Prg029Form(new[] { "1" });
+        Set(plan30, "seihzk", new DateTime(2024, 3, 31));
+        Assert.Equal(new DateTime(2024, 4, 30), Call(plan30, "GetSyukinbi", 1, 30));
 
         // 0 031 1: 振替の C002 だけを請求し、振替ファイル (120 桁) に書く
         Prg031Form debit = new Prg031Form(new[] { "1" });
