@@ -256,6 +256,16 @@ public class ReportJobsTests
             Assert.False((bool)Call(new Prg031Form(new[] { "3" }), "ImportResult"));
             Assert.Contains("読込先のファイルのレコード長に誤りがあります", answerer.Messages);
         }
+
+        // 締め後の入金が請求より多い C003 (回収 -2,000) も 120 桁の行で書く
+        Torisaki(1, "C003", 1, 1000, 3);
+        Kessai(1, "C003", M2.AddDays(5), 1, 3000, MyApplication.NullDate);
+        Call(debit, "recalcButton_Click");
+        Assert.Equal(-2000, I(Row(debit, "C003"), "kaisyu"));
+        File.Delete(file);
+        using (new CustomerProgramsTests.Answerer())
+            Call(debit, "exportFileMenuItem_Click", debit, EventArgs.Empty);
+        Assert.All(File.ReadAllLines(file, Encoding.GetEncoding(932)), l => Assert.Equal(120, l.Length));
     }
 
     // 30 日締め・当月集金で集金日が 2 月 10 日なら、請求日は 2 月末を越えて前月の 1 月 30 日
