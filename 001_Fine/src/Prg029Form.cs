@@ -483,11 +483,11 @@ namespace Fine {
             // 各月の範囲
             DateTime[] dateOfMonth = new DateTime[5];
             for (int i = 0; i < 5; i++) {
-                // Each entry is the last day of the billing month stepped back i months, e.g.
-                // 2024-03-31 gives 03-31, 02-29, 01-31, 12-31, 11-30. Adding a day first and
-                // subtracting it after keeps month-end dates on the month end, which AddMonths
-                // alone would not.
-                dateOfMonth[i] = seihzk.AddDays(1).AddMonths(-i).AddDays(-1);
+                // Each entry is the billing date stepped back i months. A month end stays on the
+                // month end, e.g. 2024-03-31 gives 03-31, 02-29, 01-31, 12-31, 11-30: adding a
+                // day first and subtracting it after does that, which AddMonths alone would not.
+                // Any other day steps back with AddMonths (05-30 gives 04-30).
+                dateOfMonth[i] = seihzk.Day == DateTime.DaysInMonth(seihzk.Year, seihzk.Month) ? seihzk.AddDays(1).AddMonths(-i).AddDays(-1) : seihzk.AddMonths(-i);
             }
 
             // 取引先SQL
