@@ -304,7 +304,7 @@ namespace Fine
             int zenzan = e.PieceIndex > 0 ? meisaiRecList[(e.DetailIndex < meisaiRecList.Count ? e.DetailIndex : meisaiRecList.Count) - 1].zandak :
                 hanbaiMeisai.SubdocRecList[subdocIndex].TorisakiSum.zenzan;
             if (e.PieceIndex > 0 && e.DetailIndex >= meisaiRecList.Count)
-                zenzan = 0;
+                zenzan = meisaiRecList[meisaiRecList.Count - 1].zandak;
 
             // このページの集計
             int sokake = 0, somekom = 0, sokoms = 0, sasgak = 0, sachzzk2 = 0, sachzzk3 = 0;
