@@ -382,8 +382,9 @@ public class CustomerProgramsTests
         Line(1, 2, "1050", day, 3, 0, 3, "K1", -1, 50, r => { r.stncod = 3; r.dnpkbn = 80; });
         Line(1, 4, "1050", day, 4, 0, 4, "", 0, 0, r => { r.stncod = 3; r.kingak = 75; });
         Line(1, 2, "1050", day.AddDays(1), 5, 0, 5, "K2", 4, 30, r => r.stncod = 8);
-        Line(1, 2, "1060", day.AddDays(1), 6, 0, 6, "K1", 1, 100);
+        Line(1, 2, "1060", day.AddDays(1), 6, 0, 6, "K1", 1, 100, r => r.tnkmod = 1);
         Line(0, 2, "S01", day, 7, 0, 7, "K1", 5, 60);
+        Line(1, 2, "1060", day.AddDays(-3), 8, 0, 8, "K1", 1, 100);
         Conditions c = MyApplication.Conditions;
         c.bgnday[1, 9] = c.bgnday[1, 2] = c.bgnday2[2] = day;
         c.endday[1, 9] = c.endday[1, 2] = c.endday2[2] = day.AddDays(1);
@@ -407,6 +408,9 @@ public class CustomerProgramsTests
                 // 値引は値引商品コードの範囲の行だけ、他の負の行は返品
                 Assert.Equal(new object[] { 300L, 1000L, 250L, 0L, 750L }, Values(rows[0], "skingak", "ukingak", "uhenpin", "unebiki", "ugoukei"));
                 Assert.Equal(new object[] { 0L, 220L }, Values(rows[1], "skingak", "ukingak"));
+                // 開始日より前の日は出さず、合計行には内税の額も入る
+                Assert.Equal(3, rows.Count);
+                Assert.Equal(new object[] { 1220L, 100L }, Values(rows[2], "ukingak", "uuchize"));
             }
             // 0 525：規格ごと得意先ごとの数量・金額と小計
             using (Form form = new Prg525Form(new string[0]))
@@ -598,6 +602,7 @@ public class CustomerProgramsTests
         DateTime day = new DateTime(2024, 5, 10);
         Line(1, 2, "C1", day, 1, 0, 1, "G1", 20, 150, r => r.gtanka = 100);
         Line(1, 2, "C1", day, 2, 0, 2, "X1", 1, 500);
+        Line(1, 2, "C1", new DateTime(2023, 12, 1), 4, 0, 4, "G1", 1, 150);   // 期首（1 月 1 日）より前
         // 入金は売上伝票の入力日・グループ・入力番号を持つ（0 518 の振替が作る形）
         Line(1, 3, "C1", day.AddDays(5), 3, 0, 9, "", 0, 0, r => { r.kingak = 3000; r.nkncod = 5; r.jchhzk = day; r.hatkbn = 1; r.jchuno = 1; });
         Conditions c = MyApplication.Conditions;
@@ -621,6 +626,9 @@ public class CustomerProgramsTests
                 Func<string, Array> field = n => (Array)row.GetType().GetField(n).GetValue(row);
                 Assert.Equal(new object[] { 20m, 20m, 3000, 500, 3500 },
                     new[] { field("suryo").GetValue(0, 0), field("ssuryo").GetValue(0), field("skngak").GetValue(0), field("sonota").GetValue(0), field("tkngak").GetValue(0) });
+                // 累計は設定の期首から、設定は書き換えない
+                Assert.Equal(3500, field("tkngak").GetValue(1));
+                Assert.Equal((short)101, MyApplication.SystemRec.kisgap);
             }
             // 0 526：得意先ごとの掛売上（通常税率・外税）
             using (Form form = new Prg526Form(new[] { "1" }))
