@@ -403,10 +403,16 @@ namespace Fine
 			else
 				singleCommand = false;
 
-			SetParameters(updateCommand, sitenRec);
-			int rowCount = updateCommand.ExecuteNonQuery();
-
-			if (singleCommand)					EndUpdateRecord();
+			int rowCount;
+			try
+			{
+				SetParameters(updateCommand, sitenRec);
+				rowCount = updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (singleCommand)					EndUpdateRecord();
+			}
 			return rowCount == 1;
 		}
 
@@ -422,10 +428,16 @@ namespace Fine
 			else
 				singleCommand = false;
 
-			SetParameters(deleteCommand, sitenRec);
-			int rowCount = deleteCommand.ExecuteNonQuery();
-
-			if (singleCommand)					EndDeleteRecord();
+			int rowCount;
+			try
+			{
+				SetParameters(deleteCommand, sitenRec);
+				rowCount = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (singleCommand)					EndDeleteRecord();
+			}
 			return rowCount == 1;
 		}
 
