@@ -26,7 +26,7 @@ namespace Fine
 			tskcod = "";
 			shncod = "";
 			// 1900-01-01 stands for an unset date; it is also the smallest smalldatetime value.
-			krdate = new DateTime(1900, 1, 1);
+			krdate = MyApplication.NullDate;
 			krikos = 0;
 			genzai = 0;
 		}

@@ -101,23 +101,23 @@ namespace Fine
             trdtyp = 0;
             // 1900-01-01 is used as the "no date" value throughout. Code that tests for an empty
             // date has to compare against this value, not against DateTime.MinValue.
-            inphzk = new DateTime(1900, 1, 1);
+            inphzk = MyApplication.NullDate;
             grpnum = 0;
             inpnum = 0;
             linnum = 0;
             antcod = 0;
             tskcod = "";
-            hizuke = new DateTime(1900, 1, 1);
+            hizuke = MyApplication.NullDate;
             denpno = 0;
             noukbn = 0;
-            nouhzk = new DateTime(1900, 1, 1);
-            snohzk = new DateTime(1900, 1, 1);
+            nouhzk = MyApplication.NullDate;
+            snohzk = MyApplication.NullDate;
             keskbn = 0;
             kbncod1 = 0;
             kbncod2 = 0;
             stncod = 0;
             hskcod = 0;
-            jchhzk = new DateTime(1900, 1, 1);
+            jchhzk = MyApplication.NullDate;
             jchuno = 0;
             msecod = 0;
             buncod = 0;
@@ -162,7 +162,7 @@ namespace Fine
             nkncod = 0;
             bnkcod = 0;
             bango = 0;
-            kijitu = new DateTime(1900, 1, 1);
+            kijitu = MyApplication.NullDate;
         }
 
         //--------------------------------------------------

@@ -26,7 +26,7 @@ namespace Fine {
 			hskcod = 0;                             //発送先コード
 			shncod = "";                            //商品コード(02.02.25 add)
 			// 1900-01-01 is used as the empty date in place of null.
-			jhzhzk = new DateTime(1900, 1, 1);      //支払日付
+			jhzhzk = MyApplication.NullDate;      //支払日付
 			chuzan = 0;                             //注文残
 		}
 

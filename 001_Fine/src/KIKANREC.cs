@@ -28,8 +28,8 @@ namespace Fine
 			tskkbn = 0;
 			simkbn = 0;
 			// Both dates default to 1900-01-01, which fits the smalldatetime range.
-			bgnday = new DateTime(1900, 1, 1);
-			endday = new DateTime(1900, 1, 1);
+			bgnday = MyApplication.NullDate;
+			endday = MyApplication.NullDate;
 		}
 
 		/// <summary>

@@ -11,7 +11,7 @@ namespace Fine
 	{
 		public class KESSAIREC
 		{
-			public DateTime inphzk = new DateTime(1900, 1, 1);
+			public DateTime inphzk = MyApplication.NullDate;
 			public byte grpnum = 0;
 			public int inpnum = 0;
 			public int kingak = 0;
@@ -20,10 +20,10 @@ namespace Fine
 		public class SYUKEIREC
 		{
 			public byte recdid = 0;
-			public DateTime inphzk = new DateTime(1900, 1, 1);
+			public DateTime inphzk = MyApplication.NullDate;
 			public byte grpnum = 0;
 			public int inpnum = 0;
-			public DateTime hizuke = new DateTime(1900, 1, 1);
+			public DateTime hizuke = MyApplication.NullDate;
 			public int denpno = 0;
 			public byte meikbn = 0;
 			public string shnnam = "";

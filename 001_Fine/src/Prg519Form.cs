@@ -15,14 +15,14 @@ namespace Fine
         // 集計レコード
         public class SYUKEIREC {
             public byte recdid = 0; // RECID 0:通常, 99, 合計
-            public DateTime inphzk = new DateTime(1900, 1, 1); // 受注日
+            public DateTime inphzk = MyApplication.NullDate; // 受注日
             public byte grpnum = 0; // 連番
             public int inpnum = 0; // 明細番号
-            public DateTime hizuke = new DateTime(1900, 1, 1); // 売上日
+            public DateTime hizuke = MyApplication.NullDate; // 売上日
             public int denpno = 0; // 伝票番号
             public string tskcod = ""; // 得意先
             public int kingak = 0; // 売上金額
-            public DateTime keshzk = new DateTime(1900, 1, 1); // 入金日
+            public DateTime keshzk = MyApplication.NullDate; // 入金日
             public int kesdno = 0; // 入金伝票番号
             public byte nkncod = 0; // 入金科目
             public int kesgak = 0; // 入金額

@@ -54,14 +54,14 @@ namespace Fine
 			cfmwrd = "";
 			kisgap = 0;
 			kmtgap = 0;
-			krdate = new DateTime(1900, 1, 1);
-			tndate1 = new DateTime(1900, 1, 1);
-			tndate2 = new DateTime(1900, 1, 1);
-			jhzhzk1 = new DateTime(1900, 1, 1);
-			jhzhzk2 = new DateTime(1900, 1, 1);
-			azzhzk = new DateTime(1900, 1, 1);
-			dmodate = new DateTime(1900, 1, 1);
-			delhzk = new DateTime(1900, 1, 1);
+			krdate = MyApplication.NullDate;
+			tndate1 = MyApplication.NullDate;
+			tndate2 = MyApplication.NullDate;
+			jhzhzk1 = MyApplication.NullDate;
+			jhzhzk2 = MyApplication.NullDate;
+			azzhzk = MyApplication.NullDate;
+			dmodate = MyApplication.NullDate;
+			delhzk = MyApplication.NullDate;
 			delmon = 0;
 			updstu = 0;
 		}

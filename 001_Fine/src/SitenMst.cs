@@ -58,7 +58,7 @@ namespace Fine
 			biko		= "";
 			// 1900-01-01 is the earliest value a smalldatetime column accepts, so a cleared record
 			// can still be written.
-			krdate		= new DateTime(1900, 1, 1);
+			krdate		= MyApplication.NullDate;
 			zandak		= 0;
 		}
 

@@ -177,7 +177,7 @@ namespace Fine
             // Ticks of a Kind-Unspecified date have the top bits clear, so FromBinary returns the
             // same value: midnight, 1 January 1900, Kind Unspecified. This is the "no date" value
             // used after Clear.
-            krdate = DateTime.FromBinary(new DateTime(1900, 1, 1).Ticks);
+            krdate = DateTime.FromBinary(MyApplication.NullDate.Ticks);
             zandak = 0;
         }
 
