@@ -122,14 +122,14 @@ namespace Fine
                 DateTime time = new DateTime[] { MyApplication.SystemRec.krdate, MyApplication.SystemRec.tndate1, MyApplication.SystemRec.tndate2 }[startZaikoIndex];
                 // The closing snapshot is looked up for the day after endday, so stock on endday
                 // itself counts as closing stock.
-                int num2 = MyApplication.GetStartZaikoIndex(this.endday.AddDays(1.0));
-                if (num2 == -1)
+                int endZaikoIndex = MyApplication.GetStartZaikoIndex(this.endday.AddDays(1.0));
+                if (endZaikoIndex == -1)
                 {
                     ApplicationMessage.ShowErrorMessage("期末の在庫が計算できません。");
                 }
                 else
                 {
-                    DateTime time2 = new DateTime[] { MyApplication.SystemRec.krdate, MyApplication.SystemRec.tndate1, MyApplication.SystemRec.tndate2 }[num2];
+                    DateTime time2 = new DateTime[] { MyApplication.SystemRec.krdate, MyApplication.SystemRec.tndate1, MyApplication.SystemRec.tndate2 }[endZaikoIndex];
                     // The query range must cover every day between each base date and its period
                     // boundary. It starts the day after the opening base date, or earlier if
                     // bgnday is earlier, and ends at the closing base date, or later if endday is
@@ -156,10 +156,10 @@ namespace Fine
                     List<string> list = new List<string>();
                     // These supplier codes mark the affiliated suppliers counted in keitou.
                     this.torisakiMst.OpenSqlDataReader("select * from torisaki where tskkbn = 0 and kbncod1 = 1");
-                    TORISAKIREC rec2 = new TORISAKIREC();
-                    while (this.torisakiMst.ReadSqlDataReader(rec2))
+                    TORISAKIREC torisakiRec = new TORISAKIREC();
+                    while (this.torisakiMst.ReadSqlDataReader(torisakiRec))
                     {
-                        list.Add(rec2.tskcod);
+                        list.Add(torisakiRec.tskcod);
                     }
                     this.torisakiMst.CloseSqlDataReader();
                     SYOHINREC pRec = new SYOHINREC();
@@ -174,42 +174,42 @@ namespace Fine
                     // breaks leaves the current record for the outer loop.
                     while (flag)
                     {
-                        SYUKEIREC rec5 = new SYUKEIREC();
-                        rec5.recdid = 0x62;
+                        SYUKEIREC groupRec = new SYUKEIREC();
+                        groupRec.recdid = 0x62;
                         // Since kbncod2 is limited to 100..599, buncod is 1..5 and always indexes
                         // bunruiName inside its bounds.
-                        rec5.buncod = (byte) (pRec.kbncod2 / 100);
-                        int num7 = 0;
+                        groupRec.buncod = (byte) (pRec.kbncod2 / 100);
+                        int categoryCount = 0;
                         while (flag)
                         {
-                            if (((byte) (pRec.kbncod2 / 100)) != rec5.buncod)
+                            if (((byte) (pRec.kbncod2 / 100)) != groupRec.buncod)
                             {
                                 break;
                             }
-                            SYUKEIREC rec6 = new SYUKEIREC();
-                            rec6.buncod = (byte) (pRec.kbncod2 / 100);
-                            rec6.kbncod = pRec.kbncod2;
-                            int num8 = 0;
+                            SYUKEIREC categoryRec = new SYUKEIREC();
+                            categoryRec.buncod = (byte) (pRec.kbncod2 / 100);
+                            categoryRec.kbncod = pRec.kbncod2;
+                            int productCount = 0;
                             while (flag)
                             {
-                                if (((byte) (pRec.kbncod2 / 100)) != rec5.buncod)
+                                if (((byte) (pRec.kbncod2 / 100)) != groupRec.buncod)
                                 {
                                     break;
                                 }
-                                if (pRec.kbncod2 != rec6.kbncod)
+                                if (pRec.kbncod2 != categoryRec.kbncod)
                                 {
                                     break;
                                 }
                                 // Opening quantity starts from the stock snapshot at the base date
                                 // chosen for bgnday; the loop below rolls it from that base date
                                 // to the day before bgnday.
-                                decimal num4 = new decimal[] { pRec.zikosu1, pRec.zikosu2, pRec.zikosu3 }[startZaikoIndex];
-                                decimal num3 = new decimal[] { pRec.zikosu1, pRec.zikosu2, pRec.zikosu3 }[num2];
-                                int num11 = 0;
-                                int num12 = 0;
-                                int num13 = 0;
-                                string str2 = this.himozukeSyohin.GetSyohinCondition(pRec.shncod);
-                                sql = string.Format("select * from Hanbai where {0} and nouhzk >= '{1}' and nouhzk <= '{2}' and trdkbn = 2 and (noukbn = 0 or noukbn = 2) and (meikbn = 0 or meikbn = 2)", str2, time3.ToShortDateString(), time4.ToShortDateString());
+                                decimal openingSuryo = new decimal[] { pRec.zikosu1, pRec.zikosu2, pRec.zikosu3 }[startZaikoIndex];
+                                decimal closingSuryo = new decimal[] { pRec.zikosu1, pRec.zikosu2, pRec.zikosu3 }[endZaikoIndex];
+                                int purchaseAmount = 0;
+                                int keitouAmount = 0;
+                                int supplyAmount = 0;
+                                string syohinCondition = this.himozukeSyohin.GetSyohinCondition(pRec.shncod);
+                                sql = string.Format("select * from Hanbai where {0} and nouhzk >= '{1}' and nouhzk <= '{2}' and trdkbn = 2 and (noukbn = 0 or noukbn = 2) and (meikbn = 0 or meikbn = 2)", syohinCondition, time3.ToShortDateString(), time4.ToShortDateString());
                                 this.hanbaiDat.OpenSqlDataReader(sql);
                                 while (this.hanbaiDat.ReadSqlDataReader(hanbaiRec))
                                 {
@@ -218,7 +218,7 @@ namespace Fine
                                     // subtracts, anything else adds.
                                     if (hanbaiRec.nouhzk <= time)
                                     {
-                                        num4 += (hanbaiRec.tskkbn == 0) ? -hanbaiRec.suryo : hanbaiRec.suryo;
+                                        openingSuryo += (hanbaiRec.tskkbn == 0) ? -hanbaiRec.suryo : hanbaiRec.suryo;
                                     }
                                     // Movements before bgnday are then applied forward. A movement
                                     // both on or before the base date and before bgnday hits both
@@ -226,7 +226,7 @@ namespace Fine
                                     // change the quantity.
                                     if (hanbaiRec.nouhzk < this.bgnday)
                                     {
-                                        num4 += (hanbaiRec.tskkbn == 0) ? hanbaiRec.suryo : -hanbaiRec.suryo;
+                                        openingSuryo += (hanbaiRec.tskkbn == 0) ? hanbaiRec.suryo : -hanbaiRec.suryo;
                                     }
                                     // Closing quantity starts from the snapshot at the base date
                                     // for endday + 1 and is rolled back to endday: movements after
@@ -234,11 +234,11 @@ namespace Fine
                                     // re-applied below, with the same cancelling rule.
                                     if (hanbaiRec.nouhzk > this.endday)
                                     {
-                                        num3 += (hanbaiRec.tskkbn == 0) ? -hanbaiRec.suryo : hanbaiRec.suryo;
+                                        closingSuryo += (hanbaiRec.tskkbn == 0) ? -hanbaiRec.suryo : hanbaiRec.suryo;
                                     }
                                     if (hanbaiRec.nouhzk > time2)
                                     {
-                                        num3 += (hanbaiRec.tskkbn == 0) ? hanbaiRec.suryo : -hanbaiRec.suryo;
+                                        closingSuryo += (hanbaiRec.tskkbn == 0) ? hanbaiRec.suryo : -hanbaiRec.suryo;
                                     }
                                     if ((hanbaiRec.nouhzk >= this.bgnday) && (hanbaiRec.nouhzk <= this.endday))
                                     {
@@ -253,52 +253,51 @@ namespace Fine
                                         }
                                         if (hanbaiRec.tskkbn == 0)
                                         {
-                                            num11 += hanbaiRec.kingak;
+                                            purchaseAmount += hanbaiRec.kingak;
                                             // Affiliated purchases are a subset of purchases. Both
                                             // totals get the amount, so keitou never exceeds
                                             // skngak for the same rows.
                                             if (list.Contains(hanbaiRec.tskcod))
                                             {
-                                                num12 += hanbaiRec.kingak;
+                                                keitouAmount += hanbaiRec.kingak;
                                             }
                                         }
                                         else
                                         {
-                                            num13 += hanbaiRec.kingak;
+                                            supplyAmount += hanbaiRec.kingak;
                                         }
                                     }
                                 }
                                 this.hanbaiDat.CloseSqlDataReader();
                                 // Products with no stock and no movement are skipped entirely and
-                                // don't count toward num8.
-                                if ((((num4 != 0M) || (num3 != 0M)) || ((num11 != 0) || (num12 != 0))) || (num13 != 0))
+                                // don't count toward productCount.
+                                if ((((openingSuryo != 0M) || (closingSuryo != 0M)) || ((purchaseAmount != 0) || (keitouAmount != 0))) || (supplyAmount != 0))
                                 {
                                     // Opening stock is valued at the unit cost as of the day
                                     // before bgnday; closing stock is valued as of endday.
-                                    int num14 = MyApplication.Round(num4 * this.GetTanka(pRec, num4, this.bgnday.AddDays(-1.0)), 0);
+                                    int openingValue = MyApplication.Round(openingSuryo * this.GetTanka(pRec, openingSuryo, this.bgnday.AddDays(-1.0)), 0);
                                     // In mode 2 (/ZK) the stock values get consumption tax added
                                     // on top. The movement amounts were already repriced through
                                     // origTanka, which is 1 for both /ZT and /ZK.
                                     if (this.printZeikomi == 2)
                                     {
-                                        int syohizei = MyApplication.GetSyohizei(num14, pRec.szekbn, this.bgnday, 0, 0);
-                                        num14 += syohizei;
+                                        int syohizei = MyApplication.GetSyohizei(openingValue, pRec.szekbn, this.bgnday, 0, 0);
+                                        openingValue += syohizei;
                                     }
-                                    int num16 = MyApplication.Round(num3 * this.GetTanka(pRec, num3, this.endday), 0);
+                                    int closingValue = MyApplication.Round(closingSuryo * this.GetTanka(pRec, closingSuryo, this.endday), 0);
                                     if (this.printZeikomi == 2)
                                     {
-                                        int num17 = MyApplication.GetSyohizei(num16, pRec.szekbn, this.endday, 0, 0);
-                                        num16 += num17;
+                                        int syohizei = MyApplication.GetSyohizei(closingValue, pRec.szekbn, this.endday, 0, 0);
+                                        closingValue += syohizei;
                                     }
-                                    num8++;
-                                    rec6.kzaiko += num14;
-                                    rec6.skngak += num11;
-                                    rec6.keitou += num12;
-                                    rec6.mzaiko += num16;
-                                    rec6.ukngak += num13;
+                                    productCount++;
+                                    categoryRec.kzaiko += openingValue;
+                                    categoryRec.skngak += purchaseAmount;
+                                    categoryRec.keitou += keitouAmount;
+                                    categoryRec.mzaiko += closingValue;
+                                    categoryRec.ukngak += supplyAmount;
                                 }
-                                ProgressDialog dialog2 = dialog;
-                                dialog2.Value++;
+                                dialog.Value++;
                                 // On cancel the list is left partly filled and the grid size is
                                 // not updated. The early return also skips closing the hanbai
                                 // reader, which was already closed above.
@@ -310,32 +309,32 @@ namespace Fine
                                 }
                                 flag = this.syohinMst.ReadSqlDataReader(pRec);
                             }
-                            // num7 counts categories even when every product in them was skipped,
-                            // so a group with no activity still gets a zero subtotal row.
-                            num7++;
+                            // categoryCount counts categories even when every product in them was
+                            // skipped, so a group with no activity still gets a zero subtotal row.
+                            categoryCount++;
                             // Category rows are listed only for groups 1 and 2. Groups 3 to 5 show
                             // just their group subtotal, but still add into it.
-                            if (rec6.buncod < 3)
+                            if (categoryRec.buncod < 3)
                             {
-                                this.syukeiRecList.Add(rec6);
+                                this.syukeiRecList.Add(categoryRec);
                             }
-                            rec5.kzaiko += rec6.kzaiko;
-                            rec5.skngak += rec6.skngak;
-                            rec5.keitou += rec6.keitou;
-                            rec5.mzaiko += rec6.mzaiko;
-                            rec5.ukngak += rec6.ukngak;
+                            groupRec.kzaiko += categoryRec.kzaiko;
+                            groupRec.skngak += categoryRec.skngak;
+                            groupRec.keitou += categoryRec.keitou;
+                            groupRec.mzaiko += categoryRec.mzaiko;
+                            groupRec.ukngak += categoryRec.ukngak;
                         }
                         // A group row is added after its category rows, so each subtotal follows
                         // its details. The grand total, recdid 0x63, is added last and only when
                         // at least one row exists.
-                        if (num7 > 0)
+                        if (categoryCount > 0)
                         {
-                            this.syukeiRecList.Add(rec5);
-                            item.kzaiko += rec5.kzaiko;
-                            item.skngak += rec5.skngak;
-                            item.keitou += rec5.keitou;
-                            item.mzaiko += rec5.mzaiko;
-                            item.ukngak += rec5.ukngak;
+                            this.syukeiRecList.Add(groupRec);
+                            item.kzaiko += groupRec.kzaiko;
+                            item.skngak += groupRec.skngak;
+                            item.keitou += groupRec.keitou;
+                            item.mzaiko += groupRec.mzaiko;
+                            item.ukngak += groupRec.ukngak;
                         }
                     }
                     this.syohinMst.CloseSqlDataReader();
@@ -397,10 +396,10 @@ namespace Fine
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     conditionWnd.SaveConditions();
-                    ProgressDialog dialog2 = new ProgressDialog(this.Text, 0, this.syukeiRecList.Count);
-                    dialog2.UpperMessage = this.Text + "をファイルに出力中です...";
-                    dialog2.CancelButtonEnabled = true;
-                    dialog2.Start();
+                    ProgressDialog progressDialog = new ProgressDialog(this.Text, 0, this.syukeiRecList.Count);
+                    progressDialog.UpperMessage = this.Text + "をファイルに出力中です...";
+                    progressDialog.CancelButtonEnabled = true;
+                    progressDialog.Start();
                     string[] strArray = new string[] { "\t", ";", "," };
                     try
                     {
@@ -410,58 +409,55 @@ namespace Fine
                         {
                             // UserSetting.Separator must be 0, 1 or 2, picking tab, semicolon or
                             // comma.
-                            string str2 = strArray[UserSetting.Separator];
+                            string separator = strArray[UserSetting.Separator];
                             if (UserSetting.AddHeader)
                             {
-                                writer.Write(this.Text + str2);
-                                writer.Write(this.bgnday.ToShortDateString() + str2);
+                                writer.Write(this.Text + separator);
+                                writer.Write(this.bgnday.ToShortDateString() + separator);
                                 writer.Write(this.endday.ToShortDateString());
                                 writer.WriteLine();
-                                writer.Write("品目" + str2);
-                                writer.Write("期首繰越高" + str2);
-                                writer.Write("受入高合計" + str2);
-                                writer.Write("内系統利用高" + str2);
-                                writer.Write("期末棚卸高" + str2);
-                                writer.Write("当期供給原価" + str2);
+                                writer.Write("品目" + separator);
+                                writer.Write("期首繰越高" + separator);
+                                writer.Write("受入高合計" + separator);
+                                writer.Write("内系統利用高" + separator);
+                                writer.Write("期末棚卸高" + separator);
+                                writer.Write("当期供給原価" + separator);
                                 writer.Write("当期供給高");
                                 writer.WriteLine();
                             }
                             foreach (SYUKEIREC syukeirec in this.syukeiRecList)
                             {
-                                ProgressDialog dialog3 = dialog2;
-                                int num = dialog3.Value;
-                                dialog3.Value = num + 1;
-                                if (dialog2.CancelButtonClicked)
+                                progressDialog.Value++;
+                                if (progressDialog.CancelButtonClicked)
                                 {
-                                    dialog2.Close();
+                                    progressDialog.Close();
                                     return;
                                 }
-                                string str3 = "";
+                                string itemName = "";
                                 // recdid 0 marks a category row, 0x62 a group subtotal and
                                 // anything else the grand total. The grid uses the same labels.
                                 if (syukeirec.recdid == 0)
                                 {
-                                    str3 = this.kubunMst.GetName(5, syukeirec.kbncod);
+                                    itemName = this.kubunMst.GetName(5, syukeirec.kbncod);
                                 }
                                 else if (syukeirec.recdid == 0x62)
                                 {
-                                    str3 = this.bunruiName[syukeirec.buncod];
+                                    itemName = this.bunruiName[syukeirec.buncod];
                                 }
                                 else
                                 {
-                                    str3 = "合計";
+                                    itemName = "合計";
                                 }
-                                writer.Write(str3 + str2);
-                                writer.Write(syukeirec.kzaiko.ToString() + str2);
-                                writer.Write(syukeirec.skngak.ToString() + str2);
-                                writer.Write(syukeirec.keitou.ToString() + str2);
-                                writer.Write(syukeirec.mzaiko.ToString() + str2);
-                                StreamWriter writer2 = writer;
+                                writer.Write(itemName + separator);
+                                writer.Write(syukeirec.kzaiko.ToString() + separator);
+                                writer.Write(syukeirec.skngak.ToString() + separator);
+                                writer.Write(syukeirec.keitou.ToString() + separator);
+                                writer.Write(syukeirec.mzaiko.ToString() + separator);
                                 // Cost of supply is not stored. It is derived as opening stock
                                 // plus purchases minus closing stock. For example, 1,000 + 5,000 -
                                 // 1,200 = 4,800. The grid works it out the same way.
-                                num = (syukeirec.kzaiko + syukeirec.skngak) - syukeirec.mzaiko;
-                                writer2.Write(num.ToString() + str2);
+                                int supplyCost = (syukeirec.kzaiko + syukeirec.skngak) - syukeirec.mzaiko;
+                                writer.Write(supplyCost.ToString() + separator);
                                 writer.Write(syukeirec.ukngak.ToString());
                                 writer.WriteLine();
                             }
@@ -471,8 +467,8 @@ namespace Fine
                     {
                         ApplicationMessage.ShowErrorMessage(exception.Message);
                     }
-                    dialog2.LowerMessage = string.Format(this.Text + "をファイルに {0} 件出力しました", this.syukeiRecList.Count);
-                    dialog2.WaitClose();
+                    progressDialog.LowerMessage = string.Format(this.Text + "をファイルに {0} 件出力しました", this.syukeiRecList.Count);
+                    progressDialog.WaitClose();
                 }
             }
         }
