@@ -239,10 +239,10 @@ namespace Fine
                     {
                         // This stores the description's account-holder name on the customer, so
                         // SetTokuisakiAuto can find this customer by name next time.
-                        var str1 = this.GetKozaMeigui(si.tekiyo, 30);
-                        if (torisakiRec.meigui != str1)
+                        var kozaMeigui = this.GetKozaMeigui(si.tekiyo, 30);
+                        if (torisakiRec.meigui != kozaMeigui)
                         {
-                            torisakiRec.meigui = str1;
+                            torisakiRec.meigui = kozaMeigui;
                             this.torisakiMst.UpdateRecord(torisakiRec);
                         }
                     }
@@ -801,11 +801,11 @@ namespace Fine
             dlg.Start();
             if (syukeiRecList.Count > 0)
             {
-                string str1 = Path.Combine(UserSetting.UserSettingFolder, bnknam + ".dat");
+                string nyukinPath = Path.Combine(UserSetting.UserSettingFolder, bnknam + ".dat");
                 dlg.LowerMessage = "(1/2)入金取込データを保存中です...";
                 dlg.Value = 0;
                 dlg.Maximum = syukeiRecList.Count;
-                using (StreamWriter streamWriter = new StreamWriter(str1, false, Encoding.GetEncoding("Shift_JIS")))
+                using (StreamWriter streamWriter = new StreamWriter(nyukinPath, false, Encoding.GetEncoding("Shift_JIS")))
                 {
                     for (int index = 0; index < syukeiRecList.Count; ++index)
                     {
@@ -824,11 +824,11 @@ namespace Fine
             }
             if (zandakRecList.Count > 0)
             {
-                string str2 = Path.Combine(UserSetting.UserSettingFolder, CompanySetting.DatabaseName + ".zan");
+                string zandakPath = Path.Combine(UserSetting.UserSettingFolder, CompanySetting.DatabaseName + ".zan");
                 dlg.LowerMessage = "請求残高データを保存中です...";
                 dlg.Value = 0;
                 dlg.Maximum = zandakRecList.Count;
-                using (StreamWriter streamWriter = new StreamWriter(str2, false, Encoding.GetEncoding("Shift_JIS")))
+                using (StreamWriter streamWriter = new StreamWriter(zandakPath, false, Encoding.GetEncoding("Shift_JIS")))
                 {
                     for (int index = 0; index < zandakRecList.Count; ++index)
                     {
@@ -1098,27 +1098,28 @@ namespace Fine
         /// </summary>
         private void SetTokuisakiAuto(SYUKEIREC syukeiRec)
         {
-            var str1 = this.GetKozaMeigui(syukeiRec.tekiyo, 30);
-            var sql = string.Format("select * from torisaki where tskkbn = 1 and meigui = '{0}'", str1.Replace("'", "''"));
+            var kozaMeigui = this.GetKozaMeigui(syukeiRec.tekiyo, 30);
+            var sql = string.Format("select * from torisaki where tskkbn = 1 and meigui = '{0}'", kozaMeigui.Replace("'", "''"));
             this.torisakiMst.OpenSqlDataReader(sql);
             var torisakiRec = new TORISAKIREC();
             var tskcod = "";
-            int num2 = int.MaxValue;
+            int bestDistance = int.MaxValue;
             while (this.torisakiMst.ReadSqlDataReader(torisakiRec))
             {
                 int zandak = this.GetZandaka(torisakiRec.tskcod);
-                int num3 = Math.Abs(zandak - syukeiRec.nyukin);
+                int distance = Math.Abs(zandak - syukeiRec.nyukin);
                 // Customers whose balance is below the deposit get a large penalty added to their
                 // distance. This makes any customer with balance at or above the deposit win
                 // first. The penalty is half of int.MaxValue, so penalty plus distance stays under
-                // num2's starting value in normal ranges. Example: for a 10,000 deposit, a balance
-                // of 12,000 scores 2,000, while a balance of 9,000 scores 1,000 plus the penalty.
+                // bestDistance's starting value in normal ranges. Example: for a 10,000 deposit, a
+                // balance of 12,000 scores 2,000, while a balance of 9,000 scores 1,000 plus the
+                // penalty.
                 if (zandak < syukeiRec.nyukin)
-                    num3 += 1073741823;
-                if (num3 < num2)
+                    distance += 1073741823;
+                if (distance < bestDistance)
                 {
                     tskcod = torisakiRec.tskcod;
-                    num2 = num3;
+                    bestDistance = distance;
                 }
             }
             this.torisakiMst.CloseSqlDataReader();
@@ -1147,27 +1148,27 @@ namespace Fine
         private int CalcZandaka(TORISAKIREC torisakiRec, bool showProgress)
         {
             // A closing day outside 1..31 is treated as 31, which means month end.
-            int num1 = torisakiRec.simkbn;
-            if (num1 < 1 || num1 > 31)
-                num1 = 31;
+            int closingDay = torisakiRec.simkbn;
+            if (closingDay < 1 || closingDay > 31)
+                closingDay = 31;
             DateTime date = DateTime.Today;
             // If today has not yet passed the closing day, the latest closing falls in the
             // previous month. Example: with closing day 20, on the 15th the closing is last
             // month's 20th, and on the 25th it is this month's 20th.
-            if (date.Day <= num1)
+            if (date.Day <= closingDay)
                 date = date.AddMonths(-1);
             // This clamps the closing day to the month's length. Example: day 31 in a 30-day month
             // becomes 30, and in a non-leap February it becomes 28. Without the clamp, the
             // DateTime constructor would throw.
-            for (; num1 > DateTime.DaysInMonth(date.Year, date.Month); --num1)
+            for (; closingDay > DateTime.DaysInMonth(date.Year, date.Month); --closingDay)
             {
             }
-            date = new DateTime(date.Year, date.Month, num1);
+            date = new DateTime(date.Year, date.Month, closingDay);
             var sql = string.Format("select * from Hanbai where tskkbn = {0} and tskcod = '{1}' and trdkbn >= 2 and trdkbn <= 4 and hizuke > '{2}' and keskbn = 0 and noukbn <> 2 and meikbn <= 4 and meikbn <> 2", tskkbn, (torisakiRec.tskcod ?? "").Replace("'", "''"), torisakiRec.krdate.ToShortDateString());
             hanbaiDat.OpenSqlDataReader(sql);
             int zandak = torisakiRec.zandak;
-            int num2 = 0;
-            int num3 = 0;
+            int laterSales = 0;
+            int laterPayments = 0;
             if (hanbaiDat.SqlDataReaderHasRows)
             {
                 ProgressDialog dlg = null;
@@ -1186,14 +1187,14 @@ namespace Fine
                         if (hanbaiRec.hizuke <= date)
                             zandak += hanbaiRec.kingak;
                         else
-                            num2 += hanbaiRec.kingak;
+                            laterSales += hanbaiRec.kingak;
                     }
                     if (hanbaiRec.trdkbn == 3)
                     {
                         if (hanbaiRec.hizuke <= date)
                             zandak -= hanbaiRec.kingak;
                         else
-                            num3 += hanbaiRec.kingak;
+                            laterPayments += hanbaiRec.kingak;
                     }
                     if (dlg != null)
                     {
@@ -1210,9 +1211,9 @@ namespace Fine
                     dlg.Close();
             }
             hanbaiDat.CloseSqlDataReader();
-            // The sales total collected in num2 is never added. The result is the balance at the
-            // closing day minus every later payment.
-            return zandak - num3;
+            // The sales total collected in laterSales is never added. The result is the balance
+            // at the closing day minus every later payment.
+            return zandak - laterPayments;
         }
 
         private void ShowData()
@@ -1243,14 +1244,14 @@ namespace Fine
             int count = tekiyo.IndexOf('(');
             if (count > 0)
                 tekiyo = tekiyo.Substring(0, count);
-            int num1 = tekiyo.IndexOf("    ");
-            if (num1 > 0)
-                tekiyo = tekiyo.Substring(0, num1);
-            int num2 = tekiyo.IndexOf(')');
+            int spacesIndex = tekiyo.IndexOf("    ");
+            if (spacesIndex > 0)
+                tekiyo = tekiyo.Substring(0, spacesIndex);
+            int closeParenIndex = tekiyo.IndexOf(')');
             // A ')' can still appear here only when no '(' came before it, for example a leading
             // marker followed by ')'. Everything before it is removed.
-            if (num2 > 0)
-                tekiyo = tekiyo.Substring(num2 + 1);
+            if (closeParenIndex > 0)
+                tekiyo = tekiyo.Substring(closeParenIndex + 1);
             return MyApplication.GetLimitString(tekiyo.Trim(), length).Trim();
         }
 
