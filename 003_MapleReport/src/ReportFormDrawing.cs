@@ -107,16 +107,16 @@ namespace MapleReport
 
         internal void DrawItem(Graphics g, ReportFormItem item)
         {
-            float num = item.Location.X + this.pieceOffsetX + this.detailOffsetX;
-            float num2 = item.Location.Y + this.pieceOffsetY + this.detailOffsetY;
-            float num3 = num + item.Size.Width;
-            float num4 = num2 + item.Size.Height;
+            float left = item.Location.X + this.pieceOffsetX + this.detailOffsetX;
+            float top = item.Location.Y + this.pieceOffsetY + this.detailOffsetY;
+            float right = left + item.Size.Width;
+            float bottom = top + item.Size.Height;
             for (int i = 0; i < item.RepeatTime; i++)
             {
                 // Repeats shift by RepeatSize times the repeat number in form units before
                 // conversion, so rounding happens per copy.
-                Point dataPoint = this.DataToClientPoint(g, new PointF(num + item.RepeatSize.Width * i, num2 + item.RepeatSize.Height * i));
-                Point dataPoint2 = this.DataToClientPoint(g, new PointF(num3 + item.RepeatSize.Width * i, num4 + item.RepeatSize.Height * i));
+                Point dataPoint = this.DataToClientPoint(g, new PointF(left + item.RepeatSize.Width * i, top + item.RepeatSize.Height * i));
+                Point dataPoint2 = this.DataToClientPoint(g, new PointF(right + item.RepeatSize.Width * i, bottom + item.RepeatSize.Height * i));
                 Rectangle rectangle = new Rectangle(dataPoint.X, dataPoint.Y, dataPoint2.X - dataPoint.X, dataPoint2.Y - dataPoint.Y);
                 // Mono (libgdiplus) の PostScript 印刷の Graphics（表示範囲が空）はペンの幅を 1/72 インチ単位で扱います
                 Pen pen = new Pen(item.ForeColor, g.VisibleClipBounds.IsEmpty ? item.Thickness * 72f : this.InchToClientPixel(g, item.Thickness));
@@ -126,8 +126,8 @@ namespace MapleReport
                     case (int)FormItemType.Text:
                         if (item.Font != null)
                         {
-                            Point dataPoint3 = this.DataToClientPoint(g, new PointF(num + item.Margin.Left + item.RepeatSize.Width * i, num2 + item.Margin.Top + item.RepeatSize.Height * i));
-                            Point dataPoint4 = this.DataToClientPoint(g, new PointF(num3 - item.Margin.Right + item.RepeatSize.Width * i, num4 - item.Margin.Bottom + item.RepeatSize.Height * i));
+                            Point dataPoint3 = this.DataToClientPoint(g, new PointF(left + item.Margin.Left + item.RepeatSize.Width * i, top + item.Margin.Top + item.RepeatSize.Height * i));
+                            Point dataPoint4 = this.DataToClientPoint(g, new PointF(right - item.Margin.Right + item.RepeatSize.Width * i, bottom - item.Margin.Bottom + item.RepeatSize.Height * i));
                             Rectangle rectangle2 = new Rectangle(dataPoint3.X, dataPoint3.Y, dataPoint4.X - dataPoint3.X, dataPoint4.Y - dataPoint3.Y);
                             // Text uses ForeColor; the BackColor brush made above is replaced
                             // here.
@@ -175,104 +175,104 @@ namespace MapleReport
                         {
                             // Round is converted using its width only, so corners are circular
                             // even when grid width and height differ.
-                            int num5 = this.DataToClientSize(g, new SizeF(item.Round, item.Round)).Width;
-                            int num6 = num5 * 2;
+                            int cornerRadius = this.DataToClientSize(g, new SizeF(item.Round, item.Round)).Width;
+                            int cornerDiameter = cornerRadius * 2;
                             if (item.BackColor != Color.Transparent)
                             {
                                 if (item.RoundedCorner[0])
                                 {
-                                    g.FillPie(brush, dataPoint.X, dataPoint.Y, num6, num6, 180, 90);
+                                    g.FillPie(brush, dataPoint.X, dataPoint.Y, cornerDiameter, cornerDiameter, 180, 90);
                                 }
                                 else
                                 {
-                                    g.FillRectangle(brush, dataPoint.X, dataPoint.Y, num5, num5);
+                                    g.FillRectangle(brush, dataPoint.X, dataPoint.Y, cornerRadius, cornerRadius);
                                 }
                                 if (item.RoundedCorner[1])
                                 {
-                                    g.FillPie(brush, dataPoint2.X - num6, dataPoint.Y, num6, num6, 270, 90);
+                                    g.FillPie(brush, dataPoint2.X - cornerDiameter, dataPoint.Y, cornerDiameter, cornerDiameter, 270, 90);
                                 }
                                 else
                                 {
-                                    g.FillRectangle(brush, dataPoint2.X - num5, dataPoint.Y, num5, num5);
+                                    g.FillRectangle(brush, dataPoint2.X - cornerRadius, dataPoint.Y, cornerRadius, cornerRadius);
                                 }
                                 if (item.RoundedCorner[2])
                                 {
-                                    g.FillPie(brush, dataPoint2.X - num6, dataPoint2.Y - num6, num6, num6, 0, 90);
+                                    g.FillPie(brush, dataPoint2.X - cornerDiameter, dataPoint2.Y - cornerDiameter, cornerDiameter, cornerDiameter, 0, 90);
                                 }
                                 else
                                 {
-                                    g.FillRectangle(brush, dataPoint2.X - num5, dataPoint2.Y - num5, num5, num5);
+                                    g.FillRectangle(brush, dataPoint2.X - cornerRadius, dataPoint2.Y - cornerRadius, cornerRadius, cornerRadius);
                                 }
                                 if (item.RoundedCorner[3])
                                 {
-                                    g.FillPie(brush, dataPoint.X, dataPoint2.Y - num6, num6, num6, 90, 90);
+                                    g.FillPie(brush, dataPoint.X, dataPoint2.Y - cornerDiameter, cornerDiameter, cornerDiameter, 90, 90);
                                 }
                                 else
                                 {
-                                    g.FillRectangle(brush, dataPoint.X, dataPoint2.Y - num5, num5, num5);
+                                    g.FillRectangle(brush, dataPoint.X, dataPoint2.Y - cornerRadius, cornerRadius, cornerRadius);
                                 }
                                 // The left strip, full-width middle strip and right strip cover
                                 // everything between the four corner squares; the corner pieces
                                 // cover the rest.
-                                g.FillRectangle(brush, dataPoint.X, dataPoint.Y + num5, num5, dataPoint2.Y - dataPoint.Y - num6);
-                                g.FillRectangle(brush, dataPoint.X + num5, dataPoint.Y, dataPoint2.X - dataPoint.X - num6, dataPoint2.Y - dataPoint.Y);
-                                g.FillRectangle(brush, dataPoint2.X - num5, dataPoint.Y + num5, num5, dataPoint2.Y - dataPoint.Y - num6);
+                                g.FillRectangle(brush, dataPoint.X, dataPoint.Y + cornerRadius, cornerRadius, dataPoint2.Y - dataPoint.Y - cornerDiameter);
+                                g.FillRectangle(brush, dataPoint.X + cornerRadius, dataPoint.Y, dataPoint2.X - dataPoint.X - cornerDiameter, dataPoint2.Y - dataPoint.Y);
+                                g.FillRectangle(brush, dataPoint2.X - cornerRadius, dataPoint.Y + cornerRadius, cornerRadius, dataPoint2.Y - dataPoint.Y - cornerDiameter);
                             }
                             if (item.Thickness != 0f)
                             {
                                 if (item.RoundedCorner[0])
                                 {
-                                    g.DrawArc(pen, dataPoint.X, dataPoint.Y, num6, num6, 180, 90);
+                                    g.DrawArc(pen, dataPoint.X, dataPoint.Y, cornerDiameter, cornerDiameter, 180, 90);
                                 }
                                 else
                                 {
-                                    g.DrawLine(pen, dataPoint.X, dataPoint.Y + num5, dataPoint.X, dataPoint.Y);
-                                    g.DrawLine(pen, dataPoint.X, dataPoint.Y, dataPoint.X + num5, dataPoint.Y);
+                                    g.DrawLine(pen, dataPoint.X, dataPoint.Y + cornerRadius, dataPoint.X, dataPoint.Y);
+                                    g.DrawLine(pen, dataPoint.X, dataPoint.Y, dataPoint.X + cornerRadius, dataPoint.Y);
                                 }
                                 if (item.RoundedCorner[1])
                                 {
-                                    g.DrawArc(pen, dataPoint2.X - num6, dataPoint.Y, num6, num6, 270, 90);
+                                    g.DrawArc(pen, dataPoint2.X - cornerDiameter, dataPoint.Y, cornerDiameter, cornerDiameter, 270, 90);
                                 }
                                 else
                                 {
-                                    g.DrawLine(pen, dataPoint2.X - num5, dataPoint.Y, dataPoint2.X, dataPoint.Y);
-                                    g.DrawLine(pen, dataPoint2.X, dataPoint.Y, dataPoint2.X, dataPoint.Y + num5);
+                                    g.DrawLine(pen, dataPoint2.X - cornerRadius, dataPoint.Y, dataPoint2.X, dataPoint.Y);
+                                    g.DrawLine(pen, dataPoint2.X, dataPoint.Y, dataPoint2.X, dataPoint.Y + cornerRadius);
                                 }
                                 if (item.RoundedCorner[2])
                                 {
-                                    g.DrawArc(pen, dataPoint2.X - num6, dataPoint2.Y - num6, num6, num6, 0, 90);
+                                    g.DrawArc(pen, dataPoint2.X - cornerDiameter, dataPoint2.Y - cornerDiameter, cornerDiameter, cornerDiameter, 0, 90);
                                 }
                                 else
                                 {
-                                    g.DrawLine(pen, dataPoint2.X, dataPoint2.Y - num5, dataPoint2.X, dataPoint2.Y);
-                                    g.DrawLine(pen, dataPoint2.X, dataPoint2.Y, dataPoint2.X - num5, dataPoint2.Y);
+                                    g.DrawLine(pen, dataPoint2.X, dataPoint2.Y - cornerRadius, dataPoint2.X, dataPoint2.Y);
+                                    g.DrawLine(pen, dataPoint2.X, dataPoint2.Y, dataPoint2.X - cornerRadius, dataPoint2.Y);
                                 }
                                 if (item.RoundedCorner[3])
                                 {
-                                    g.DrawArc(pen, dataPoint.X, dataPoint2.Y - num6, num6, num6, 90, 90);
+                                    g.DrawArc(pen, dataPoint.X, dataPoint2.Y - cornerDiameter, cornerDiameter, cornerDiameter, 90, 90);
                                 }
                                 else
                                 {
-                                    g.DrawLine(pen, dataPoint.X + num5, dataPoint2.Y, dataPoint.X, dataPoint2.Y);
-                                    g.DrawLine(pen, dataPoint.X, dataPoint2.Y, dataPoint.X, dataPoint2.Y - num5);
+                                    g.DrawLine(pen, dataPoint.X + cornerRadius, dataPoint2.Y, dataPoint.X, dataPoint2.Y);
+                                    g.DrawLine(pen, dataPoint.X, dataPoint2.Y, dataPoint.X, dataPoint2.Y - cornerRadius);
                                 }
                                 // Straight edges run between corner squares, so each side is drawn
                                 // once between the arcs or short corner lines.
-                                g.DrawLine(pen, dataPoint.X + num5, dataPoint.Y, dataPoint2.X - num5, dataPoint.Y);
-                                g.DrawLine(pen, dataPoint2.X, dataPoint.Y + num5, dataPoint2.X, dataPoint2.Y - num5);
-                                g.DrawLine(pen, dataPoint2.X - num5, dataPoint2.Y, dataPoint.X + num5, dataPoint2.Y);
-                                g.DrawLine(pen, dataPoint.X, dataPoint2.Y - num5, dataPoint.X, dataPoint.Y + num5);
+                                g.DrawLine(pen, dataPoint.X + cornerRadius, dataPoint.Y, dataPoint2.X - cornerRadius, dataPoint.Y);
+                                g.DrawLine(pen, dataPoint2.X, dataPoint.Y + cornerRadius, dataPoint2.X, dataPoint2.Y - cornerRadius);
+                                g.DrawLine(pen, dataPoint2.X - cornerRadius, dataPoint2.Y, dataPoint.X + cornerRadius, dataPoint2.Y);
+                                g.DrawLine(pen, dataPoint.X, dataPoint2.Y - cornerRadius, dataPoint.X, dataPoint.Y + cornerRadius);
                             }
                         }
                         break;
                     case (int)FormItemType.Image:
                         {
-                            string text2;
+                            string imagePath;
                             if (item.IsExpression)
                             {
                                 try
                                 {
-                                    text2 = this.GetExpressionValue(item.Value);
+                                    imagePath = this.GetExpressionValue(item.Value);
                                 }
                                 catch (ReportFormException ex2)
                                 {
@@ -282,31 +282,31 @@ namespace MapleReport
                             }
                             else
                             {
-                                text2 = item.Value;
+                                imagePath = item.Value;
                             }
                             // A relative path is resolved against the form's ImageFolder; an empty
                             // value means no image.
-                            if (text2 != "" && !System.IO.Path.IsPathRooted(text2))
+                            if (imagePath != "" && !System.IO.Path.IsPathRooted(imagePath))
                             {
-                                text2 = System.IO.Path.Combine(this.reportForm.ImageFolder, text2);
+                                imagePath = System.IO.Path.Combine(this.reportForm.ImageFolder, imagePath);
                             }
                             // The cached image is kept only while the resolved path is unchanged;
                             // otherwise it is disposed and reloaded.
-                            if (item.ImageFileName != text2 && item.Image != null)
+                            if (item.ImageFileName != imagePath && item.Image != null)
                             {
                                 item.Image.Dispose();
                                 item.Image = null;
                             }
                             if (item.Image == null)
                             {
-                                if (text2 != "")
+                                if (imagePath != "")
                                 {
-                                    if (!System.IO.File.Exists(text2))
+                                    if (!System.IO.File.Exists(imagePath))
                                     {
-                                        this.DrawError(g, rectangle, text2 + "が有りません");
+                                        this.DrawError(g, rectangle, imagePath + "が有りません");
                                         return;
                                     }
-                                    item.Image = Image.FromFile(text2);
+                                    item.Image = Image.FromFile(imagePath);
                                 }
                             }
                             if (item.Image != null)
@@ -317,8 +317,8 @@ namespace MapleReport
                                     // scales differ. Example: width 10 on a square grid with a
                                     // 200x100 image gives height 5. The item's stored Size is
                                     // changed by this.
-                                    float num7 = item.Size.Width * (float)item.Image.Height * (float)this.reportForm.GridWidthNum * (float)this.reportForm.GridHeightDen / ((float)item.Image.Width * (float)this.reportForm.GridHeightNum * (float)this.reportForm.GridWidthDen);
-                                    item.Size = new SizeF(item.Size.Width, num7);
+                                    float ratioHeight = item.Size.Width * (float)item.Image.Height * (float)this.reportForm.GridWidthNum * (float)this.reportForm.GridHeightDen / ((float)item.Image.Width * (float)this.reportForm.GridHeightNum * (float)this.reportForm.GridWidthDen);
+                                    item.Size = new SizeF(item.Size.Width, ratioHeight);
                                     // The drawn height follows the image ratio in pixels, from the
                                     // already rounded width.
                                     rectangle.Height = rectangle.Width * item.Image.Height / item.Image.Width;
@@ -410,7 +410,7 @@ namespace MapleReport
                         {
                             // Scripts get the item's unconverted position with piece and detail
                             // offsets and do their own drawing and conversion.
-                            item.ReportScript.DrawScript(this, g, new PointF(num, num2), this.expression);
+                            item.ReportScript.DrawScript(this, g, new PointF(left, top), this.expression);
                         }
                         catch (Exception ex7)
                         {
@@ -608,12 +608,12 @@ namespace MapleReport
             // row.
             if (piecePos != 0)
             {
-                this.pieceOffsetX = (float)(piecePos % this.reportForm.HorizontalPieceCount * this.reportForm.PieceSize.Width);
-                this.pieceOffsetY = (float)(piecePos / this.reportForm.HorizontalPieceCount * this.reportForm.PieceSize.Height);
+                this.pieceOffsetX = piecePos % this.reportForm.HorizontalPieceCount * this.reportForm.PieceSize.Width;
+                this.pieceOffsetY = piecePos / this.reportForm.HorizontalPieceCount * this.reportForm.PieceSize.Height;
             }
             int pieceDetailCount = this.GetPieceDetailCount(subpageIndex);
-            int num = this.GetStartDetailIndex(subpageIndex);
-            this.RequirePieceValues(subpageIndex, copyIndex, num, pieceDetailCount);
+            int startDetailIndex = this.GetStartDetailIndex(subpageIndex);
+            this.RequirePieceValues(subpageIndex, copyIndex, startDetailIndex, pieceDetailCount);
             this.detailOffsetX = 0f;
             this.detailOffsetY = 0f;
             foreach (ReportFormItem current in this.reportForm.FormItemList)
@@ -624,27 +624,27 @@ namespace MapleReport
                     this.DrawItem(g, current);
                 }
             }
-            int num2 = num;
-            int num3 = 0;
+            int lineIndex = startDetailIndex;
+            int lineNumber = 0;
             int i = 0;
             // The outer loop is columns, so rows fill a column top to bottom before moving right;
             // both loops stop at the subdoc's row total or the piece's capacity.
-            while (i < this.reportForm.HorizontalDetailCount && num2 < this.workSubdocDetailCount && num3 < pieceDetailCount)
+            while (i < this.reportForm.HorizontalDetailCount && lineIndex < this.workSubdocDetailCount && lineNumber < pieceDetailCount)
             {
-                this.detailOffsetX = (float)(this.reportForm.DetailSize.Width * i);
+                this.detailOffsetX = this.reportForm.DetailSize.Width * i;
                 int j = 0;
-                while (j < this.reportForm.VerticalDetailCount && num2 < this.workSubdocDetailCount && num3 < pieceDetailCount)
+                while (j < this.reportForm.VerticalDetailCount && lineIndex < this.workSubdocDetailCount && lineNumber < pieceDetailCount)
                 {
-                    this.detailOffsetY = (float)(this.reportForm.DetailSize.Height * j);
+                    this.detailOffsetY = this.reportForm.DetailSize.Height * j;
                     // Only the first piece leaves StartDecreace empty rows at its top; the last
                     // piece's EndDecreace is handled by a smaller count, not an offset.
                     if (subpageIndex == 0)
                     {
-                        this.detailOffsetY += (float)this.reportForm.DetailSize.Height * (float)this.reportForm.StartDecreace;
+                        this.detailOffsetY += this.reportForm.DetailSize.Height * (float)this.reportForm.StartDecreace;
                     }
                     // Passes the running row index across the subdoc and the row number within
                     // this piece, then advances both.
-                    this.RequireDetailValues(subpageIndex, copyIndex, num2++, num3++);
+                    this.RequireDetailValues(subpageIndex, copyIndex, lineIndex++, lineNumber++);
                     foreach (ReportFormItem current2 in this.reportForm.FormItemList)
                     {
                         if (current2.Detail && this.EvaluateCondition(current2.Condition))
@@ -709,36 +709,37 @@ namespace MapleReport
             if (horizontalAlignment == MapleReport.ReportFormDrawing.TextAlignment.Even)
             {
                 float[] array = new float[text.Length];
-                float num = 0f;
+                float totalWidth = 0f;
                 for (int i = 0; i < text.Length; i++)
                 {
-                    string text2 = text.Substring(i, 1);
+                    string character = text.Substring(i, 1);
                     // A space is measured as "9" so it gets a visible width.
-                    if (text2 == " ")
+                    if (character == " ")
                     {
-                        text2 = "9";
+                        character = "9";
                     }
                     // Each width is measured as char+"M" minus "M" to drop the padding GDI+ adds
                     // around any measured string.
-                    array[i] = g.MeasureString(text2 + "M", font).Width - g.MeasureString("M", font).Width;
-                    num += array[i];
+                    array[i] = g.MeasureString(character + "M", font).Width - g.MeasureString("M", font).Width;
+                    totalWidth += array[i];
                 }
                 // Twice one "M" minus "MM" is that padding; half of it is taken off each X so
                 // glyphs start at their true left edge.
-                float num2 = (g.MeasureString("M", font)).Width * (float)2 - g.MeasureString("MM", font).Width;
+                float padding = (g.MeasureString("M", font)).Width * (float)2 - g.MeasureString("MM", font).Width;
                 stringFormat.Alignment = StringAlignment.Near;
                 RectangleF layoutRectangle = new RectangleF((float)rectangle.X, (float)rectangle.Y, (float)rectangle.Width, (float)rectangle.Height);
                 // The first character starts at the left edge and the last ends at the right; the
                 // gaps share the width left after the last character. Example: width 100, four
-                // chars of 10 each: num3 90, num4 30, so they start at 0, 30, 60 and 90.
-                float num3 = (float)rectangle.Width - array[text.Length - 1];
-                float num4 = num - array[text.Length - 1];
-                float num5 = 0f;
+                // chars of 10 each: spreadWidth 90, naturalWidth 30, so they start at 0, 30, 60 and
+                // 90.
+                float spreadWidth = (float)rectangle.Width - array[text.Length - 1];
+                float naturalWidth = totalWidth - array[text.Length - 1];
+                float precedingWidth = 0f;
                 for (int j = 0; j < text.Length; j++)
                 {
-                    layoutRectangle.X = (float)rectangle.Left - num2 / 2f + num5 * num3 / num4;
+                    layoutRectangle.X = (float)rectangle.Left - padding / 2f + precedingWidth * spreadWidth / naturalWidth;
                     g.DrawString(text.Substring(j, 1), font, brush, layoutRectangle, stringFormat);
-                    num5 += array[j];
+                    precedingWidth += array[j];
                 }
                 return;
             }
@@ -760,12 +761,12 @@ namespace MapleReport
                 {
                     SizeF sizeF = g.MeasureString(text.Substring(0, 1), font);
                     SizeF sizeF2 = g.MeasureString(text.Substring(text.Length - 1), font);
-                    float num3 = (float)rectangle.Height - (sizeF.Height + sizeF2.Height) / 2f;
-                    float num4 = num3 / (float)(text.Length - 1);
-                    RectangleF layoutRectangle2 = new RectangleF((float)rectangle.Left, 0f, (float)rectangle.Width, num4);
+                    float spreadHeight = (float)rectangle.Height - (sizeF.Height + sizeF2.Height) / 2f;
+                    float pitch = spreadHeight / (float)(text.Length - 1);
+                    RectangleF layoutRectangle2 = new RectangleF((float)rectangle.Left, 0f, (float)rectangle.Width, pitch);
                     for (int k = 1; k < text.Length - 1; k++)
                     {
-                        layoutRectangle2.Y = (float)rectangle.Top + (float)k * num4;
+                        layoutRectangle2.Y = (float)rectangle.Top + (float)k * pitch;
                         g.DrawString(text.Substring(k, 1), font, brush, layoutRectangle2, stringFormat);
                     }
                 }
@@ -836,17 +837,17 @@ namespace MapleReport
 
         private int GetPieceDetailCount(int pieceIndex)
         {
-            int num = this.reportForm.HorizontalDetailCount * this.reportForm.VerticalDetailCount;
+            int detailCount = this.reportForm.HorizontalDetailCount * this.reportForm.VerticalDetailCount;
             if (pieceIndex == 0)
             {
-                num -= this.reportForm.StartDecreace * this.reportForm.HorizontalDetailCount;
+                detailCount -= this.reportForm.StartDecreace * this.reportForm.HorizontalDetailCount;
             }
             // A one-piece subdoc is both first and last, so it loses both the start and end rows.
             if (pieceIndex == this.workSubdocPieceCount - 1)
             {
-                num -= this.reportForm.EndDecreace * this.reportForm.HorizontalDetailCount;
+                detailCount -= this.reportForm.EndDecreace * this.reportForm.HorizontalDetailCount;
             }
-            return num;
+            return detailCount;
         }
 
         private string GetExpressionValue(string text)
