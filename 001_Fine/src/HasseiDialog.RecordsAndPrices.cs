@@ -107,28 +107,28 @@ namespace Fine
             if (!this.meisaiGrid.EndEdit() || this.denpyo.HeaderRec.tskcod == string.Empty)
                 return;
             HANBAIREC hanbaiRec = this.denpyo.MeisaiRecList[this.meisaiGrid.CurrentRowIndex];
-            byte num = 0;
+            byte newSzekbn = 0;
             // Each menu item maps to a tax class: 0, 1 or 2; an unknown sender leaves 0.
             if (sender == (object)this.tsujyokazeMenuItem)
-                num = (byte)0;
+                newSzekbn = (byte)0;
             if (sender == (object)this.hikazeMenuItem)
-                num = (byte)1;
+                newSzekbn = (byte)1;
             if (sender == (object)this.keigenkazeMenuItem)
-                num = (byte)2;
-            if ((int)num == (int)hanbaiRec.szekbn)
+                newSzekbn = (byte)2;
+            if ((int)newSzekbn == (int)hanbaiRec.szekbn)
                 return;
             // A price in mode 1 is first converted to mode 0 under the old tax class and back
             // under the new one, so the amount stays consistent when the tax class changes.
             if ((int)hanbaiRec.tnkmod == 1)
             {
                 decimal tanka = MyApplication.GetAdjustedTanka(hanbaiRec.tanka, (byte)1, (byte)0, hanbaiRec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
-                hanbaiRec.tanka = MyApplication.GetAdjustedTanka(tanka, (byte)0, (byte)1, num, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
+                hanbaiRec.tanka = MyApplication.GetAdjustedTanka(tanka, (byte)0, (byte)1, newSzekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
             }
-            hanbaiRec.szekbn = num;
+            hanbaiRec.szekbn = newSzekbn;
             // A zero unit price leaves the existing amount untouched, so a manually entered amount
             // is kept.
             if (hanbaiRec.tanka != Decimal.Zero)
-                hanbaiRec.kingak = MyApplication.Round(hanbaiRec.suryo * hanbaiRec.tanka, (byte)this.torisakiRec.knghas);
+                hanbaiRec.kingak = MyApplication.Round(hanbaiRec.suryo * hanbaiRec.tanka, this.torisakiRec.knghas);
             MyApplication.SetSyohizei(hanbaiRec, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
             this.CalcTotal(true, false);
             this.meisaiGrid.Invalidate();
@@ -142,15 +142,15 @@ namespace Fine
                 return;
             HANBAIREC hanbaiRec = this.denpyo.MeisaiRecList[this.meisaiGrid.CurrentRowIndex];
             // Toggles between modes 0 and 1; a line in any other mode is switched to 0.
-            byte num = (int)hanbaiRec.tnkmod == 0 ? (byte)1 : (byte)0;
-            if ((int)num == (int)hanbaiRec.tnkmod)
+            byte newTnkmod = (int)hanbaiRec.tnkmod == 0 ? (byte)1 : (byte)0;
+            if ((int)newTnkmod == (int)hanbaiRec.tnkmod)
                 return;
             // The price is converted before tnkmod changes because the conversion needs the old
             // mode.
-            hanbaiRec.tanka = MyApplication.GetAdjustedTanka(hanbaiRec.tanka, hanbaiRec.tnkmod, num, hanbaiRec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
-            hanbaiRec.tnkmod = num;
+            hanbaiRec.tanka = MyApplication.GetAdjustedTanka(hanbaiRec.tanka, hanbaiRec.tnkmod, newTnkmod, hanbaiRec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
+            hanbaiRec.tnkmod = newTnkmod;
             if (hanbaiRec.tanka != Decimal.Zero)
-                hanbaiRec.kingak = MyApplication.Round(hanbaiRec.suryo * hanbaiRec.tanka, (byte)this.torisakiRec.knghas);
+                hanbaiRec.kingak = MyApplication.Round(hanbaiRec.suryo * hanbaiRec.tanka, this.torisakiRec.knghas);
             MyApplication.SetSyohizei(hanbaiRec, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
             this.CalcTotal(true, false);
             this.meisaiGrid.Invalidate();
@@ -186,17 +186,17 @@ namespace Fine
                     // Cost is recalculated only for tskkbn 1 and only when a quantity is present.
                     if ((int)this.tskkbn == 1 && hanbaiRec1.suryo != Decimal.Zero)
                     {
-                        Decimal num = new Decimal();
+                        Decimal genkaTotal = new Decimal();
                         SYOHINREC re = new SYOHINREC();
                         foreach (HANBAIREC hanbaiRec2 in uchiwakeList)
                         {
                             this.syohinMst.GetRecord(re, hanbaiRec2.shncod);
-                            num += this.GetGenkaTanka(re, this.denpyo.HeaderRec.hizuke) * hanbaiRec2.suryo;
+                            genkaTotal += this.GetGenkaTanka(re, this.denpyo.HeaderRec.hizuke) * hanbaiRec2.suryo;
                         }
                         // Cost per unit of a set is the summed component cost divided by the set
                         // quantity, e.g. components costing 300 and 450 for a quantity of 5 give
                         // 150; suryo is non-zero here by the condition above.
-                        hanbaiRec1.gtanka = MyApplication.Round(num / hanbaiRec1.suryo, CompanySetting.ppoint, (byte)0);
+                        hanbaiRec1.gtanka = MyApplication.Round(genkaTotal / hanbaiRec1.suryo, CompanySetting.ppoint, (byte)0);
                         hanbaiRec1.gkngak = MyApplication.Round(hanbaiRec1.suryo * hanbaiRec1.gtanka, (byte)0);
                         if ((int)CompanySetting.hden[this.hdenKind].gtkinp == 1)
                             this.meisaiGrid.RedrawCell(3, this.meisaiGrid.CurrentRowIndex, 23);
@@ -227,14 +227,14 @@ namespace Fine
             {
             }
             while (this.prg001Form.SelectedRecord != null && this.prg001Form.SelectedRecord.linnum != 0 && this.prg001Form.MoveSelectedRecord(SetViewRecordMode.Previous));
-            bool flag1 = false;
-            bool n = false;
+            bool hasPrevious = false;
+            bool hasNext = false;
             HANBAIREC hanbaiRec1 = null;
             if (this.prg001Form.SelectedRecord != null)
             {
                 hanbaiRec1 = (HANBAIREC)this.prg001Form.SelectedRecord.Clone();
-                flag1 = this.prg001Form.HasPreviousRecord(hanbaiRec1);
-                n = this.prg001Form.HasNextRecord(hanbaiRec1);
+                hasPrevious = this.prg001Form.HasPreviousRecord(hanbaiRec1);
+                hasNext = this.prg001Form.HasNextRecord(hanbaiRec1);
             }
             else if (this.editMode != 3)
                 this.editMode = 0;
@@ -287,14 +287,14 @@ namespace Fine
                                 {
                                     Decimal tanka = this.GetTanka(re);
                                     byte tnkmod = (int)this.tskkbn == 0 ? re.stkmod : re.utkmod;
-                                    byte num1;
+                                    byte dstTnkmod;
                                     // Customer price mode 2 means the item's own mode is used.
                                     if ((int)this.torisakiRec.tnkmod != 2)
-                                        num1 = this.torisakiRec.tnkmod;
+                                        dstTnkmod = this.torisakiRec.tnkmod;
                                     else
-                                        num1 = (int)this.tskkbn == 0 ? re.stkmod : re.utkmod;
-                                    rec.tanka = MyApplication.GetAdjustedTanka(tanka, tnkmod, num1, rec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
-                                    rec.tnkmod = num1;
+                                        dstTnkmod = (int)this.tskkbn == 0 ? re.stkmod : re.utkmod;
+                                    rec.tanka = MyApplication.GetAdjustedTanka(tanka, tnkmod, dstTnkmod, rec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
+                                    rec.tnkmod = dstTnkmod;
                                     rec.bnkcod = (byte)0;
                                 }
                                 rec.gtanka = this.tskkbn == 0 ? Decimal.Zero : this.GetGenkaTanka(re, this.denpyo.HeaderRec.hizuke);
@@ -307,15 +307,15 @@ namespace Fine
                                 {
                                     Decimal baikaTanka = this.GetBaikaTanka(re);
                                     byte btkmod = re.btkmod;
-                                    byte num1;
+                                    byte dstBtkmod;
                                     if ((int)this.torisakiRec.btkmod != 2)
-                                        num1 = this.torisakiRec.btkmod;
+                                        dstBtkmod = this.torisakiRec.btkmod;
                                     else
-                                        num1 = re.btkmod;
-                                    rec.btanka = MyApplication.GetAdjustedTanka(baikaTanka, btkmod, num1, rec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.bzehas);
-                                    rec.btkmod = num1;
+                                        dstBtkmod = re.btkmod;
+                                    rec.btanka = MyApplication.GetAdjustedTanka(baikaTanka, btkmod, dstBtkmod, rec.szekbn, this.denpyo.HeaderRec.hizuke, this.torisakiRec.bzehas);
+                                    rec.btkmod = dstBtkmod;
                                 }
-                                rec.kingak = MyApplication.Round(rec.suryo * rec.tanka, (byte)this.torisakiRec.knghas);
+                                rec.kingak = MyApplication.Round(rec.suryo * rec.tanka, this.torisakiRec.knghas);
                                 MyApplication.SetSyohizei(rec, this.denpyo.HeaderRec.hizuke, this.torisakiRec.szehas);
                             }
                         }
@@ -337,7 +337,7 @@ namespace Fine
                 "(修正)",
                 "(複写)",
                 "(複写)"
-            }[(int)this.editMode];
+            }[this.editMode];
             this.torisakiMst.GetRecord(this.torisakiRec, this.tskkbn, this.denpyo.HeaderRec.tskcod);
             this.inphzkTextBox.Text = this.denpyo.HeaderRec.inphzk.ToLongDateString();
             this.inpnumTextBox.Text = string.Format("{0:00}-{1:0000}", (object)((int)this.denpyo.HeaderRec.grpnum % 100), (object)this.denpyo.HeaderRec.inpnum);
@@ -396,10 +396,10 @@ namespace Fine
             this.meisaiGrid.SetCurrentPosition(3, 0, 2);
             this.meisaiGrid.Invalidate();
             this.enableModify = MyApplication.HanbaiModifiable(this.denpyo.HeaderRec);
-            this.moveFirstButton.Enabled = flag1;
-            this.movePreviousButton.Enabled = flag1;
-            this.moveNextButton.Enabled = n;
-            this.moveLastButton.Enabled = n;
+            this.moveFirstButton.Enabled = hasPrevious;
+            this.movePreviousButton.Enabled = hasPrevious;
+            this.moveNextButton.Enabled = hasNext;
+            this.moveLastButton.Enabled = hasNext;
             this.deleteButton.Enabled = this.editMode == 1;
             this.SetSaveButtonEnabled();
             this.SetPrintForm();
@@ -519,7 +519,7 @@ namespace Fine
                         while (index1 < hanbaiRecList.Count)
                         {
                             HANBAIREC hanbaiRec = hanbaiRecList[index1];
-                            if ((int)hanbaiRec.trdkbn == (int)hasseiDenpyo.HeaderRec.trdkbn && (int)hanbaiRec.trdtyp == (int)hasseiDenpyo.HeaderRec.trdtyp && !(hanbaiRec.inphzk != hasseiDenpyo.HeaderRec.inphzk) && (int)hanbaiRec.grpnum == (int)hasseiDenpyo.HeaderRec.grpnum && (int)hanbaiRec.inpnum == (int)hasseiDenpyo.HeaderRec.inpnum)
+                            if ((int)hanbaiRec.trdkbn == (int)hasseiDenpyo.HeaderRec.trdkbn && (int)hanbaiRec.trdtyp == (int)hasseiDenpyo.HeaderRec.trdtyp && !(hanbaiRec.inphzk != hasseiDenpyo.HeaderRec.inphzk) && (int)hanbaiRec.grpnum == (int)hasseiDenpyo.HeaderRec.grpnum && hanbaiRec.inpnum == hasseiDenpyo.HeaderRec.inpnum)
                             {
                                 for (int index2 = 0; index2 < hasseiDenpyo.MeisaiCount; ++index2)
                                 {
@@ -555,10 +555,10 @@ namespace Fine
             // Tax calculation modes 0, 3 and 4 become mode 1 when trdkbn is 0 or keskbn is 1;
             // other cases use the customer setting.
             byte rndmod = (this.torisakiRec.szecal == (byte)0 || this.torisakiRec.szecal == (byte)3 || this.torisakiRec.szecal == (byte)4) && ((int)this.trdkbn == 0 || (int)this.denpyo.HeaderRec.keskbn == 1) ? (byte)1 : this.torisakiRec.szecal;
-            byte num = (int)CompanySetting.kzecal == 0 && ((int)this.trdkbn == 0 || (int)this.trdkbn == 1 || (int)this.denpyo.HeaderRec.keskbn == 1) ? (byte)1 : CompanySetting.kzecal;
+            byte kzecal = (int)CompanySetting.kzecal == 0 && ((int)this.trdkbn == 0 || (int)this.trdkbn == 1 || (int)this.denpyo.HeaderRec.keskbn == 1) ? (byte)1 : CompanySetting.kzecal;
             // When the slip total did not change, the redraw of subtotal rows and footer cells is
             // skipped.
-            if (!this.denpyo.CalcTotal(rndmod, num, this.torisakiRec.szehas, recalc, zeiFixed))
+            if (!this.denpyo.CalcTotal(rndmod, kzecal, this.torisakiRec.szehas, recalc, zeiFixed))
                 return;
             for (int index = 0; index < this.denpyo.MeisaiRecList.Count; ++index)
             {
@@ -578,7 +578,7 @@ namespace Fine
         private void SetSaveButtonEnabled()
         {
             // Saving needs a customer and date, and a slip with no lines must at least carry tax.
-            if (this.denpyo.HeaderRec.tskcod == string.Empty || this.denpyo.HeaderRec.hizuke == MyApplication.NullDate || this.denpyo.IsDenpyoEmpty() && (int)this.denpyo.Syohize == 0)
+            if (this.denpyo.HeaderRec.tskcod == string.Empty || this.denpyo.HeaderRec.hizuke == MyApplication.NullDate || this.denpyo.IsDenpyoEmpty() && this.denpyo.Syohize == 0)
                 this.saveButton.Enabled = false;
             else
                 this.saveButton.Enabled = true;
@@ -601,14 +601,14 @@ namespace Fine
 
         private Decimal GetTanka(SYOHINREC syohinRec)
         {
-            Decimal num1 = new Decimal(0);
+            Decimal rate = new Decimal(0);
             // With keioly set to 1 no price is proposed.
             if (CompanySetting.hden[this.hdenKind].keioly == 1)
                 return 0;
             if ((int)this.tskkbn == 0)
                 return MyApplication.GetSiireTanka(syohinRec, this.torisakiRec);
             // The customer's price rank is chosen by the item's sbucod, which must be 0 to 3.
-            int num2 = (int)new byte[4]
+            int rank = (int)new byte[4]
             {
         this.torisakiRec.tnkrnk1,
         this.torisakiRec.tnkrnk2,
@@ -617,29 +617,29 @@ namespace Fine
             }[(int)syohinRec.sbucod];
             // Ranks 1 to 3 select a price column; utkkbn 1 uses it as a price, 2 as a percentage
             // of utanka1, e.g. 80 on 1,000 gives 800 before rounding.
-            if (num2 >= 1 && num2 <= 3)
+            if (rank >= 1 && rank <= 3)
             {
-                Decimal num;
-                switch (num2)
+                Decimal price;
+                switch (rank)
                 {
                     case 1:
-                        num = syohinRec.utanka2;
+                        price = syohinRec.utanka2;
                         break;
                     case 2:
-                        num = syohinRec.utanka3;
+                        price = syohinRec.utanka3;
                         break;
                     default:
-                        num = syohinRec.utanka4;
+                        price = syohinRec.utanka4;
                         break;
                 }
                 if ((int)syohinRec.utkkbn == 1)
-                    return num;
+                    return price;
                 if ((int)syohinRec.utkkbn == 2)
-                    return MyApplication.RoundTanka(syohinRec.utanka1 * num / new Decimal(100), (byte)this.torisakiRec.tnkunt, (byte)this.torisakiRec.tnkhas);
+                    return MyApplication.RoundTanka(syohinRec.utanka1 * price / new Decimal(100), this.torisakiRec.tnkunt, this.torisakiRec.tnkhas);
             }
             // Rank 4 with a price kind set, or kind 3 always, applies the customer's rate by
             // sbucod; a zero rate falls through to the base price.
-            if ((int)syohinRec.utkkbn != 0 && num2 == 4 || (int)syohinRec.utkkbn == 3)
+            if ((int)syohinRec.utkkbn != 0 && rank == 4 || (int)syohinRec.utkkbn == 3)
             {
                 Decimal[] numArray = new Decimal[4]
                 {
@@ -648,9 +648,9 @@ namespace Fine
           this.torisakiRec.tnkrit3,
           this.torisakiRec.tnkrit4
                 };
-                num1 = numArray[(int)syohinRec.sbucod];
-                if (num1 != Decimal.Zero)
-                    return MyApplication.RoundTanka(syohinRec.utanka1 * num1 / new Decimal(100), (byte)this.torisakiRec.tnkunt, (byte)this.torisakiRec.tnkhas);
+                rate = numArray[(int)syohinRec.sbucod];
+                if (rate != Decimal.Zero)
+                    return MyApplication.RoundTanka(syohinRec.utanka1 * rate / new Decimal(100), this.torisakiRec.tnkunt, this.torisakiRec.tnkhas);
             }
             return syohinRec.utanka1;
         }
