@@ -73,7 +73,7 @@ namespace Fine
             TorisakiMst torisakiMst = new TorisakiMst();
             HanbaiDat hanbaiDat = new HanbaiDat();
             TORISAKIREC torisakiRec = new TORISAKIREC();
-            HANBAIREC rec1 = new HANBAIREC();
+            HANBAIREC denpyoRec = new HANBAIREC();
             // s2 is kept across records and is only set for kbn 11 and 12, so later records can
             // still see an older value.
             string s2 = "";
@@ -234,29 +234,29 @@ namespace Fine
                     }
 
                     //伝票を確認
-                    if (rec.tskkbn != rec1.tskkbn || rec.trdkbn != rec1.trdkbn ||
-                        rec.inphzk != rec1.inphzk || rec.grpnum != rec1.grpnum ||
+                    if (rec.tskkbn != denpyoRec.tskkbn || rec.trdkbn != denpyoRec.trdkbn ||
+                        rec.inphzk != denpyoRec.inphzk || rec.grpnum != denpyoRec.grpnum ||
                         rec.inpnum != inpnum1)
                     {
                         inpnum1 = rec.inpnum;
 
-                        if (rec.tskkbn != rec1.tskkbn || rec.trdkbn != rec1.trdkbn ||
-                            rec.inphzk != rec1.inphzk || rec.grpnum != rec1.grpnum)
+                        if (rec.tskkbn != denpyoRec.tskkbn || rec.trdkbn != denpyoRec.trdkbn ||
+                            rec.inphzk != denpyoRec.inphzk || rec.grpnum != denpyoRec.grpnum)
                         {
                             // 新しい伝票
-                            rec1 = (HANBAIREC)rec.Clone();
-                            rec1.inpnum = 1;
+                            denpyoRec = (HANBAIREC)rec.Clone();
+                            denpyoRec.inpnum = 1;
                         }
                         else
                         {
-                            rec1.inpnum++;
+                            denpyoRec.inpnum++;
                         }
 
-                        rec1.linnum = 0;
+                        denpyoRec.linnum = 0;
 
                         if (hascod == string.Empty)
                         {
-                            rec1.hskcod = 0;
+                            denpyoRec.hskcod = 0;
                         }
                         else
                         {
@@ -302,13 +302,13 @@ namespace Fine
                                     h.newcod = (short)(hassosakiList[i - 1].newcod + 1);
                                 hassosakiList.Insert(i, h);
                             }
-                            rec1.hskcod = hassosakiList[i].newcod;
+                            denpyoRec.hskcod = hassosakiList[i].newcod;
                         }
                     }
-                    rec.inpnum = rec1.inpnum;
+                    rec.inpnum = denpyoRec.inpnum;
                     // Line numbers keep counting up from 0 within the slip.
-                    rec.linnum = rec1.linnum++;
-                    rec.hskcod = rec1.hskcod;
+                    rec.linnum = denpyoRec.linnum++;
+                    rec.hskcod = denpyoRec.hskcod;
                     rec.antcod = 0;
                     // The option text is stored only on the first line of a slip.
                     rec.optstr = rec.linnum == 0 ? opt.ToString() : "";
@@ -327,7 +327,7 @@ namespace Fine
                         {
                             rec.meikbn++;
                             rec.shnnam = s2;
-                            rec.linnum = rec1.linnum++;
+                            rec.linnum = denpyoRec.linnum++;
                             rec.optstr = "";
                             if (rec.hskcod != 0)
                                 hanbaiDat.UpdateRecord(rec);
@@ -408,7 +408,7 @@ namespace Fine
         /// </summary>
         private long GetIDNum(int num)
         {
-            long num1 = num;
+            long originalNum = num;
             int sum = 0;
             for (int j = 0; j < 9; j++)
             {
@@ -419,8 +419,8 @@ namespace Fine
                     sum += n * 3;
                 num /= 10;
             }
-            int num2 = (10 - sum % 10) % 10;
-            return (num1 * 10 + num2);
+            int checkDigit = (10 - sum % 10) % 10;
+            return (originalNum * 10 + checkDigit);
         }
         #endregion
         private class HASSOSAKICONV
