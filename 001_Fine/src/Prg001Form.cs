@@ -930,12 +930,12 @@ namespace Fine
 							// The input number is shown as yyMMdd-GG-NNNN, using only the last two
 							// digits of grpnum. For example, 2024-05-01 with group 103 and input 7
 							// gives "240501-03-0007".
-							string str0 = string.Format("{0}-{1:00}-{2:0000}", MyApplication.GetDateString(rec.inphzk, "yyMMdd"), rec.grpnum % 100, rec.inpnum);
-							scrollWnd.DrawText(e.Graphics, str0, drawFont, textBrush, textRect, StringAlignment.Near, StringAlignment.Center, true);
+							string inputNumber = string.Format("{0}-{1:00}-{2:0000}", MyApplication.GetDateString(rec.inphzk, "yyMMdd"), rec.grpnum % 100, rec.inpnum);
+							scrollWnd.DrawText(e.Graphics, inputNumber, drawFont, textBrush, textRect, StringAlignment.Near, StringAlignment.Center, true);
 							break;
 						case 1:		// 日付
-							string str1 = MyApplication.GetDateString(rec.hizuke, "yy/MM/dd");
-							scrollWnd.DrawText(e.Graphics, str1, drawFont, textBrush, textRect, StringAlignment.Near, StringAlignment.Center, true);
+							string hizukeText = MyApplication.GetDateString(rec.hizuke, "yy/MM/dd");
+							scrollWnd.DrawText(e.Graphics, hizukeText, drawFont, textBrush, textRect, StringAlignment.Near, StringAlignment.Center, true);
 							break;
 						case 2:		// 伝票番号
 							scrollWnd.DrawText(e.Graphics, rec.denpno.ToString(), drawFont, textBrush, textRect, StringAlignment.Far, StringAlignment.Center);
@@ -955,8 +955,8 @@ namespace Fine
 							break;
 						case 7:		// 納品日
 							if (rec.kijitu != MyApplication.NullDate) {
-								string str2 = MyApplication.GetDateString(rec.kijitu, "yy/MM/dd");
-								scrollWnd.DrawText(e.Graphics, str2, drawFont, textBrush, textRect, StringAlignment.Near, StringAlignment.Center, true);
+								string kijituText = MyApplication.GetDateString(rec.kijitu, "yy/MM/dd");
+								scrollWnd.DrawText(e.Graphics, kijituText, drawFont, textBrush, textRect, StringAlignment.Near, StringAlignment.Center, true);
 							}
 							break;
 						case 8:		// 商品名
