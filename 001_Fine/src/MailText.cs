@@ -82,7 +82,7 @@ namespace Fine
                     // A month end adds a day before the months and takes it back afterwards, so
                     // it stays on the month end: Feb 28, 2023 plus 1 month becomes Mar 31, not
                     // Mar 28. Any other day adds the months directly: Jan 28 becomes Feb 28.
-                    kijunday = kijunday.Day == DateTime.DaysInMonth(kijunday.Year, kijunday.Month) ? kijunday.AddDays(1).AddMonths(sknmon).AddDays(-1) : kijunday.AddMonths(sknmon);
+                    kijunday = MyApplication.AddMonthsKeepingMonthEnd(kijunday, sknmon);
                 }
                 template.AddVariable("開始日", bgnday);
                 template.AddVariable("終了日", endday);

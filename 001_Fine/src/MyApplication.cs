@@ -138,6 +138,16 @@ namespace Fine
 		}
 
 		/// <summary>
+		/// Adds months to a date. A month end stays on the month end (Feb 28, 2023 plus 1 month is
+		/// Mar 31; Mar 31 minus 1 month is Feb 28 or 29); any other day adds the months directly
+		/// (Mar 30 plus 1 month is Apr 30).
+		/// </summary>
+		public static DateTime AddMonthsKeepingMonthEnd(DateTime date, int months)
+		{
+			return date.Day == DateTime.DaysInMonth(date.Year, date.Month) ? date.AddDays(1).AddMonths(months).AddDays(-1) : date.AddMonths(months);
+		}
+
+		/// <summary>
 		/// 日付の表示。format が null なら yyyy/MM/dd。年度表記法(nenmod)が 0 以外なら和暦で、
 		/// yyyy は元号と 2 桁の年になります。#M と #d は空白で 2 桁にそろえた月と日です。
 		/// 未設定日(NullDate)は空欄です。

@@ -437,7 +437,7 @@ namespace Fine
 				// stepping back i months and removing the day again keeps month ends on month
 				// ends (31 May goes to 1 Jun, then 1 Apr, then 31 Mar for i=2); any other day
 				// steps back i months (30 May gives 30 Apr).
-				for (int i = 1; i < 5; i++) kosinzk[i] = seihzk.Day == DateTime.DaysInMonth(seihzk.Year, seihzk.Month) ? seihzk.AddDays(1).AddMonths(-1 * i).AddDays(-1) : seihzk.AddMonths(-1 * i);
+				for (int i = 1; i < 5; i++) kosinzk[i] = MyApplication.AddMonthsKeepingMonthEnd(seihzk, -1 * i);
 
 				SYUKEIREC syukeiRec = new SYUKEIREC();
 				syukeiRec.tskcod = torisakiRec.tskcod;

@@ -487,7 +487,7 @@ namespace Fine {
                 // month end, e.g. 2024-03-31 gives 03-31, 02-29, 01-31, 12-31, 11-30: adding a
                 // day first and subtracting it after does that, which AddMonths alone would not.
                 // Any other day steps back with AddMonths (05-30 gives 04-30).
-                dateOfMonth[i] = seihzk.Day == DateTime.DaysInMonth(seihzk.Year, seihzk.Month) ? seihzk.AddDays(1).AddMonths(-i).AddDays(-1) : seihzk.AddMonths(-i);
+                dateOfMonth[i] = MyApplication.AddMonthsKeepingMonthEnd(seihzk, -i);
             }
 
             // 取引先SQL
@@ -682,9 +682,7 @@ namespace Fine {
                 // A month-end day takes the add-a-day, add-months, subtract-a-day step, which keeps
                 // it on the month end, e.g. 01-31 plus 1 month gives 02-29 or 02-28. Any other day
                 // adds the months directly, e.g. 03-30 plus 1 month gives 04-30.
-                dt = (dt.Day == DateTime.DaysInMonth(dt.Year, dt.Month))
-                    ? dt.AddDays(1).AddMonths(sknmon).AddDays(-1)
-                    : dt.AddMonths(sknmon);
+                dt = MyApplication.AddMonthsKeepingMonthEnd(dt, sknmon);
             }
             return dt;
         }
