@@ -188,9 +188,11 @@ namespace Fine
 
 		public object Clone()
 		{
-			// MemberwiseClone is shallow, so the clone shares the same kpnrsnList instance; adding
-			// or removing reasons on one changes the other.
-			return MemberwiseClone();
+			// The clone gets its own kpnrsnList, so adding or removing reasons on one leaves the
+			// other as it was.
+			TorisakiOption clone = (TorisakiOption)MemberwiseClone();
+			clone.kpnrsnList = new List<string>(kpnrsnList);
+			return clone;
 		}
 
 		#endregion
