@@ -661,6 +661,15 @@ public class CustomerProgramsTests
         Assert.Equal(new[] { 'A', 'B', 'C', 'D', 'D' }, lines.Select(l => l.TrimStart()[l.TrimStart().StartsWith("77") ? 2 : 0]));
         Assert.Contains("G1           G1           0000001236", lines[3]);
         Assert.Contains("120000150", lines[3]);
+        // 100 個以上のケースでも、どの行も 128 桁のまま
+        Line(1, 2, "1550", DateTime.Today, 2, 0, 1237, "G2", 120, 150, r => { r.nouhzk = nouhzk; r.stncod = 13; });
+        using (Answerer answerer = new Answerer())
+        using (Prg524Form form = new Prg524Form(new string[0]))
+        {
+            Opened(form, "hanbaiRecList");
+            Call(form, "exportAsnMenuItem_Click", null, EventArgs.Empty);
+        }
+        Assert.All(File.ReadAllLines(asn, Sjis), l => Assert.Equal(128, l.Length));
     }
 
     [Fact]

@@ -427,10 +427,9 @@ namespace Fine
                             writer.Write("0001");
                             writer.Write(new string(' ', 4));
                             writer.Write(rec.hakosu.ToString("00000"));
-                            // The case record pads the scaled quantity to only five digits, so a
-                            // quantity of 100 or more gives a wider field and shifts the rest of
-                            // the line.
-                            writer.Write((rec.suryo * 1000).ToString("00000"));
+                            // The case quantity is a whole number of five digits, like the
+                            // quantity of each detail line, so the record stays 128 wide.
+                            writer.Write(rec.suryo.ToString("00000"));
                             writer.Write("0000");
                             writer.Write("0000");
                             writer.Write("0000");
