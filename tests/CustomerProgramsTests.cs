@@ -549,6 +549,12 @@ public class CustomerProgramsTests
             rows[1].GetType().GetField("suryo").SetValue(rows[1], 5);     // 6 の注文に 5 を出荷
             Call(form, "createSyukkaFileMenuItem_Click", null, EventArgs.Empty);
             Call(form, "ExportLabelDataMenuItem_Click", null, EventArgs.Empty);
+            // 1 万以上の数量も保存して戻せる
+            rows[1].GetType().GetField("suryo").SetValue(rows[1], 12000);
+            form.GetType().GetField("dataModified", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+            Call(form, "SaveData");
+            Assert.True((bool)Call(form, "RestoreData"));
+            Assert.Equal(new[] { 0, 24, 12000 }, Get<System.Collections.IList>(form, "syukkaRecList").Cast<object>().Select(r => (int)r.GetType().GetField("suryo").GetValue(r)));
             form.Close();
         }
         // 出荷ファイルは数の違う行（訂正）とケースの行、ラベルは店とケースごとに 1 行（ケース番号にチェックデジット）

@@ -146,7 +146,7 @@ namespace Fine
     // 受信データのレコード長
     private const int RCVLEN = 128;
     // セーブデータのレコード長
-    private const int SAVLEN = 128 + 16;
+    private const int SAVLEN = 128 + 40;
 
     // 編集可能なカラムの定義
     private const int COL_HAKOSU = 14;      // 出荷箱数
@@ -791,12 +791,12 @@ namespace Fine
         {
           bWriter.Write(syukkaRec.bytes, 0, RCVLEN);
 
-          // The shipping values follow the raw record as text of four digits; a value of 10000 or
-          // more writes five characters and shifts every later record.
-          WriteTextToBinary(bWriter, syukkaRec.hakosu.ToString("0000"));
-          WriteTextToBinary(bWriter, syukkaRec.suryo.ToString("0000"));
-          WriteTextToBinary(bWriter, syukkaRec.caseno.ToString("0000"));
-          WriteTextToBinary(bWriter, syukkaRec.boxes.ToString("0000"));
+          // The shipping values follow the raw record as text of ten digits, as many as a
+          // non-negative int can have, so every record keeps the same length.
+          WriteTextToBinary(bWriter, syukkaRec.hakosu.ToString("0000000000"));
+          WriteTextToBinary(bWriter, syukkaRec.suryo.ToString("0000000000"));
+          WriteTextToBinary(bWriter, syukkaRec.caseno.ToString("0000000000"));
+          WriteTextToBinary(bWriter, syukkaRec.boxes.ToString("0000000000"));
 
           pdialog.Value++;
         }
@@ -882,10 +882,10 @@ namespace Fine
           SYUKKAREC syukkaRec = new SYUKKAREC();
           syukkaRec.bytes = bytes;
 
-          syukkaRec.hakosu = int.Parse(sjisEncoding.GetString(bytes, RCVLEN, 4));
-          syukkaRec.suryo = int.Parse(sjisEncoding.GetString(bytes, RCVLEN + 4, 4));
-          syukkaRec.caseno = int.Parse(sjisEncoding.GetString(bytes, RCVLEN + 8, 4));
-          syukkaRec.boxes = int.Parse(sjisEncoding.GetString(bytes, RCVLEN + 12, 4));
+          syukkaRec.hakosu = int.Parse(sjisEncoding.GetString(bytes, RCVLEN, 10));
+          syukkaRec.suryo = int.Parse(sjisEncoding.GetString(bytes, RCVLEN + 10, 10));
+          syukkaRec.caseno = int.Parse(sjisEncoding.GetString(bytes, RCVLEN + 20, 10));
+          syukkaRec.boxes = int.Parse(sjisEncoding.GetString(bytes, RCVLEN + 30, 10));
 
           syukkaRecList.Add(syukkaRec);
         }
@@ -2512,7 +2512,7 @@ namespace Fine
       this.numericBox.ImeMode = ImeMode.Off;
       this.numericBox.Location = new Point(458, 226);
       this.numericBox.Name = "numericBox";
-      this.numericBox.Sign = true;
+      this.numericBox.Sign = false;
       this.numericBox.Size = new Size(100, 22);
       this.numericBox.TabIndex = 7;
       this.numericBox.Text = "0";
