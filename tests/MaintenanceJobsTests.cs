@@ -127,6 +127,12 @@ public class MaintenanceJobsTests
             Call(restore, "restoreButton_Click", null, EventArgs.Empty);
             Assert.Equal("1001商店", Torisaki("1001").tsknam);
             Assert.Contains("復元が完了しました", Field<Label>(restore, "messageLabel").Text);
+
+            // ローカルの保存場所が作れないときは、メッセージを出して取消で閉じます
+            UserSetting.LocalBackupFolder = Path.Combine(folder, "local", "保守テスト.ini", "x");
+            BackupDialog failing = new BackupDialog();
+            Call(failing, "backupButton_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.Cancel, failing.DialogResult);
         }
     }
 

@@ -74,16 +74,14 @@ namespace Fine {
                 UserSetting.Modified = true;
             }
 
-            // Runs outside the try block, so a failure creating the folder or copying the .ini
-            // file is not caught here and does not reach the error message box.
-            System.IO.Directory.CreateDirectory(UserSetting.LocalBackupFolder);
-            string file = System.IO.Path.Combine(UserSetting.LocalBackupFolder, UserSetting.CompanyName + ".ini");
-            // File.Copy without overwrite throws if the target exists; deleting first lets a new
-            // run replace the earlier copy. Delete does nothing when the file is absent.
-            System.IO.File.Delete(file);
-            System.IO.File.Copy(MyApplication.GetCompanyFileFullName(), file);
-
             try {
+                System.IO.Directory.CreateDirectory(UserSetting.LocalBackupFolder);
+                string file = System.IO.Path.Combine(UserSetting.LocalBackupFolder, UserSetting.CompanyName + ".ini");
+                // File.Copy without overwrite throws if the target exists; deleting first lets a new
+                // run replace the earlier copy. Delete does nothing when the file is absent.
+                System.IO.File.Delete(file);
+                System.IO.File.Copy(MyApplication.GetCompanyFileFullName(), file);
+
                 SqlBackup backup = new SqlBackup();
                 backup.BackupPercentCompleteChanging += new EventHandler(this.BackupPercentCompleteChanging);
                 backup.BackupComplete += new EventHandler(this.BackupComplete);
