@@ -468,6 +468,16 @@ public class CustomerProgramsTests
             Assert.Contains("収納データファイルに誤りがあります", answerer.Messages);
             Assert.Empty(Get<System.Collections.IList>(form, "syukeiRecList"));
         }
+        // 金額が数字でない行も同じく断り、進行状況ダイアログは閉じます
+        UserSetting.ExportFile[16] = HandFile("収納518c.csv", "2,20240610,,,240603,00000100020,,五百,,コンビニＡ,7,20240612,");
+        using (Answerer answerer = new Answerer())
+        using (Prg518Form form = new Prg518Form(new string[0]))
+        {
+            Call(form, "ImportDataFile");
+            Assert.Contains("収納データファイルに誤りがあります", answerer.Messages);
+            Assert.Empty(Get<System.Collections.IList>(form, "syukeiRecList"));
+            Assert.Empty(Application.OpenForms.OfType<FenviVan.ProgressDialog>());
+        }
     }
 
     [Fact]

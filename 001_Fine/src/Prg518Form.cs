@@ -397,24 +397,35 @@ namespace Fine
 					if (arrSyukeiData[0] == "種別") continue;
 
 					SYUKEIREC rec = new SYUKEIREC();
-					rec.datkbn = Byte.Parse(arrSyukeiData[0]);
-					rec.snohzk = DateTime.ParseExact(arrSyukeiData[1], "yyyyMMdd", null);
-					// The slip date is read as yyMMdd, left-padded to 6 digits and prefixed with
-					// "20". For example, "50401" becomes "050401", which is read as 2005-04-01.
-					string s10 = arrSyukeiData[4].PadLeft(6, '0');
-					// The slip key is left-padded to 11 digits. Characters 4–5 are the group and
-					// characters 6–9 are the input number. For example, "12345678901" gives group
-					// "56" and number "7890".
-					string s12 = arrSyukeiData[5].PadLeft(11, '0');
-					rec.kingak = Int32.Parse(arrSyukeiData[7]);
-					rec.cmbnam = arrSyukeiData[9];
-					rec.cmbcod = Int32.Parse(arrSyukeiData[10]);
-					// A "0" in the transfer-date field means no transfer yet. It is stored as
-					// NullDate.
-					rec.frihzk = (arrSyukeiData[11] == "0" ? MyApplication.NullDate : DateTime.ParseExact(arrSyukeiData[11], "yyyyMMdd", null));
-					DateTime nuhcsyhzk = DateTime.ParseExact("20" + s10, "yyyyMMdd", null);
-					byte nuhcsybmn = byte.Parse(s12.Substring(4, 2));
-					int nuhcsynum = Int32.Parse(s12.Substring(6, 4));
+					DateTime nuhcsyhzk;
+					byte nuhcsybmn;
+					int nuhcsynum;
+					try {
+						rec.datkbn = Byte.Parse(arrSyukeiData[0]);
+						rec.snohzk = DateTime.ParseExact(arrSyukeiData[1], "yyyyMMdd", null);
+						// The slip date is read as yyMMdd, left-padded to 6 digits and prefixed with
+						// "20". For example, "50401" becomes "050401", which is read as 2005-04-01.
+						string s10 = arrSyukeiData[4].PadLeft(6, '0');
+						// The slip key is left-padded to 11 digits. Characters 4–5 are the group and
+						// characters 6–9 are the input number. For example, "12345678901" gives group
+						// "56" and number "7890".
+						string s12 = arrSyukeiData[5].PadLeft(11, '0');
+						rec.kingak = Int32.Parse(arrSyukeiData[7]);
+						rec.cmbnam = arrSyukeiData[9];
+						rec.cmbcod = Int32.Parse(arrSyukeiData[10]);
+						// A "0" in the transfer-date field means no transfer yet. It is stored as
+						// NullDate.
+						rec.frihzk = (arrSyukeiData[11] == "0" ? MyApplication.NullDate : DateTime.ParseExact(arrSyukeiData[11], "yyyyMMdd", null));
+						nuhcsyhzk = DateTime.ParseExact("20" + s10, "yyyyMMdd", null);
+						nuhcsybmn = byte.Parse(s12.Substring(4, 2));
+						nuhcsynum = Int32.Parse(s12.Substring(6, 4));
+					}
+					catch (Exception ex) when (ex is FormatException || ex is OverflowException) {
+						ApplicationMessage.ShowErrorMessage("収納データファイルに誤りがあります");
+						dlg.Close();
+						syukeiRecList.Clear();
+						return;
+					}
 					HANBAIREC hanrec = new HANBAIREC();
 					// Looks up the sales slip by the key decoded from the file. The slip fields
 					// below are copied from whatever GetRecord leaves in hanrec.
