@@ -150,11 +150,10 @@ namespace Fine
             }
             torisakiMst.CloseSqlDataReader();
 
-            // The system date is saved before the commit, so it is updated even if the commit then
-            // fails.
+            transaction.Commit();
+            // The system date is advanced only once the commit has succeeded.
             MyApplication.SystemRec.krdate = newkrd;
             MyApplication.SaveSystemRecord();
-            transaction.Commit();
             ApplicationMessage.ShowInfomation("販売データは正常に更新されました。");
         }
 
