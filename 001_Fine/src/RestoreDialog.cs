@@ -110,15 +110,15 @@ namespace Fine
 				UserSetting.Modified = true;
 			}
 
-			// The company file is deleted before the copy because File.Copy without overwrite
-			// fails when the target exists.
-			File.Delete( MyApplication.GetCompanyFileFullName() );
-
-			// ローカルより会社情報ファイルを持ってくる
-			File.Copy( Path.Combine( UserSetting.LocalBackupFolder , UserSetting.CompanyName + ".ini" ) , MyApplication.GetCompanyFileFullName() );
-
 			try
 			{
+				// The company file is deleted before the copy because File.Copy without overwrite
+				// fails when the target exists.
+				File.Delete( MyApplication.GetCompanyFileFullName() );
+
+				// ローカルより会社情報ファイルを持ってくる
+				File.Copy( Path.Combine( UserSetting.LocalBackupFolder , UserSetting.CompanyName + ".ini" ) , MyApplication.GetCompanyFileFullName() );
+
 				string	bakFile = Path.Combine( UserSetting.ServerBackupFolder , CompanySetting.DatabaseName + ".bak" );
 
 				// The server copy is removed first for the same reason; File.Delete does nothing
@@ -146,8 +146,8 @@ namespace Fine
 				}
 
 				ApplicationMessage.ShowErrorMessage( errMessage );
-				// When the restore fails, the dialog closes as Cancel; the company file has
-				// already been replaced by then.
+				// When the restore fails, the dialog closes as Cancel; a failure after the copy
+				// above leaves the company file already replaced.
 				DialogResult = DialogResult.Cancel;
 				
 				return;
