@@ -264,6 +264,54 @@ public class SlipJobsTests
         }
     }
 
+    // 明細メニュー「伝票一覧」で別の伝票のセット明細を取ると、その内訳が新しい内訳番号で写り、上書きしたセット明細の内訳は消える
+    [Fact]
+    public void SetLineTakenFromTheSlipListBringsItsOwnBreakdown()
+    {
+        FineDatabase.Create("Fine_jobs9c_setline");
+        AddMasters(1, 0);
+        HasseiDenpyo source = NewSlip(1, 0, 1m, 1000m);
+        source.MeisaiRecList[0].meikbn = 1;
+        source.SetUchiwake(source.MeisaiRecList[0].uwknum = 1, new System.Collections.Generic.List<HANBAIREC> { new HANBAIREC { shncod = "P101" }, new HANBAIREC { shncod = "P102" } });
+        Assert.True(source.Save());
+        Assert.True(MyApplication.LoadUserMenu());
+        MyApplication.UserMenu.CreateMenu();
+        foreach (Form dialog in new Form[] { new HasseiDialog(1, 2, 0), new HasseiDialog2(1, 2, 0) })
+            using (dialog)
+            {
+                HasseiDenpyo denpyo = (HasseiDenpyo)Get(dialog, "denpyo");
+                denpyo.Clear(1, 2, 0, Day, 1, Day);
+                denpyo.HeaderRec.tskcod = "1001";
+                denpyo.MeisaiRecList.Add(new HANBAIREC { shncod = "P900", meikbn = 1, uwknum = 1 });
+                denpyo.SetUchiwake(1, new System.Collections.Generic.List<HANBAIREC> { new HANBAIREC { shncod = "P901" } });
+                FenviVan.HyperGrid grid = (FenviVan.HyperGrid)Get(dialog, "meisaiGrid");
+                grid.RowCount = 1;
+                grid.SetCurrentPosition(3, 0, 0);
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form is Prg001Form && form.Visible)
+                        {
+                            ((FenviVan.ScrollWnd)Get(form, "scrollWnd")).SelectedRowRecord = source.MeisaiRecList[0].Clone();
+                            form.DialogResult = DialogResult.OK;
+                            break;
+                        }
+                };
+                timer.Start();
+                dialog.GetType().GetMethod("denpyoListMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { Get(dialog, "denpyoListMenuItem"), EventArgs.Empty });
+                timer.Stop();
+                Assert.True(denpyo.Save());
+                HasseiDenpyo saved = new HasseiDenpyo();
+                saved.Load(denpyo.HeaderRec, false, 1, 2, 0, Day, 1, Day);
+                System.Collections.Generic.List<HANBAIREC> parts = new System.Collections.Generic.List<HANBAIREC>();
+                saved.GetUchiwake(saved.MeisaiRecList[0].uwknum, parts);
+                Assert.Equal(new[] { "P101", "P102" }, parts.ConvertAll(r => r.shncod));
+                denpyo.GetUchiwake(1, parts);
+                Assert.Empty(parts);
+            }
+    }
+
     // 入金伝票 (0 002 1)・支払伝票 (0 002 0): 保存した伝票を開き直し、出荷した様式「入金伝票/支払伝票(A4縦2分割)」に印刷する
     [Theory]
     [InlineData(1, "入金伝票(A4縦2分割)")]
