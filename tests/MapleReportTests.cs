@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Xml.Linq;
 using MapleReport;
@@ -159,5 +160,24 @@ public class MapleReportTests
                     Assert.True(inked.First() - at[0] < 10 && at[0] + at[2] - inked.Last() < 20, name + " " + (string)item.Element("Value") + ": " + inked.First() + "-" + inked.Last());
                 }
         }
+    }
+
+    [Fact]
+    public void LayoutEditorPutsTheChosenTestSetupsValuesIntoTheVariables()
+    {
+        // レイアウト編集を開くと最初のテスト設定が選ばれ、その値 (文字列で保存) が変数の型で変数に入る
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, "<ReportForm><TestSetupList><TestSetup name=\"見本\"><TestValue name=\"Code\">490123456789</TestValue>" +
+            "<TestValue name=\"税込単価\">1280</TestValue></TestSetup></TestSetupList></ReportForm>");
+        ReportForm reportForm = new ReportForm();
+        reportForm.Load(file);
+        File.Delete(file);
+        reportForm.AddPieceVariable("Code", "品番", "");
+        reportForm.AddPieceVariable("税込単価", "単価", 0m);
+        using (ReportFormEdit edit = new ReportFormEdit())
+            edit.SetForm(reportForm);
+        MapleExpression.Variables variables = (MapleExpression.Variables)typeof(ReportForm).GetProperty("PieceVariables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reportForm);
+        Assert.Equal("490123456789", variables.GetValiable("Code").Value);
+        Assert.Equal(1280m, variables.GetValiable("税込単価").Value);
     }
 }

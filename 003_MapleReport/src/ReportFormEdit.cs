@@ -1096,10 +1096,10 @@ namespace MapleReport
         {
           if (testSetupValue.Name == reportVariable.Name)
           {
-            // Test values are stored as strings and converted to the variable's runtime type. A
-            // value that fails to convert leaves the restored default in place. Only the first
-            // test value whose name matches is used.
-            testValue = Parse(reportVariable.GetType(), testSetupValue.Value);
+            // Test values are stored as strings and converted to the type of the variable's
+            // restored value. A value that fails to convert leaves the restored default in place.
+            // Only the first test value whose name matches is used.
+            testValue = Parse(reportVariable.Value.GetType(), testSetupValue.Value);
 
             if (testValue == null)
             {
