@@ -341,9 +341,11 @@ public class SlipJobsTests
     [Fact]
     public void SlipExportWritesTheDeliveryKindAndDates()
     {
-        HANBAIREC rec = new HANBAIREC() { noukbn = 2, hizuke = Day, nouhzk = Day };
+        HANBAIREC rec = new HANBAIREC() { noukbn = 2, hizuke = Day, nouhzk = Day, gtanka = 12.5m, gkngak = 1250 };
         Assert.Equal("2", DataSchema.GetHanbaiFieldString(rec, 12, false));
         Assert.Equal(Day.ToString("yyyy/MM/dd"), DataSchema.GetHanbaiFieldString(rec, 13, false));
+        // 原価金額の列は原価単価でなく原価金額
+        Assert.Equal("1250", DataSchema.GetHanbaiFieldString(rec, 55, false));
     }
 
     // 売上伝票一覧の印刷 › 明細日報: 期間の伝票の明細に伝票計・日計・期間計が続く

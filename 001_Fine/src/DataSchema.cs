@@ -1128,9 +1128,7 @@ namespace Fine
 			case 54:
 				return hanbaiRec.gtanka.ToString(print ? MyApplication.TankaFormat : "0.00");
 			case 55:
-				// Cost amount uses the same source field as cost unit price, so both columns show
-				// the same value.
-				return hanbaiRec.gtanka.ToString(print ? MyApplication.TankaFormat : "0.00");
+				return hanbaiRec.gkngak.ToString(print ? "###,###,###" : "0");
 			case 56:
 				return hanbaiRec.btanka.ToString(print ? MyApplication.TankaFormat : "0.00");
 			case 58:
