@@ -271,6 +271,30 @@ public class AnalysisJobsTests
         }
     }
 
+    [Fact]
+    public void SalesRankingStartingPastTheLastRowShowsOnlyTheTotal()
+    {
+        // 売上順位 5 位からの範囲で行が 2 行しかない: 行はなく総合計だけ (例外で落ちない)
+        FineDatabase.Create("Fine_jobs11_mda");
+        AddTorisaki(1, "C001", "青木商店");
+        AddTorisaki(1, "C002", "井上商会");
+        AddHanbai(2, new DateTime(2024, 1, 10), 1, 1, "C001", "P1", 3, 3000);
+        AddHanbai(2, new DateTime(2024, 1, 12), 2, 1, "C002", "P1", 5, 9000);
+        MyApplication.Conditions.bgnday[1, 2] = new DateTime(2024, 1, 1);
+        MyApplication.Conditions.endday[1, 2] = new DateTime(2024, 1, 31);
+        MyApplication.Conditions.bgnkjn[1] = 5;
+        Prg051Form form = null;
+        Run(() => form = new Prg051Form("多次元売上分析表", new[] { "/LTSK", "/Q1" }));
+        using (form)
+        {
+            Run(() => Call(form, "Prg051Form_Shown", form, EventArgs.Empty), Ok);
+            MyApplication.Conditions.bgnkjn[1] = 0;
+            object syukeiData = Get(form, "syukeiData");
+            var rows = (List<MDASYUKEIREC>)syukeiData.GetType().GetProperty("SyukeiRecList").GetValue(syukeiData);
+            Assert.Equal(new byte[] { 99 }, rows.Select(r => r.recdid));
+        }
+    }
+
     // ---- EOS 帳票 (0 081 ～ 0 086): EOS で取り込んだ受注 (発注区分 1) と売上
 
     static void AddEosData()

@@ -624,7 +624,7 @@ namespace Fine
 			}
 			if (bgn > 1)
 			{
-				syukeiRecList.RemoveRange(0, bgn - 1);
+				syukeiRecList.RemoveRange(0, Math.Min(bgn - 1, syukeiRecList.Count));
 			}
 		} // End of Sort
 
