@@ -970,6 +970,29 @@ namespace Fine
             return 0;
         }
 
+        /// <summary>
+        /// Puts a line taken from another slip at index. The overwritten set line's breakdown is
+        /// freed, and a taken set line's breakdown is read from its own slip and kept here under a
+        /// new breakdown number.
+        /// </summary>
+        public void SetMeisaiFromOtherSlip(int index, HANBAIREC rec)
+        {
+            if (meisaiRecList[index].meikbn == 1)
+            {
+                DeleteUchiwake(meisaiRecList[index].uwknum);
+            }
+            meisaiRecList[index] = rec;
+            if (rec.meikbn == 1)
+            {
+                HasseiDenpyo srcDenpyo = new HasseiDenpyo();
+                srcDenpyo.Load(rec, false, rec.tskkbn, rec.trdkbn, rec.trdtyp, rec.inphzk, rec.grpnum, rec.hizuke);
+                List<HANBAIREC> list = new List<HANBAIREC>();
+                srcDenpyo.GetUchiwake(rec.uwknum, list);
+                rec.uwknum = GetNewUchiwakeNum();
+                SetUchiwake(rec.uwknum, list);
+            }
+        }
+
         // プライベートメソッド
 
         private void AddTotal(HANBAIREC hanbaiRec)

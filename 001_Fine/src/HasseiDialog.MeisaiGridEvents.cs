@@ -1014,25 +1014,7 @@ namespace Fine
             // Only records with meikbn below 2 can be pulled in from the slip list.
             if (prg001Form.ShowDialog() == DialogResult.OK && prg001Form.SelectedRecord.meikbn < 2)
             {
-                var hanbaiRec = denpyo.MeisaiRecList[meisaiGrid.CurrentRowIndex];
-                // The target line's own component breakdown is removed before it is overwritten.
-                if (hanbaiRec.meikbn == 1)
-                {
-                    denpyo.DeleteUchiwake(hanbaiRec.uwknum);
-                }
-                hanbaiRec = prg001Form.SelectedRecord;
-                denpyo.MeisaiRecList[meisaiGrid.CurrentRowIndex] = hanbaiRec;
-                // A selected set line's parts list is read from its own slip and kept here under a
-                // fresh breakdown number.
-                if (hanbaiRec.meikbn == 1)
-                {
-                    var srcDenpyo = new HasseiDenpyo();
-                    srcDenpyo.Load(hanbaiRec, false, hanbaiRec.tskkbn, hanbaiRec.trdkbn, hanbaiRec.trdtyp, hanbaiRec.inphzk, hanbaiRec.grpnum, hanbaiRec.hizuke);
-                    var uwkRecList = new List<HANBAIREC>();
-                    srcDenpyo.GetUchiwake(hanbaiRec.uwknum, uwkRecList);
-                    hanbaiRec.uwknum = denpyo.GetNewUchiwakeNum();
-                    denpyo.SetUchiwake(hanbaiRec.uwknum, uwkRecList);
-                }
+                denpyo.SetMeisaiFromOtherSlip(meisaiGrid.CurrentRowIndex, prg001Form.SelectedRecord);
                 MyApplication.SetSyohizei(denpyo.MeisaiRecList[meisaiGrid.CurrentRowIndex], denpyo.HeaderRec.hizuke, torisakiRec.szehas);
                 CalcTotal(true);
                 meisaiGrid.Invalidate();

@@ -815,25 +815,7 @@ namespace Fine
             // Only selected lines with meikbn below 2 are taken.
             if (dlg.ShowDialog() == DialogResult.OK && dlg.SelectedRecord.meikbn < 2)
             {
-                HANBAIREC rec = denpyo.MeisaiRecList[meisaiGrid.CurrentRowIndex];
-                if (rec.meikbn == 1)
-                {
-                    // The overwritten row's breakdown is freed before the selected line replaces it.
-                    denpyo.DeleteUchiwake(rec.uwknum);
-                }
-                rec = dlg.SelectedRecord;
-                denpyo.MeisaiRecList[meisaiGrid.CurrentRowIndex] = rec;
-                if (rec.meikbn == 1)
-                {
-                    // A selected set line's breakdown is read from its own slip and kept here under
-                    // a new breakdown number.
-                    HasseiDenpyo srcDenpyo = new HasseiDenpyo();
-                    srcDenpyo.Load(rec, false, rec.tskkbn, rec.trdkbn, rec.trdtyp, rec.inphzk, rec.grpnum, rec.hizuke);
-                    List<HANBAIREC> list = new List<HANBAIREC>();
-                    srcDenpyo.GetUchiwake(rec.uwknum, list);
-                    rec.uwknum = denpyo.GetNewUchiwakeNum();
-                    denpyo.SetUchiwake(rec.uwknum, list);
-                }
+                denpyo.SetMeisaiFromOtherSlip(meisaiGrid.CurrentRowIndex, dlg.SelectedRecord);
                 // Tax is recomputed with this slip's date and partner rounding.
                 MyApplication.SetSyohizei(denpyo.MeisaiRecList[meisaiGrid.CurrentRowIndex], denpyo.HeaderRec.hizuke, torisakiRec.szehas);
                 CalcTotal(true, false);
